@@ -1,0 +1,43 @@
+using System;
+using talmeZa.Analysis.ValueSeries;
+
+namespace talmeZa.Analysis.Functions.Collections
+{
+    /// <summary>
+    /// Values come from Calculate on demand, never from stored history, so the series has no length
+    /// limit.
+    /// </summary>
+    public abstract class IntegerSeriesFromFunction : IntegerSeries
+    {
+        protected abstract int Calculate(int calculateOnNBarBack);
+        public IntegerSeriesFromFunction() { }
+
+		public static implicit operator int(IntegerSeriesFromFunction seriesFromFunction)
+        {
+            return seriesFromFunction.Calculate(0);
+        }
+
+        public override int this[int index]
+        {
+            get
+            {
+                // The offset u is added so shifted views ask Calculate for the right bar back.
+                return Calculate(index + u);
+            }
+            set
+            {
+                throw new NotSupportedException("IntegerSeriesFromFunction values can't be modified");
+            }
+        }
+
+        public override int Count
+        {
+            get { return RealCount - u; }
+        }
+
+        public override int RealCount
+        {
+            get { return int.MaxValue; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace talmeZa.Data.Providers
+{
+	/// <summary>
+	/// Exposes how exchanges are mapped.
+	/// </summary>
+	public interface IExchangeMapping
+	{
+		ExchangeMapping ExchangeMapping { get; }
+	}
+}

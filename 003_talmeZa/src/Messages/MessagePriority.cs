@@ -1,0 +1,11 @@
+namespace talmeZa.Messages
+{
+	/// <summary>
+	/// The priority level of a message.
+	/// </summary>
+	internal enum MessagePriority
+	{
+		TradeAlert,
+		Alert,
+	}
+}

@@ -1,0 +1,7 @@
+namespace talmeZa.Trading
+{
+	/// <summary>
+	/// A broker event that carries no arguments.
+	/// </summary>
+	public delegate void BrokerEventHandler();
+}

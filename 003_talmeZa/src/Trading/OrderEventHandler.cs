@@ -1,0 +1,7 @@
+namespace talmeZa.Trading
+{
+	/// <summary>
+	/// Raised with the order that changed.
+	/// </summary>
+	public delegate void OrderEventHandler( BrokerTradeOrder order );
+}

@@ -1,0 +1,7 @@
+namespace talmeZa.Trading
+{
+	/// <summary>
+	/// Raised with portfolio statistics.
+	/// </summary>
+	public delegate void PortfolioStatisticsEventHandler( object sender, PortfolioStatisticsEventArgs e );
+}

@@ -1,0 +1,21 @@
+#region
+
+using System.Collections.Generic;
+using melretix.PlugIns;
+using talmeZa.Data.Collections;
+using talmeZa.Trading.TradeOrders;
+using talmeZa.Trading.TradeOrders.Execution;
+using talmeZa.Trading.TradeOrders.Execution.ExecutionType;
+
+#endregion
+
+namespace talmeZa.Trading.TradeOrders.Statistics.Collections
+{
+	/// <summary>
+	/// Maps a trade order name to its statistics; keys follow Dictionary rules, so duplicate names
+	/// throw on Add.
+	/// </summary>
+	public class TradeOrderNameToTradeOrderStatisticsAssociation : Dictionary<string, TradeOrderStatistics>
+	{
+	}
+}

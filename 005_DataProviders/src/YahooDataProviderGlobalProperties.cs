@@ -1,0 +1,9 @@
+using talmeZa.Data.Providers;
+
+namespace DataProviders
+{
+    // Empty for now
+    internal class YahooDataProviderGlobalProperties : DataProviderGlobalProperties
+    {
+    }
+}
