@@ -38,7 +38,7 @@ namespace melretix.Application.PlugIns
             if (!performScan)
                 return;
 
-            PlugIns.Collections.PlugInInfoCollection plugIns;
+            Collections.PlugInInfoCollection plugIns;
 
             if (subDirectory == String.Empty && ApplicationConfiguration.ApplicationBaseDirectory != ApplicationConfiguration.CurrentVersionBaseDirectory)
             {
