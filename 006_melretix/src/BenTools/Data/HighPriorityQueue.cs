@@ -23,7 +23,7 @@ namespace BenTools.Data
 		public class ReverseComparer : IComparer
 		{
 			public int Compare(object x, object y){
-				return -Comparer.Default.Compare(x,y);
+				return -System.Collections.Comparer.Default.Compare(x,y);
 			}
 		}
 		#endregion

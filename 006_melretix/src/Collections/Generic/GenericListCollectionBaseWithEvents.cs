@@ -152,5 +152,12 @@ namespace melretix.Collections.Generic
 			return clone;
 		}
 		#endregion
+
+		#region ISerializable Members
+		public virtual void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		{
+			throw new NotSupportedException();
+		}
+		#endregion
 	}
 }
