@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using melretix.Application.Settings;
+using Xunit;
+
+namespace Tests
+{
+    public class ApplicationSettingsTests
+    {
+        static void Read()
+        {
+            AppSettingsManager.ConfigFileName = (string)AppDomain.CurrentDomain.GetData("file");
+            ApplicationSettings settings = ApplicationSettings.Current;
+            AppDomain.CurrentDomain.SetData("read", settings.LoadLastDesktopAtStartup + "|" + settings.SimplifiedDesktopSupport + "|" + settings.LastDesktopFileName);
+        }
+
+        // the settings are static, so each start gets its own domain
+        static string Start(string file)
+        {
+            AppDomain domain = AppDomain.CreateDomain("settings", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("file", file);
+                domain.DoCallBack(Read);
+                return (string)domain.GetData("read");
+            }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        [Fact]
+        public void SettingsComeFromConfigurationXmlAndDefaultsFillOnlyMissingKeys()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(folder, "configuration.xml");
+
+            Assert.Equal("True|True|", Start(file));
+            Assert.True(File.Exists(file));
+
+            File.WriteAllText(file, "<configuration><appSettings><add key=\"SimplifiedDesktopSupport\" value=\"False\" />"
+                + "<add key=\"LastDesktopFileName\" value=\"my.desktop\" /></appSettings></configuration>");
+            Assert.Equal("True|False|my.desktop", Start(file));
+        }
+    }
+}
