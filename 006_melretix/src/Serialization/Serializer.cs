@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using melretix.Application.PlugIns;
 
 namespace melretix.Serialization
@@ -272,8 +273,16 @@ namespace melretix.Serialization
 
 		private ICustomSerializable CreateInstance(Type type) {
 			ConstructorInfo constructor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(Serializer) }, null);
-			if (constructor != null)
-				return (ICustomSerializable)constructor.Invoke(new object[] { this });
+			if (constructor != null) {
+				// The error of a nested load surfaces as itself, not wrapped once per level.
+				try {
+					return (ICustomSerializable)constructor.Invoke(new object[] { this });
+				}
+				catch (TargetInvocationException e) {
+					ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+					throw;
+				}
+			}
 
 			ICustomSerializable value = (ICustomSerializable)ResolvingActivator.CreateInstance(type, true);
 			value.Serialize(this);

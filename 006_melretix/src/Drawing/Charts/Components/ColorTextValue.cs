@@ -24,6 +24,7 @@ namespace melretix.Drawing.Charts.Components
 		}
 		public ColorTextValue(Serializer serializer)
 		{
+			_brush=new SolidBrush(Color.Black);
 			this.Serialize(serializer);
 		}
 		public void Serialize(Serializer serializer)
