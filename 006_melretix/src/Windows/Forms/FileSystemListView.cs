@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Text;
 using System.ComponentModel.Design;
 using System.Design;
-using melretix.Win32API;
 using Shell32;
 namespace melretix.Windows.Forms
 {
