@@ -18,15 +18,14 @@ namespace Crownwood.Magic.Docking
     /// <summary>A control the docking manager can show docked to a side of the form.</summary>
     public class Content
     {
-        private readonly DockingManager _manager;
         internal readonly Control Control;
         internal readonly string Title;
         internal DockStyle Side = DockStyle.Left;
         internal System.Windows.Forms.TabPage Page;   // set while the content is shown
 
+        /// <summary>A content of manager's; it is registered by Contents.Add.</summary>
         public Content(DockingManager manager, Control control, string title)
         {
-            _manager = manager;
             Control = control;
             Title = title;
         }
@@ -290,9 +289,10 @@ namespace Crownwood.Magic.Docking
             header.Height = 18;
             _caption.Dock = DockStyle.Fill;
             _caption.TextAlign = ContentAlignment.MiddleLeft;
-            Button close = new Button();
+            Label close = new Label();
             close.Text = "x";
-            close.FlatStyle = FlatStyle.Flat;
+            close.TextAlign = ContentAlignment.MiddleCenter;
+            close.BorderStyle = BorderStyle.FixedSingle;
             close.Dock = DockStyle.Right;
             close.Width = 18;
             close.Click += delegate

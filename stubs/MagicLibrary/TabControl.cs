@@ -84,10 +84,18 @@ namespace Crownwood.Magic.Controls
 
         public new Crownwood.Magic.Controls.TabPageCollection TabPages { get { return _pages; } }
 
+        // The setters report the change themselves: Windows Forms raises SelectedIndexChanged only
+        // once the control has a window handle.
         public new TabPage SelectedTab
         {
             get { return base.SelectedTab as TabPage; }
-            set { base.SelectedTab = value; }
+            set { base.SelectedTab = value; CheckSelection(); }
+        }
+
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { base.SelectedIndex = value; CheckSelection(); }
         }
 
         /// <summary>Brings the page's tab into view. The Windows Forms strip scrolls the selected tab
