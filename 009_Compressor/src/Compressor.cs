@@ -176,7 +176,7 @@ namespace Compressor
         public void CreateZip(string zipFileName, string sourceDirectory, bool recurse, string fileFilter, string directoryFilter)
         {
             // Names are made relative to sourceDirectory, so entries hold no absolute paths.
-            _name_transform = new ZipNameTransform(true, sourceDirectory);
+            _name_transform = new ZipNameTransform(sourceDirectory);
             _source_directory = sourceDirectory;
 
             _zip_output_stream = new ZipOutputStream(File.Create(zipFileName));

@@ -168,7 +168,7 @@ namespace melretix.Net.BiDirectionalConnection
 					// exception, and the loop keeps reading.
 					mess.Error.Send(_stream);
 				}
-				catch (SocketException x)
+				catch (System.IO.IOException x)
 				{
 					Continue = false;
 					Console.Error.WriteLine(x.Message);

@@ -145,6 +145,8 @@ namespace melretix.Net.BiDirectionalConnection
 
 				while (read != '\r')
 				{
+					if (read == -1)
+						throw new IOException("The connection was closed");
 					headerBuffer.WriteByte((byte)read);
 					read = stream.ReadByte();
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using melretix.Reports.Components.Collections ;
-using melretix.Reports.Structs ;
 
 namespace melretix.Reports.Components
 {

@@ -1,0 +1,69 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using melretix.Net.BiDirectionalConnection;
+using Xunit;
+
+namespace Tests
+{
+    public class BiDirectionalConnectionTests
+    {
+        static HttpMessage Answer(string prefix, HttpMessage request)
+        {
+            HttpMessage response = new HttpMessage();
+            response.Version = "HTTP/1.1";
+            response.Status = "200";
+            response.Reason = "OK";
+            response.Body = Encoding.UTF8.GetBytes(prefix + request.Verb + " " + request.RequestUri + " " + Encoding.UTF8.GetString(request.Body));
+            return response;
+        }
+
+        static HttpMessage Request(string verb, string uri, string body)
+        {
+            HttpMessage request = new HttpMessage();
+            request.Verb = verb;
+            request.RequestUri = uri;
+            request.Version = "HTTP/1.1";
+            request.Body = Encoding.UTF8.GetBytes(body);
+            return request;
+        }
+
+        static Thread Listen(Connection connection)
+        {
+            Thread thread = new Thread(connection.ThreadProc);
+            thread.IsBackground = true;
+            thread.Start();
+            return thread;
+        }
+
+        [Fact]
+        public void EachEndSendsARequestAndGetsItsAnswer()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Socket clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            clientSocket.Connect((IPEndPoint)listener.LocalEndpoint);
+            Socket serverSocket = listener.AcceptSocket();
+            listener.Stop();
+
+            Connection client = new Connection(clientSocket, r => Answer("client: ", r));
+            Connection server = new Connection(serverSocket, r => Answer("server: ", r));
+            Thread clientThread = Listen(client);
+            Thread serverThread = Listen(server);
+
+            HttpMessage answer = client.SendRequest(Request("POST", "/orders", "buy 10"));
+            Assert.True(answer.IsResponse);
+            Assert.Equal("200", answer.Status);
+            Assert.Equal("server: POST /orders buy 10", Encoding.UTF8.GetString(answer.Body));
+
+            answer = server.SendRequest(Request("GET", "/quotes", ""));
+            Assert.Equal("client: GET /quotes ", Encoding.UTF8.GetString(answer.Body));
+
+            // closing one end ends the receive loops of both
+            client.Dispose();
+            Assert.True(clientThread.Join(5000));
+            Assert.True(serverThread.Join(5000));
+        }
+    }
+}
