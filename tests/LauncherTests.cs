@@ -14,8 +14,9 @@ namespace Tests
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string folder = Path.Combine(Path.GetTempPath(), "launcher-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(folder, "Compiled"));
-            foreach (string name in new[] { "melretix.dll", "PlugInScanner.exe", "drameNoStartup.exe", "Tests.dll" })
-                File.Copy(Path.Combine(bin, name), Path.Combine(folder, name));
+            foreach (string file in Directory.GetFiles(bin))
+                if (file.EndsWith(".dll") || file.EndsWith(".exe"))
+                    File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(folder, "portable"), "");
             var parameters = new System.CodeDom.Compiler.CompilerParameters(
                 new[] { Path.Combine(folder, "melretix.dll") }, Path.Combine(folder, "Compiled", "UserPlugIn.dll"));
