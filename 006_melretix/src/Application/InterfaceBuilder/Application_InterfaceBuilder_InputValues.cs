@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using melretix.Windows.Forms.Charts;
 
 using PointF = System.Drawing.PointF;
-using melretix.Charts.Utilities.Functions;
 
 namespace melretix.Application.InterfaceBuilder {
 	/// <summary>

@@ -621,7 +621,7 @@ namespace melretix.Application.InterfaceBuilder
         public abstract FlowLayoutPanel<CF> this[MaximumSizeProperty selector, Size value] { get; }
         public abstract FlowLayoutPanel<CF> this[MinimumSizeProperty selector, Size value] { get; }
         public abstract FlowLayoutPanel<CF> this[NameProperty selector, string value] { get; }
-        public abstract FlowLayoutPanel<CF> this[ParentProperty selector, Control value] { get; }
+        public abstract FlowLayoutPanel<CF> this[ParentProperty selector, System.Windows.Forms.Control value] { get; }
         public abstract FlowLayoutPanel<CF> this[RegionProperty selector, Region value] { get; }
         public abstract FlowLayoutPanel<CF> this[RightToLeftProperty selector, RightToLeft value] { get; }
         public abstract FlowLayoutPanel<CF> this[SiteProperty selector, System.ComponentModel.ISite value] { get; }

@@ -1187,7 +1187,7 @@ namespace melretix.Application.InterfaceBuilder
         public abstract Form<CF> this[AutoScaleDimensionsProperty selector, SizeF value] { get; }
         public abstract Form<CF> this[AutoScaleModeProperty selector, AutoScaleMode value] { get; }
         public abstract Form<CF> this[BindingContextProperty selector, BindingContext value] { get; }
-        public abstract Form<CF> this[ActiveControlProperty selector, Control value] { get; }
+        public abstract Form<CF> this[ActiveControlProperty selector, System.Windows.Forms.Control value] { get; }
         public abstract Form<CF> this[AutoScrollMarginProperty selector, Size value] { get; }
         public abstract Form<CF> this[AutoScrollPositionProperty selector, Point value] { get; }
         public abstract Form<CF> this[AutoScrollMinSizeProperty selector, Size value] { get; }
@@ -1214,7 +1214,7 @@ namespace melretix.Application.InterfaceBuilder
         public abstract Form<CF> this[IsAccessibleProperty selector, bool value] { get; }
         public abstract Form<CF> this[LeftProperty selector, System.Int32 value] { get; }
         public abstract Form<CF> this[NameProperty selector, string value] { get; }
-        public abstract Form<CF> this[ParentProperty selector, Control value] { get; }
+        public abstract Form<CF> this[ParentProperty selector, System.Windows.Forms.Control value] { get; }
         public abstract Form<CF> this[RegionProperty selector, Region value] { get; }
         public abstract Form<CF> this[RightToLeftProperty selector, RightToLeft value] { get; }
         public abstract Form<CF> this[SiteProperty selector, ISite value] { get; }

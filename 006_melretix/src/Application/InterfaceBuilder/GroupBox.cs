@@ -114,7 +114,7 @@ namespace melretix.Application.InterfaceBuilder
 		public abstract GroupBox<CF> this[MaximumSizeProperty selector, Size value] { get; }
 		public abstract GroupBox<CF> this[MinimumSizeProperty selector, Size value] { get; }
 		public abstract GroupBox<CF> this[NameProperty selector, string value] { get; }
-		public abstract GroupBox<CF> this[ParentProperty selector, Control value] { get; }
+		public abstract GroupBox<CF> this[ParentProperty selector, System.Windows.Forms.Control value] { get; }
 		public abstract GroupBox<CF> this[RegionProperty selector, Region value] { get; }
 		public abstract GroupBox<CF> this[RightToLeftProperty selector, RightToLeft value] { get; }
 		public abstract GroupBox<CF> this[SiteProperty selector, ISite value] { get; }

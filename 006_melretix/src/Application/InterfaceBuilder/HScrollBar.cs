@@ -552,7 +552,7 @@ namespace melretix.Application.InterfaceBuilder
         /// <summary>
         /// Takes any Control, including controls from outside this builder hierarchy.
         /// </summary>
-        public abstract HScrollBar this[ParentProperty selector, Control value] { get; }
+        public abstract HScrollBar this[ParentProperty selector, System.Windows.Forms.Control value] { get; }
         #endregion
         #region Region
         public class RegionProperty

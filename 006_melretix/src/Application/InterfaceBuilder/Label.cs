@@ -6,10 +6,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using melretix;
 using melretix.Application;
-using melretix.Application.Configuration;
-using melretix.Application.Controller;
-using melretix.Application.Interfacing;
-using melretix.Application.Windowing;
 
 namespace melretix.Application.InterfaceBuilder
 {

@@ -13,7 +13,7 @@ namespace melretix.Application.InterfaceBuilder{
         /// Shared by every Trigger instance, so the first Set to find a main form fixes the
         /// marshalling control for the whole process.
         /// </summary>
-        static Control _control;
+        static System.Windows.Forms.Control _control;
 
         public event ParameterlessEventHandler Fired;
         public void Set()

@@ -83,6 +83,8 @@ namespace melretix.Application.InterfaceBuilder
         #endregion
 
         #region Paint
+        public delegate void PaintEventHandler(Graphics graphics, Rectangle clientRectangle);
+
         /// <summary>Paints based on ClientRectangle.</summary>
         public virtual UserControl this[PaintEventHandler paint]
         {

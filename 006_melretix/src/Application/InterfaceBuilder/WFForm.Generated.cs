@@ -2,8 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 
-using melretix.Application.DataBinding;
-using melretix.MagicLocalLibrary;
+using System.Windows.Forms;
 
 using WinForm = System.Windows.Forms;
 
@@ -85,11 +84,10 @@ namespace melretix.Application.InterfaceBuilder
         public override Form<WFControlFactory> this[DesktopBoundsProperty selector, Rectangle value] { get {  _WFForm.DesktopBounds = value; return this; } }
         public override Form<WFControlFactory> this[DesktopLocationProperty selector, Point value] { get {  _WFForm.DesktopLocation = value; return this; } }
         /// <summary>
-        /// The DialogResult parameter is fully qualified because Windows Forms has a type with the
-        /// same name. Through the WinForm alias, the cast turns the library's value into the
-        /// Windows Forms value by its number.
+        /// The DialogResult parameter is the Windows Forms type, written through the WinForm alias
+        /// because the base class has a DialogResult selector of the same name.
         /// </summary>
-        public override Form<WFControlFactory> this[DialogResultProperty selector, melretix.Application.InterfaceBuilder.DialogResult value] { get {  _WFForm.DialogResult = (WinForm.DialogResult)value; return this; } }
+        public override Form<WFControlFactory> this[DialogResultProperty selector, WinForm.DialogResult value] { get {  _WFForm.DialogResult = (WinForm.DialogResult)value; return this; } }
         public override Form<WFControlFactory> this[HelpButtonProperty selector, bool value] { get {  _WFForm.HelpButton = value; return this; } }
         public override Form<WFControlFactory> this[IconProperty selector, Icon value] { get {  _WFForm.Icon = value; return this; } }
         public override Form<WFControlFactory> this[IsMdiContainerProperty selector, bool value] { get {  _WFForm.IsMdiContainer = value; return this; } }

@@ -1,5 +1,6 @@
 using melretix.Application;
 using System.Drawing;
+using System.Windows.Forms;
 using _System = System;
 using _Windows = System.Windows;
 using _Forms = System.Windows.Forms;

@@ -1,8 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using melretix.Application.Configuration;
-using melretix.Application.Files;
+using MagicLibrary = System.Windows.Forms;
 
 namespace melretix.Application.InterfaceBuilder {
     /// <summary>

@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Design;
 using System.Drawing.Design;
 using System.ComponentModel.Design.Serialization;
-using melretix.Text;
 using melretix;
 using melretix.Collections;
 using melretix.Collections.Specialized;
-using LocalLibrary.Collections;
 namespace melretix.Application.InterfaceBuilder
 {
     /// <summary>

@@ -1,0 +1,5 @@
+namespace melretix.Application.Framework
+{
+	public delegate void StartupEventHandler(object sender, StartupEventArgs e);
+	public delegate void StartupArgumentsEventHandler(object sender, StartupArgumentsEventArgs e);
+}
