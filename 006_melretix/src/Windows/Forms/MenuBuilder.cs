@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using System.Globalization;
 
 using melretix.Windows.Forms.Collections;
-using melretix.Windows.Forms.Design;
 using melretix.Windows.Forms;
 
 using melretix.Application;
@@ -111,7 +110,7 @@ namespace melretix.Windows.Forms
 						string fileName = cnia.Current.Value;
 						if (fileName != "")
 						{
-							Bitmap bmp = new Bitmap(Framework.Workspace.ResourcesDirectory + cnia.Current.Value);
+							Bitmap bmp = new Bitmap(Application.Framework.Workspace.ResourcesDirectory + cnia.Current.Value);
 							
 							// Index
 							cnia = xpniUserCommand.Current.Select("./ImageList/@index");

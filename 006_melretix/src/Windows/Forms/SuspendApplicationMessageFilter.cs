@@ -31,7 +31,7 @@ namespace melretix.Windows.Forms
             // Only the outermost suspend registers the filter.
             if (_application_suspended == 0)
             {
-                Application.AddMessageFilter(Singletone);
+                System.Windows.Forms.Application.AddMessageFilter(Singletone);
             };
             _application_suspended++;
         }
@@ -47,7 +47,7 @@ namespace melretix.Windows.Forms
             };
             if (_application_suspended == 0)
             {
-                Application.RemoveMessageFilter(Singletone);
+                System.Windows.Forms.Application.RemoveMessageFilter(Singletone);
             };
         }
     }

@@ -1,0 +1,11 @@
+using System;
+
+namespace Rebar
+{
+	/// <summary>
+	/// A notification the native rebar sends, passed up to the rebar control.
+	/// </summary>
+	public class NativeRebarEventArgs : EventArgs
+	{
+	}
+}
