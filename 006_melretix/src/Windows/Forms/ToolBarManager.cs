@@ -130,7 +130,7 @@ namespace melretix.Windows.Forms
 		public void BeginUpdate()
 		{
 			// Redrawing stays off until EndUpdate, so each call must be paired with one.
-			User32Dll.SendMessage(Rebar.RebarHwnd, (uint)WindowsMessages.WM_SETREDRAW, 0, 0);
+			User32Dll.SendMessage(Rebar.RebarHwnd, (int)WindowsMessages.WM_SETREDRAW, 0, 0);
 		}
 
 		/// <summary>
@@ -138,7 +138,7 @@ namespace melretix.Windows.Forms
 		/// </summary>
 		public void EndUpdate()
 		{
-			User32Dll.SendMessage(Rebar.RebarHwnd, (uint)WindowsMessages.WM_SETREDRAW,(uint)1, 0);
+			User32Dll.SendMessage(Rebar.RebarHwnd, (int)WindowsMessages.WM_SETREDRAW,(uint)1, 0);
 		}
 
 		/// <summary>
@@ -147,7 +147,7 @@ namespace melretix.Windows.Forms
 		/// <param name="from">band  location</param>
 		private void BeginDrag(Point from)
 		{
-			User32Dll.SendMessage(Rebar.RebarHwnd, (uint) 0x201, (uint) 1, MakeLParam(from));
+			User32Dll.SendMessage(Rebar.RebarHwnd, (int) 0x201, (uint) 1, MakeLParam(from));
 		}
 
 		/// <summary>
@@ -156,7 +156,7 @@ namespace melretix.Windows.Forms
 		/// <param name="to">band dragging terminating location </param>
 		private void EndDrag(Point to )
 		{
-			User32Dll.SendMessage(Rebar.RebarHwnd, (uint) 0x202, (uint) 1, MakeLParam(to));
+			User32Dll.SendMessage(Rebar.RebarHwnd, (int) 0x202, (uint) 1, MakeLParam(to));
 		}
 
 		/// <summary>
@@ -165,7 +165,7 @@ namespace melretix.Windows.Forms
 		/// <param name="to"> band new location</param>
 		private void DragMove(Point to)
 		{
-			User32Dll.SendMessage(Rebar.RebarHwnd, (uint) 0x200, (uint) 1, MakeLParam(to));
+			User32Dll.SendMessage(Rebar.RebarHwnd, (int) 0x200, (uint) 1, MakeLParam(to));
 		}
 
 
@@ -188,15 +188,15 @@ namespace melretix.Windows.Forms
 				REBARBANDINFO info =  new REBARBANDINFO();
 				// cbSize must be set before sending, and only the style is requested.
 				info.cbSize = (uint) Marshal.SizeOf(info);
-				info.fMask = (uint) REBARBANDINFOMASK.RBBIM_STYLE;
+				info.fMask = (uint) RebarBandInfoConstants.RBBIM_STYLE;
 				// A failure throws before doc.Save, so the file is left unchanged.
-				if (User32Dll.SendMessage(Rebar.RebarHwnd, (uint) 0x41D, band.Index, ref info) == 0)
+				if (User32Dll.SendMessage(Rebar.RebarHwnd, (int) 0x41D, band.Index, ref info) == 0)
 				{
 					throw new  Exception("Can't get Rebar info.");
 				}
 
 				// A band starts a new row when its style has the break bit set.
-				bool newrow=(info.fStyle & (uint)REBARBANDINFOStyles.RBBS_BREAK)==(uint)REBARBANDINFOStyles.RBBS_BREAK;
+				bool newrow=(info.fStyle & (uint)RebarBandStyleConstants.RBBS_BREAK)==(uint)RebarBandStyleConstants.RBBS_BREAK;
 				
 
 
