@@ -11,7 +11,7 @@ namespace melretix.Drawing.Charts.Axes
     /// </summary>
     public class LinearBottomAxis : XAxis
     {
-        protected Scale Scales = null;
+        protected Scale Scales;
 
         //the X axis division between two consecutive labels
         protected double DivisionMultiplier = 1;//1, 2, 5, 10, 20, 50, 100 etc.

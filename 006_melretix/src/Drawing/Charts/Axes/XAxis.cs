@@ -4,8 +4,6 @@ using melretix.Drawing.Charts.Axes;
 using melretix.Drawing.Charts.Axes.Collections;
 using melretix.Drawing.Charts.Components;
 using melretix.Drawing.Charts.Components.Collections;
-using melretix.Drawing.Charts.Paint;
-using melretix.Drawing.Charts.Units;
 
 
 

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
 
 namespace melretix.Drawing.Charts.Components
 {
@@ -369,6 +372,288 @@ namespace melretix.Drawing.Charts.Components
                     AggregatedContext.MaxY = value + OverlayYDisplace;
             }
         }
+    }
+
+    /// <summary>
+    /// A part of a chart. The chart drives every part through the same steps: AdjustLayout takes
+    /// the part's strip off the chart rectangle, FinalizeLayout hands it the plot area that is
+    /// left, InitRanges, UpdateRangeX/UpdateRangeY and AdjustXRanges/AdjustYRanges set the value
+    /// ranges of its context, BeforeDraw and Draw paint it. Parts that share a context share one
+    /// mapping of values to pixels. The base does nothing in these steps except keep the context:
+    /// InitRanges empties its ranges and FinalizeLayout sets its DrawRect.
+    /// </summary>
+    public class GraphComponent : ISelectable
+    {
+        private GraphComponentContext _context;
+        private Rectangle _component_rectangle = Rectangle.Empty;
+        private bool _fast;
+        private bool _enabled = true;
+        private bool _is_parent_graph_component;
+        private bool _is_selected;
+        private List<Point> _selection_grips;
+        private float _transparency;
+        private SmoothingMode _smoothing_mode = SmoothingMode.Default;
+        private PixelOffsetMode _pixel_offset_mode = PixelOffsetMode.Default;
+        private TextRenderingHint _text_rendering_hint = TextRenderingHint.SystemDefault;
+
+        /// <summary>
+        /// Set when a change needs the chart laid out again; the chart clears it before drawing.
+        /// </summary>
+        public bool NeedToRebuildChart;
+
+        /// <summary>
+        /// True while the chart draws this part alone to find what lies under the mouse.
+        /// </summary>
+        public bool SelectionTest;
+
+        /// <summary>
+        /// A part of its own, with a context of its own.
+        /// </summary>
+        public GraphComponent() : this(new GraphComponentContext())
+        {
+        }
+
+        public GraphComponent(GraphComponentContext context)
+        {
+            _context = context;
+        }
+
+        /// <summary>
+        /// Setting it tells the part through OnContextChanged.
+        /// </summary>
+        public virtual GraphComponentContext ComponentContext
+        {
+            get { return _context; }
+            set
+            {
+                _context = value;
+                OnContextChanged();
+            }
+        }
+
+        protected virtual void OnContextChanged()
+        {
+        }
+
+        /// <summary>
+        /// The background the part is drawn on, kept in its context.
+        /// </summary>
+        public Color BackColor
+        {
+            get { return ComponentContext != null ? ComponentContext.BackColor : Color.Empty; }
+            set
+            {
+                if (ComponentContext != null)
+                    ComponentContext.BackColor = value;
+            }
+        }
+
+        public Rectangle ComponentRectangle
+        {
+            get { return _component_rectangle; }
+            set { _component_rectangle = value; }
+        }
+
+        /// <summary>
+        /// The plot area of the part's context.
+        /// </summary>
+        public Rectangle DrawRectangle()
+        {
+            return ComponentContext != null ? ComponentContext.DrawRect : Rectangle.Empty;
+        }
+
+        public virtual bool Fast
+        {
+            get { return _fast; }
+            set { _fast = value; }
+        }
+
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set { _enabled = value; }
+        }
+
+        public virtual bool IsParentGraphComponent
+        {
+            get { return _is_parent_graph_component; }
+            set { _is_parent_graph_component = value; }
+        }
+
+        public virtual bool CanBeSelected
+        {
+            get { return true; }
+        }
+
+        public virtual bool DrawInSecondPass
+        {
+            get { return false; }
+        }
+
+        public virtual bool NeedToEraseBackground
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Whether InitRanges empties the Y range when the chart asks it to.
+        /// </summary>
+        public virtual bool NeedToResetYRanges
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Whether the chart widens a flat Y range so that it has a height.
+        /// </summary>
+        public virtual bool NeedToAdjustYScaleToBeNonZero
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// 0 is opaque; the chart blends the part with 1 - Transparency of its opacity.
+        /// </summary>
+        public float Transparency
+        {
+            get { return _transparency; }
+            set { _transparency = value; }
+        }
+
+        public bool IsTransparent
+        {
+            get { return _transparency > 0; }
+        }
+
+        public SmoothingMode SmoothingMode
+        {
+            get { return _smoothing_mode; }
+            set { _smoothing_mode = value; }
+        }
+
+        public PixelOffsetMode PixelOffsetMode
+        {
+            get { return _pixel_offset_mode; }
+            set { _pixel_offset_mode = value; }
+        }
+
+        public TextRenderingHint TextRenderingHint
+        {
+            get { return _text_rendering_hint; }
+            set { _text_rendering_hint = value; }
+        }
+
+        #region Layout, ranges and drawing
+
+        public virtual void AdjustLayout(ref Rectangle drawRect)
+        {
+        }
+
+        public virtual void FinalizeLayout(Rectangle rect)
+        {
+            if (ComponentContext != null)
+                ComponentContext.DrawRect = rect;
+        }
+
+        /// <summary>
+        /// Infinite starting values let the first value become both the minimum and the maximum.
+        /// </summary>
+        public virtual void InitRanges(bool resetYRanges)
+        {
+            GraphComponentContext context = ComponentContext;
+            if (context == null)
+                return;
+            context.MaxX = double.NegativeInfinity;
+            context.MinX = double.PositiveInfinity;
+            if (resetYRanges && NeedToResetYRanges)
+            {
+                context.MaxY = double.NegativeInfinity;
+                context.MinY = double.PositiveInfinity;
+            }
+        }
+
+        public virtual void UpdateRangeX()
+        {
+        }
+
+        public virtual void UpdateRangeY()
+        {
+        }
+
+        public virtual void AdjustXRanges(Graphics g)
+        {
+        }
+
+        public virtual void AdjustYRanges(Graphics g)
+        {
+        }
+
+        public virtual void BeforeDraw(Graphics g)
+        {
+        }
+
+        public virtual void Draw(Graphics g)
+        {
+        }
+
+        /// <summary>
+        /// Fills the part's rectangle with the back colour.
+        /// </summary>
+        public virtual void EraseBackground(Graphics g)
+        {
+            using (SolidBrush brush = new SolidBrush(BackColor))
+                g.FillRectangle(brush, ComponentRectangle);
+        }
+
+        #endregion Layout, ranges and drawing
+
+        #region Selection
+
+        public bool IsSelected
+        {
+            get { return _is_selected; }
+        }
+
+        public virtual void Select()
+        {
+            _is_selected = true;
+        }
+
+        public virtual void Deselect()
+        {
+            _is_selected = false;
+            SelectionGrips = null;
+        }
+
+        /// <summary>
+        /// The points where a selected part shows a grip; Draw fills them while it is selected.
+        /// </summary>
+        protected virtual List<Point> SelectionGrips
+        {
+            get { return _selection_grips; }
+            set { _selection_grips = value; }
+        }
+
+        public virtual void DrawSelectionGrips(Graphics g)
+        {
+            if (SelectionGrips != null)
+                DrawSelectionGrips(g, SelectionGrips);
+        }
+
+        /// <summary>
+        /// A small square in the inverse of the back colour at each grip.
+        /// </summary>
+        protected virtual void DrawSelectionGrips(Graphics g, List<Point> selectionGrips)
+        {
+            Color back = BackColor;
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(255 - back.R, 255 - back.G, 255 - back.B)))
+            {
+                foreach (Point grip in selectionGrips)
+                    g.FillRectangle(brush, grip.X - 2, grip.Y - 2, 5, 5);
+            }
+        }
+
+        #endregion Selection
     }
 
     [melretix.Serialization.CustomSerializable("{C1A8D198-44AB-4cbc-B924-113AA5D4749F}")]

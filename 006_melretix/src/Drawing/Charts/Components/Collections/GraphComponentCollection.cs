@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 using System.Collections.Generic;
 
-using melretix.Drawing.Charts.GraphConfiguration.Scaling;
 using melretix.Drawing.Charts;
-using melretix.Drawing.Charts.Lines;
 using melretix.Collections.Generic;
 
 

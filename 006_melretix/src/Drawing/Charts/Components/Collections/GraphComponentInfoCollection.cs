@@ -7,7 +7,6 @@ using melretix.Application.PlugIns;
 using melretix.Application.PlugIns.Collections;
 using melretix.Serialization;
 using melretix.Application.Framework;
-using melretix.Application.Configuration;
 
 namespace melretix.Drawing.Charts.Components.Collections
 {

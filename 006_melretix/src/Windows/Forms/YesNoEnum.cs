@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace melretix.Windows.Forms
+{
+	/// <summary>
+	/// A yes/no choice that a property grid shows as a drop-down of two words; NO is another
+	/// spelling of No that the grid does not offer.
+	/// </summary>
+	public enum YesNoEnum
+	{
+		No,
+		Yes,
+
+		[Browsable(false)] NO = No,
+	}
+}
