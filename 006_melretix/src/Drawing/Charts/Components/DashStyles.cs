@@ -6,6 +6,7 @@ namespace melretix.Drawing.Charts.Components
 	/// Line styles, numbered as the pen styles of GdiGraphics (and as System.Drawing's DashStyle),
 	/// so a value casts to either. The hidden names are other spellings of the same styles.
 	/// </summary>
+	[TypeConverter(typeof(melretix.Windows.Forms.AliasedEnumConverter))]
 	public enum DashStyles
 	{
 		Solid = 0,

@@ -8,6 +8,7 @@ namespace melretix.Drawing.Charts.Components
 	/// values (EntireData). The second names are the ones bar graphs use for the same values; a
 	/// bar scale type is cast to these by value. The hidden names are not offered in a grid.
 	/// </summary>
+	[TypeConverter(typeof(melretix.Windows.Forms.AliasedEnumConverter))]
 	public enum ScaleTypes
 	{
 		Screen = 0,
