@@ -1,7 +1,6 @@
 using System;
 
 using talmeZa.Instruments;
-using talmeZa.Utility;
 using talmeZa.Trading;
 
 using melretix.Serialization;

@@ -12,7 +12,6 @@ using melretix.Drawing;
 
 using talmeZa.Data;
 using talmeZa.Data.Providers;
-using talmeZa.Data.Requests;
 using talmeZa.Trading;
 
 namespace talmeZa.Instruments

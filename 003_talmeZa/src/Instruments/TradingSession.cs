@@ -1,7 +1,5 @@
 using System;
 using talmeZa.Data;
-using talmeZa.Trading.TradeResults;
-using Meltavel.PluginSystem;
 using melretix;
 
 namespace talmeZa.Instruments

@@ -1,21 +1,17 @@
 using System.Windows.Forms;
 using melretix;
 using melretix.Logging;
-using melretix.Serialization;
-using melretix.Progress;
 using melretix.Net.TimeSynchronization;
+using melretix.Serialization;
 
 using talmeZa;
 using talmeZa.Data;
-using talmeZa.Helpers;
 using talmeZa.Data.Collections;
 using talmeZa.Trading;
 using talmeZa.Analysis.ReportIndicators;
 using talmeZa.Analysis.ReportIndicators.Collections;
-using talmeZa.Analysis.ReportIndicators.ChartDesign;
 using talmeZa.Analysis.TimeSeries;
 using talmeZa.Analysis.Strategies;
-using talmeZa.Analysis.Chartables;
 
 namespace talmeZa.Trading
 {

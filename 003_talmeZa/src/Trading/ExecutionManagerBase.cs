@@ -1,6 +1,5 @@
 using talmeZa.Data.Providers;
 using talmeZa.Trading.TradeOrders;
-using talmeZa.Trading.Brokers;
 
 namespace talmeZa.Trading
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using melretix.Application.PlugIns;
-using talmeZa.Data.Collections.Sorted;
 
 namespace talmeZa.Trading
 {

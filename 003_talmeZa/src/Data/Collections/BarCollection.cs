@@ -7,7 +7,6 @@ using System.Collections;
 using System.Globalization;
 using System.Windows.Forms;
 
-using Logging;
 
 using melretix;
 using melretix.Collections.Generic;

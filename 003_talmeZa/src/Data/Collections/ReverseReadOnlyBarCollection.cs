@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using melretix.Collections.Generic;
-using talmeZa.Data.Collections.Series;
 using System.Collections.ObjectModel;
-using talmeZa.Misc;
 
 namespace talmeZa.Data.Collections
 {

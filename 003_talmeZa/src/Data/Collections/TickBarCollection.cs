@@ -8,7 +8,6 @@ using melretix;
 using melretix.Serialization;
 
 using talmeZa.Instruments;
-using talmeZa.Instruments.InstrumentData;
 
 #endregion
 

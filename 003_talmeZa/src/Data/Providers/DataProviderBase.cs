@@ -12,7 +12,6 @@ using talmeZa.Trading;
 
 using melretix;
 using melretix.Serialization;
-using melretix.Security.DPAPI;
 using melretix.Collections.Generic;
 
 namespace talmeZa.Data.Providers

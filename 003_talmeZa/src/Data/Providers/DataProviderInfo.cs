@@ -3,8 +3,6 @@ namespace talmeZa.Data.Providers
     using System;
     using System.Windows.Forms;
     using melretix.Application.PlugIns;
-    using talmeZa.Charting.VisualComponentTrees;
-    using talmeZa.General;
     using talmeZa.Messages;
 
     /// <summary>

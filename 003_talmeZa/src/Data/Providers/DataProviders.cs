@@ -5,14 +5,10 @@ namespace talmeZa.Data.Providers
     using System.Windows.Forms;
     using melretix.Application.PlugIns;
     using melretix.Application.PlugIns.Collections;
-    using talmeZa.Charting;
     using talmeZa.Data;
-    using talmeZa.Data.Markets;
     using talmeZa.Data.Providers;
     using talmeZa.Data.Providers.Collections;
-    using talmeZa.Data.Symbols;
     using talmeZa.Messages;
-    using talmeZa.General;
     using melretix.Windows.Forms;
     using melretix.Collections.Generic;
     using talmeZa.Data.Collections;

@@ -1,8 +1,6 @@
 using System;
 using talmeZa.Analysis.Strategies;
 using talmeZa.Data;
-using talmeZa.Trading.MarketPositions;
-using talmeZa.Trading.TradeResults;
 using talmeZa.Trading.TradeOrders;
 
 namespace talmeZa.Trading.TradeOrders

@@ -1,16 +1,9 @@
 using System;
 using System.Windows.Forms;
 using melretix;
-using melretix.Drawing.PriceCharts;
 using melretix.Serialization;
-using melretix.Indications;
-using melretix.Indications.PriceIndications;
-using melretix.Indications.Trading.TradeOrders;
-using melretix.Indications.Analysis;
-using melretix.Indications.Analysis.Indicators;
 
 using talmeZa.Data;
-using talmeZa.DataSource;
 using talmeZa.Analysis.Functions;
 using talmeZa.Analysis.Strategies;
 

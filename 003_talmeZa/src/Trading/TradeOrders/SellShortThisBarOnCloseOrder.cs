@@ -3,8 +3,6 @@
 using System;
 
 using talmeZa.Analysis.Strategies;
-using talmeZa.Analysis.Predicates;
-using talmeZa.Trading.PositionMonitors;
 using talmeZa.Data;
 
 #endregion

@@ -1,8 +1,6 @@
 using System;
 using talmeZa.Analysis.Strategies;
 using talmeZa.Data;
-using talmeZa.Trading.MarketPositions;
-using talmeZa.Trading.TradeResults;
 
 namespace talmeZa.Trading.TradeOrders
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using melretix;
 using melretix.Collections.Generic;
-using talmeZa.Analysis.DescriptiveStatistics.Collections;
 using talmeZa.Data;
 using talmeZa.Instruments;
 using talmeZa.Trading.TradeOrders.Statistics;
