@@ -2104,7 +2104,7 @@ namespace talmeZa.Data.Collections
         /// Calendar settings are captured once from the creating thread's culture and are used for
         /// weekly joins.
         /// </summary>
-        private Calendar _calendar = Thread.CurrentThread.CurrentCulture.Calendar;
+        private System.Globalization.Calendar _calendar = Thread.CurrentThread.CurrentCulture.Calendar;
         private CalendarWeekRule _calendar_week_rule = Thread.CurrentThread.CurrentCulture.DateTimeFormat.CalendarWeekRule;
         private DayOfWeek _calendar_first_day_of_week = Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
 

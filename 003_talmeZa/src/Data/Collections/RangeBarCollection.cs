@@ -10,7 +10,6 @@ using melretix.Drawing;
 using melretix.Serialization;
 
 using talmeZa.Analysis;
-using talmeZa.Analysis.Parameters;
 using talmeZa.Instruments;
 
 #endregion

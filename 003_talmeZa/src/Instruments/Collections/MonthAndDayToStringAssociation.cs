@@ -747,7 +747,7 @@ namespace talmeZa.Instruments.Collections
 
 
 		[Serializable]
-		private class SyncSortedList : MonthAndDayToStringAssociation
+		private class SyncSortedList : MonthAndDayToStringAssociation, IDictionary
 		{
 			private MonthAndDayToStringAssociation list;
 			private object root;
