@@ -13,6 +13,9 @@ using MessageBoxButtons = talmeZa.UserInterface.MessageBoxButtons;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using MouseButtons = System.Windows.Forms.MouseButtons;
 using MouseEventHandler = System.Windows.Forms.MouseEventHandler;
+using DockStyle = System.Windows.Forms.DockStyle;
+using FlowDirection = System.Windows.Forms.FlowDirection;
+using DialogResult = talmeZa.UserInterface.DialogResult;
 
 #endregion
 

@@ -54,22 +54,22 @@ namespace talmeZa.Data.Collections
 				FieldBinding bind = FieldBindings[fieldColumn];
 				switch(bind.BarDataType)
 				{
-					case talmeZa.Data.BarDataType.Open:
+					case BarDataType.Open:
 						open = double.Parse(field, bind.NumberStyle, CultureInfo.NumberFormat);
 						break;
-					case talmeZa.Data.BarDataType.High:
+					case BarDataType.High:
 						high = double.Parse(field, bind.NumberStyle, CultureInfo.NumberFormat);
 						break;
-					case talmeZa.Data.BarDataType.Low:
+					case BarDataType.Low:
 						low = double.Parse(field, bind.NumberStyle, CultureInfo.NumberFormat);
 						break;
-					case talmeZa.Data.BarDataType.Close:
+					case BarDataType.Close:
 						close = double.Parse(field, bind.NumberStyle, CultureInfo.NumberFormat);
 						break;
-					case talmeZa.Data.BarDataType.OpenInterest:
+					case BarDataType.OpenInterest:
 						open_interest = long.Parse(field, bind.NumberStyle, CultureInfo.NumberFormat);
 						break;
-					case talmeZa.Data.BarDataType.Volume:
+					case BarDataType.Volume:
 						volume = long.Parse(field, bind.NumberStyle, CultureInfo.NumberFormat);
 						break;
 					case BarDataType.StartDateTime:
@@ -209,7 +209,7 @@ namespace talmeZa.Data.Collections
 
 			// Field values are kept in instance fields, so one loader must not run two loads at
 			// the same time.
-			for(; line != String.Empty; line = NextLine(stream))
+			for(; line != String.Empty; line = NextLine(stream), bar_number++)
 			{
 				word_starting_pos = 0;
 				word_end_pos = 0;

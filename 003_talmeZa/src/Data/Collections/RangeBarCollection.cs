@@ -154,21 +154,21 @@ namespace talmeZa.Data.Collections
 
                 if (tickPrice > curBar.High)
                 {
-                    curBar.High = Instrument.TruncatePrice(tickPrice);
+                    ((IBarModifier)curBar).High = Instrument.TruncatePrice(tickPrice);
                 }
 
                 if (tickPrice < curBar.Low)
                 {
-                    curBar.Low = Instrument.TruncatePrice(tickPrice);
+                    ((IBarModifier)curBar).Low = Instrument.TruncatePrice(tickPrice);
                 }
 
 
-                curBar.Close = Instrument.TruncatePrice(tickPrice);
+                ((IBarModifier)curBar).Close = Instrument.TruncatePrice(tickPrice);
                 // Volume is added only to the bar that finally holds the tick; covering bars keep
                 // volume 0.
-                curBar.Volume += tickSize;
+                ((IBarModifier)curBar).Volume += tickSize;
 
-                curBar.SetLastTickTime(universalTickTime, Instrument);
+                ((IBarModifier)curBar).SetLastTickTime(universalTickTime, Instrument);
 
                 OnLastBarChanged(this, new EventArgs());
             }
@@ -270,27 +270,27 @@ namespace talmeZa.Data.Collections
 
                 if (upDirection)
                 {
-                    double low = Math.Min(Instrument.TruncatePrice(lastBar.Low + (IntervalMultiplier / 100f)),
+                    double limit = Math.Min(Instrument.TruncatePrice(lastBar.Low + (IntervalMultiplier / 100f)),
                                           lastPrice);
-                    curClose = lastBar.Close = low;
+                    curClose = lastBar.Close = limit;
 
                     // If the bar was not yet full, stretching it was enough and no new bar is
                     // needed.
-                    if (lastBar.High != low)
+                    if (lastBar.High != limit)
                     {
-                        lastBar.High = low;
+                        lastBar.High = limit;
                         return;
                     }
                 }
                 else
                 {
-                    double high = Math.Max(Instrument.TruncatePrice(lastBar.High - (IntervalMultiplier / 100f)),
+                    double limit = Math.Max(Instrument.TruncatePrice(lastBar.High - (IntervalMultiplier / 100f)),
                                            lastPrice);
-                    curClose = lastBar.Close = high;
+                    curClose = lastBar.Close = limit;
 
-                    if (lastBar.Low != high)
+                    if (lastBar.Low != limit)
                     {
-                        lastBar.Low = high;
+                        lastBar.Low = limit;
                         return;
                     }
                 }

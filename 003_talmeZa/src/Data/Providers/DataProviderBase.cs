@@ -12,6 +12,7 @@ using talmeZa.Trading;
 
 using melretix;
 using melretix.Serialization;
+using melretix.Security.DPAPI;
 using melretix.Collections.Generic;
 
 namespace talmeZa.Data.Providers

@@ -56,7 +56,7 @@ namespace talmeZa.Instruments.Collections
 		{
 			foreach (TradingSession obj in items)
 			{
-				base.Add(obj);
+				Add(obj);
 			}
 		}
 
@@ -64,7 +64,7 @@ namespace talmeZa.Instruments.Collections
 		{
 			foreach (TradingSession obj in items)
 			{
-				base.Add(obj);
+				Add(obj);
 			}
 		}
 
