@@ -134,7 +134,7 @@ namespace talmeZa.Data.GraphComponents
 					g.DrawRectangle(BarStyle.LinePen, BarRect);
 				}
 			}
-			else if(barType == BarGraph.BarTypes.Bar || barType == BarGraph.BarTypes.HLCBar)
+			else if(barType == BarGraph.BarTypes.OHLCBar || barType == BarGraph.BarTypes.HLCBar)
 			{
 				g.DrawLine(BarStyle.BarPen, bar_center, bar_low, bar_center, bar_hi);
 				if(!Cross)
@@ -144,7 +144,7 @@ namespace talmeZa.Data.GraphComponents
 						// Falling bar: close tick on the right at the bottom, open tick on the
 						// left at the top; a rising bar uses the opposite edges.
 						g.DrawLine(BarStyle.BarPen, (int)Math.Floor( (float)bar_center - (BarStyle.LineWidth/2) ), bar_bottom, bar_right, bar_bottom);
-						if(barType == BarGraph.BarTypes.Bar)
+						if(barType == BarGraph.BarTypes.OHLCBar)
 						{
 							if(BarStyle.LineWidth == 1)
 							{
@@ -161,7 +161,7 @@ namespace talmeZa.Data.GraphComponents
 					else
 					{
 						g.DrawLine(BarStyle.BarPen, (int)Math.Floor( (float)bar_center - (BarStyle.LineWidth/2) ) , bar_top, bar_right, bar_top);
-						if(BarStyle.BarType == BarGraph.BarTypes.Bar)
+						if(BarStyle.BarType == BarGraph.BarTypes.OHLCBar)
 						{
 							if(BarStyle.LineWidth == 1)
 							{
@@ -177,7 +177,7 @@ namespace talmeZa.Data.GraphComponents
 				else
 				{
 					g.DrawLine(BarStyle.BarPen, bar_center, bar_top, bar_right, bar_bottom);
-					if(barType == BarGraph.BarTypes.Bar)
+					if(barType == BarGraph.BarTypes.OHLCBar)
 					{
 						g.DrawLine(BarStyle.BarPen, bar_left, bar_top, bar_right, bar_bottom);
 					}

@@ -138,7 +138,7 @@ namespace talmeZa.Data.GraphComponents
             configurable_properties.Properties.Add(new PropertySpec("Bar Color", typeof(Color), "Bar Graph | Colors"));
             configurable_properties.Properties.Add(new PropertySpec("Constant Width", typeof(bool), "Bar Graph | Widths"));
 
-            configurable_properties.Properties.Add(new PropertySpec("Scale Type", typeof(talmeZa.Data.BarScaleTypes), "Scaling"));
+            configurable_properties.Properties.Add(new PropertySpec("Scale Type", typeof(BarScaleTypes), "Scaling"));
 
             configurable_properties.Properties.Add(new PropertySpec("Logarithmic Y Scale", typeof(YesNoEnum), "Scaling"));
             configurable_properties.Properties.Add(new PropertySpec("Overlay Y Scale", typeof(YesNoEnum), "Scaling"));
@@ -459,10 +459,10 @@ namespace talmeZa.Data.GraphComponents
 
                     next_bar_x = context.GetX(bar.X);
 
-                    // Session breaks are drawn only for bar types ordered at or below Day in the
+                    // Session breaks are drawn only for bar types ordered at or below Daily in the
                     // BarType enum. i > 0 is needed because the earlier bar Bars[i - 1] is also
                     // looked up.
-                    if (ShowSessionBrakes && (int)Bars.BarType <= (int)talmeZa.Data.BarType.Day && i > 0)
+                    if (ShowSessionBrakes && (int)Bars.BarType <= (int)talmeZa.Data.BarType.Daily && i > 0)
                     {
                         session = this.Bars.Instrument.Exchange.Calendar.GetTradingSession(Bars[i].UniversalStartTime);
                         prev_session = this.Bars.Instrument.Exchange.Calendar.GetTradingSession(Bars[i - 1].UniversalStartTime);
@@ -1329,7 +1329,7 @@ namespace talmeZa.Data.GraphComponents
             configurable_properties.Properties.Remove("Scale Type");
 
             if (!IndicatorMode)
-                configurable_properties.Properties.Add(new PropertySpec("Scale Type", typeof(talmeZa.Data.BarScaleTypes), "Scaling"));
+                configurable_properties.Properties.Add(new PropertySpec("Scale Type", typeof(BarScaleTypes), "Scaling"));
             else
             {
                 if (OverlayYScaleCached)
@@ -1346,6 +1346,12 @@ namespace talmeZa.Data.GraphComponents
             get
             {
                 return (ScaleTypes)(int)configurable_properties["Scale Type"];
+            }
+            set
+            {
+                // Stored as the enum the "Scale Type" property currently has, which depends on
+                // the mode; the values are the same numbers.
+                configurable_properties["Scale Type"] = Enum.ToObject(configurable_properties.Properties["Scale Type"].Type, (int)value);
             }
         }
 
