@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using talmeZa.Data;
 using talmeZa.Data.Collections;
+using talmeZa.Data.Providers;
 using talmeZa.Instruments;
 using talmeZa.Instruments.Collections;
 using talmeZa.Messages;
@@ -118,7 +119,7 @@ namespace Tests
             var stock = MakeStock();
             Func<BarCollection> threeDays = () =>
             {
-                // 16:00 to 16:02 on each day is outside the session and never added.
+                // The bars at 16:00 and 16:01 are outside the session and never added.
                 var bars = MinuteBars(stock, new DateTime(2024, 3, 4, 15, 58, 0), 4);
                 bars.AddRange(MinuteBars(stock, new DateTime(2024, 3, 5, 15, 58, 0), 4));
                 bars.AddRange(MinuteBars(stock, new DateTime(2024, 3, 6, 15, 58, 0), 4));
@@ -126,9 +127,19 @@ namespace Tests
             };
             Assert.Equal(6, threeDays().Count);
 
-            var barsBack = threeDays();
-            ((IBarCollectionModifier)barsBack).RemoveOutOfRangeBars(
-                new InstrumentDataRange(stock.Calendar, Utc, new DateTime(2024, 3, 5), 3, false, BarType.Intraday));
+            // Bars back, the way a data provider applies it: the ASCII provider takes its bars
+            // from the cache handler and keeps the last three up to the end date.
+            var provider = new DataProviders.ASCIIDataProvider();
+            provider.SetInstrument(stock, "ABC");
+            var historical = (IHistoricalBarDataProvider)provider;
+            historical.LoadFromCache += (sender, e) => e.LoadedBars = threeDays();
+            BarCollection barsBack = null;
+            var loaded = new System.Threading.ManualResetEvent(false);
+            historical.NewBars += (sender, e) => { barsBack = e.Bars; loaded.Set(); };
+            historical.RequestHistoricalBarData(new InstrumentDataRange(stock.Calendar, Utc, new DateTime(2024, 3, 5), 3, false, BarType.Intraday),
+                BarType.Intraday, 1, BarVolumeType.TradeVolume);
+            Assert.True(provider.Start() && loaded.WaitOne(10000));
+            provider.Shutdown();
             Assert.Equal(new[] { new DateTime(2024, 3, 4, 15, 59, 0), new DateTime(2024, 3, 5, 15, 58, 0), new DateTime(2024, 3, 5, 15, 59, 0) },
                 new[] { barsBack[0].StartTime, barsBack[1].StartTime, barsBack[2].StartTime });
 
