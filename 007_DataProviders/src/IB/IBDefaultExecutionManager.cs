@@ -1,12 +1,6 @@
-using IBApi;
 using talmeZa.Trading;
 using talmeZa.Instruments;
-using talmeZa.Equities;
-using talmeZa.Indices;
 using talmeZa;
-using talmeZa.EDS;
-using talmeZa.Currencies;
-using talmeZa.Quotes;
 
 namespace DataProviders.IB
 {
