@@ -90,11 +90,6 @@ namespace com.ib.client
                 snapshot ? 1 : 0);
         }
 
-        public void cancelMktData(int tickerId)
-        {
-            send("CANCELMKT", tickerId);
-        }
-
         public void placeOrder(int id, Contract contract, Order order)
         {
             send("ORDER", id, contract.m_symbol, contract.m_secType, contract.m_exchange, contract.m_currency,

@@ -191,9 +191,6 @@ namespace IBApiServer
                     if (f[6] != "1")
                         client.Tickers[id] = f[2];
                     break;
-                case "CANCELMKT":
-                    client.Tickers.Remove(id);
-                    break;
                 case "ORDER":
                     place(client, id, f);
                     break;
