@@ -1,5 +1,4 @@
 using System;
-using ApplicationConfiguration;
 namespace melretix.Application.Framework.Documents
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using melretix.Application.PlugIns;
-using melretix.Configuration;
 
 namespace melretix.Application.Framework
 {

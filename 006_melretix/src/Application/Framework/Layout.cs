@@ -34,7 +34,7 @@ namespace melretix.Application.Framework
 		/// </summary>
 		protected void Serialize(melretix.Serialization.Serializer serializer)
 		{
-			MainForm mainForm = melretix.Application.Workspace.MainFrame;
+			MainForm mainForm = melretix.Application.Framework.Workspace.MainFrame;
 
 			try
 			{
@@ -138,7 +138,7 @@ namespace melretix.Application.Framework
 		/// </summary>
 		public void ApplyToMainForm()
 		{
-			MainForm mainForm = melretix.Application.Workspace.MainFrame;
+			MainForm mainForm = melretix.Application.Framework.Workspace.MainFrame;
 			mainForm.StartPosition = FormStartPosition.Manual;
 			mainForm.IsMdiContainer = IsMdiContainer;
 			mainForm.WindowState = WindowState;
@@ -152,7 +152,7 @@ namespace melretix.Application.Framework
 		/// </summary>
 		public void ApplyToMainFormDockingManager()
 		{
-			MainForm mainForm = melretix.Application.Workspace.MainFrame;
+			MainForm mainForm = melretix.Application.Framework.Workspace.MainFrame;
 			mainForm.DockingManager.LoadConfigFromArray(DockingManagerConfiguration);
 		}
 	}

@@ -24,7 +24,6 @@ using melretix.Windows.Forms.Collections;
 using melretix.Application.Framework.Documents;
 using melretix.Windows.Forms.Dialogs;
 using melretix.Application.Framework.Documents.Collections;
-using melretix.Windows.Forms.HelperClasses;
 using melretix.Application.Settings;
 using melretix.Application.PlugIns;
 using melretix.Application.PlugIns.Collections;

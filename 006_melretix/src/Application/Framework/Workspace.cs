@@ -6,8 +6,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using melretix.Application.Framework.Commands;
-using melretix.Application.Framework.Controls;
 using melretix.Application.Framework.Collections;
 using melretix.Application.Framework.Documents;
 using melretix.Serialization;

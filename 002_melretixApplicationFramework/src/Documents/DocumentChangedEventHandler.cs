@@ -1,0 +1,6 @@
+namespace melretix.Application.Framework.Documents {
+  /// <summary>
+  /// Handles Document.DocumentChanged.
+  /// </summary>
+  public delegate void DocumentChangedEventHandler(object sender, DocumentChangedEventArgs e);
+}
