@@ -236,7 +236,7 @@ namespace melretix.Application.Framework
         public static Int32 Run(String[] args, Type userApplicationType) 
 		{
 			SingleInstance = new Mutex(false,UniqueIdentifier);
-			if( !SingleInstance.WaitOne(1, true) )
+			if( !SingleInstance.WaitOne(1, true) || RunningInstanceAnswers() )
 			{
 
 				// We are second instance
@@ -276,6 +276,28 @@ namespace melretix.Application.Framework
 				return ProcessRun(args, userApplicationType);
 			}
 			return 0;   
+		}
+
+		/// <summary>
+		/// True when an instance answers at the URL the first instance registered. Mono keeps a
+		/// named mutex inside its process, so there the mutex alone does not find the running
+		/// instance.
+		/// </summary>
+		private static bool RunningInstanceAnswers()
+		{
+			try
+			{
+				using(RegistryKey root = System.Windows.Forms.Application.UserAppDataRegistry)
+				{
+					SingletonCommunicatorUrl = (string)root.GetValue(SingletonCommunicatorName);
+				}
+				return SingletonCommunicatorUrl != null &&
+					((SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl)).Control != null;
+			}
+			catch
+			{
+				return false;
+			}
 		}
 
 	    internal static int ProcessRun(String[] args, Type userApplicationType)
