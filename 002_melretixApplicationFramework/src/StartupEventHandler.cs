@@ -1,6 +1,0 @@
-namespace melretix.Application.Framework {
-  /// <summary>
-  /// Handles UserApplicationContext.Startup.
-  /// </summary>
-  public delegate void StartupEventHandler(object sender, StartupEventArgs e);
-}
