@@ -354,8 +354,8 @@ namespace melretix.Application.Framework
                             leaf = freshGroups.RootSequence[leafIndex] as TabGroupLeaf;
                         }
                         // Views are reattached by the same position mapping as the prompt loop.
-                        leaf.TabPages[tabIndex].Control = _views[i];
-                        View = _views[i];
+                        leaf.TabPages[tabIndex].Control = (ControlView)_views[i];
+                        View = (ControlView)_views[i];
                         if (View != null && View.Document != null)
                             leaf.TabPages[tabIndex].Title = MakeTitle(View.Document);
                     }

@@ -2278,7 +2278,7 @@ namespace melretix.Application.Framework
                         if ( childFrame == null ) {
                             // In MDI and Tabbed modes the frame's constructor receives this form
                             // as an argument. In SDI mode it does not.
-                            childFrame = (FrameWithView)ResolvingActivator.CreateInstance(frameType, this);
+                            childFrame = (FrameWithView)ResolvingActivator.CreateInstance(frameType, new object[] { this });
                         }
             	        break;
                 }
