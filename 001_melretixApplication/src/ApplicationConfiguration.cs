@@ -109,11 +109,15 @@ namespace melretix.Application
             }
         }
 
+        /// <summary>
+        /// Ends with the platform's separator: images in it are opened by the native GDI+ library,
+        /// which Mono's path mapping does not reach.
+        /// </summary>
         public static string ResourcesDirectory
         {
             get
             {
-                return (AppDomain.CurrentDomain.BaseDirectory + @"Resources\");
+                return (AppDomain.CurrentDomain.BaseDirectory + "Resources" + Path.DirectorySeparatorChar);
             }
         }
 

@@ -252,6 +252,7 @@ namespace melretix.Application.Framework
 				// We are first instance
                 
 				SingletonCommunicator comm = new SingletonCommunicator();
+				LocalCommunicator = comm;
 				RemotingServices.Marshal(comm, SingletonCommunicatorName);
 
 				BinaryServerFormatterSinkProvider provider = new BinaryServerFormatterSinkProvider();
@@ -291,8 +292,16 @@ namespace melretix.Application.Framework
 				{
 					SingletonCommunicatorUrl = (string)root.GetValue(SingletonCommunicatorName);
 				}
-				return SingletonCommunicatorUrl != null &&
-					((SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl)).Control != null;
+				if (SingletonCommunicatorUrl == null)
+					return false;
+				// A plain connect: a remoting call here would register the client channel under the
+				// name the first instance's channel needs.
+				Uri url = new Uri(SingletonCommunicatorUrl);
+				using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient())
+				{
+					client.Connect(url.Host, url.Port);
+				}
+				return true;
 			}
 			catch
 			{
@@ -304,7 +313,9 @@ namespace melretix.Application.Framework
 		{
 			//We may be first or second instance, depending on race condition.  
 			//So we need to marshal to the singleton methods, on the first instance
-			SingletonCommunicator comm = (SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl);
+			//In the first instance the communicator is used directly: Mono would route a call to
+			//the process's own URL through the channel, which does not pass the control by reference.
+			SingletonCommunicator comm = LocalCommunicator ?? (SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl);
 
 			//Init if this is the first one.
 			if( comm.Control == null)
@@ -357,6 +368,7 @@ namespace melretix.Application.Framework
 
 		private static string SingletonCommunicatorName;
 		private static string SingletonCommunicatorUrl;
+		private static SingletonCommunicator LocalCommunicator;
 
 		private class SingletonCommunicatorControl:Control
 		{

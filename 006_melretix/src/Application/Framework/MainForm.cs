@@ -1904,6 +1904,11 @@ namespace melretix.Application.Framework
                         // closing before Application.Exit.
                         while(DateTime.UtcNow-_shutdown_start_time<_shutdown_timeout)
                             System.Windows.Forms.Application.DoEvents();
+                        // The pumping above took the quit message that closing the main form
+                        // posted. Mono posts the next one to the context's main form, whose window
+                        // is gone, so the context lets go of it first.
+                        if (UserApplicationContext.Current != null)
+                            UserApplicationContext.Current.MainForm = null;
                         System.Windows.Forms.Application.Exit();
                         return;
                     }
