@@ -4,6 +4,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 
 using melretix.Application.Framework.Documents.Collections;
+using melretix.Collections.Specialized;
 
 namespace melretix.Application.Framework.Documents
 {

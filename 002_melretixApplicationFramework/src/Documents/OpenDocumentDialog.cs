@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using melretix.Collections.Specialized;
 
 namespace melretix.Application.Framework.Documents
 {
