@@ -143,16 +143,20 @@ namespace Tests
             Assert.Equal(0, table["Width"]);
             Assert.Null(table["Nothing"]);
 
+            // the check runs on an edit in the grid; the code's own writes are stored unchecked
             Spec(table, "Width").Validate += (s, e) => e.Correct = (int)e.NewValue > 0 && (int)e.OldValue != 7;
-            table["Width"] = 3;
-            table["Width"] = -1;
+            PropertyDescriptor width = TypeDescriptor.GetProperties(table)["Width"];
+            width.SetValue(table, 3);
+            width.SetValue(table, -1);
             Assert.Equal(3, table["Width"]);
             table.SetValueEventSuspended = true;
             table["Width"] = 7;
             table.SetValueEventSuspended = false;
-            table["Width"] = 5;
+            width.SetValue(table, 5);
             Assert.Equal(7, table["Width"]);
-            Assert.Equal(1, events);
+            table["Width"] = -2;
+            Assert.Equal(-2, table["Width"]);
+            Assert.Equal(2, events);
 
             table.Properties.Remove("Width");
             Assert.Null(table.Properties["Width"]);

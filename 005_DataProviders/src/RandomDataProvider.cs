@@ -72,28 +72,27 @@ namespace DataProviders
         {
             switch (barType)
             {
-                case BarType.SecondsUnit:
-                case BarType.MinuteUnit:
+                case BarType.Second:
                 case BarType.Tick:
                 case BarType.Volume:
-                    // Second, minute, tick and volume bars all step by seconds; hourly steps by
-                    // minutes, so generated bar spacing is finer than the bar type name suggests.
+                    // Second, tick and volume bars step by seconds; intraday (minute) bars step by
+                    // minutes.
                     currentTime = currentTime.AddSeconds(-barIntervalMultiplier);
                     break;
 
-                case BarType.DailyUnit:
+                case BarType.Daily:
                     currentTime = currentTime.AddDays(-barIntervalMultiplier);
                     break;
 
-                case BarType.HourlyUnit:
+                case BarType.Intraday:
                     currentTime = currentTime.AddMinutes(-barIntervalMultiplier);
                     break;
 
-                case BarType.MonthlyUnit:
+                case BarType.Monthly:
                     currentTime = currentTime.AddMonths(-barIntervalMultiplier);
                     break;
 
-                case BarType.WeeklyUnit:
+                case BarType.Weekly:
                     currentTime = currentTime.AddDays(-7 * barIntervalMultiplier);
                     break;
 
@@ -121,7 +120,7 @@ namespace DataProviders
             {
                 #region Check our limitations
 
-                if ((HistoricalBarRequest.BarVolumeType != BarVolumeType.Synthetic) ||
+                if ((HistoricalBarRequest.BarVolumeType != BarVolumeType.TradeVolume) ||
                     (HistoricalBarRequest.TypeOfBarsToGet == BarType.Tick))
                 {
                     OnUnsupportedBarType();
@@ -139,8 +138,8 @@ namespace DataProviders
 
                     #endregion
 
-                    BarCollection quotes = BarFactory.CreateBarCollection(HistoricalBarRequest.Instrument, HistoricalBarRequest.TypeOfBarsToGet);
-                    BarCollection quotesBeginedToEnd = BarFactory.CreateBarCollection(HistoricalBarRequest.Instrument, HistoricalBarRequest.TypeOfBarsToGet);
+                    BarCollection quotes = BarFactory.CreateBarCollection(HistoricalBarRequest.Instrument, HistoricalBarRequest.TypeOfBarsToGet, 1, HistoricalBarRequest.DataRange.RealTime);
+                    BarCollection quotesBeginedToEnd = BarFactory.CreateBarCollection(HistoricalBarRequest.Instrument, HistoricalBarRequest.TypeOfBarsToGet, 1, HistoricalBarRequest.DataRange.RealTime);
                     
                     // Start from very last day
                     DateTime date = HistoricalBarRequest.DataRange.EndDate.AddDays(1).AddMilliseconds(-1);
@@ -156,18 +155,18 @@ namespace DataProviders
                     while (true)
                     {
                         // Daily and longer bars skip the business-day, current-time and session
-                        // checks; this relies on the enum ordering DailyUnit and longer units at
+                        // checks; this relies on the enum ordering Daily and longer units at
                         // or above it.
-                        if ((HistoricalBarRequest.TypeOfBarsToGet >= BarType.DailyUnit) ||
+                        if ((HistoricalBarRequest.TypeOfBarsToGet >= BarType.Daily) ||
                             CurrentInstrument.Calendar.IsBusinessDay(date))
                         {
                             // Intraday bars later than the present moment are not generated.
-                            if ((HistoricalBarRequest.TypeOfBarsToGet >= BarType.DailyUnit) ||
+                            if ((HistoricalBarRequest.TypeOfBarsToGet >= BarType.Daily) ||
                                (CurrentInstrument.TimeZone.ToUniversalTime(date) <= DateTime.Now.ToUniversalTime()))
                             {
                                 TradingSession ts = CurrentInstrument.Calendar.GetTradingSession(CurrentInstrument.TimeZone.ToUniversalTime(date));
 
-                                if ((HistoricalBarRequest.TypeOfBarsToGet >= BarType.DailyUnit) || (ts != null))
+                                if ((HistoricalBarRequest.TypeOfBarsToGet >= BarType.Daily) || (ts != null))
                                 {
                                     #region Quotes generation
 
@@ -175,10 +174,10 @@ namespace DataProviders
                                     // unit up or down, giving a random walk.
                                     float high = StartPrice + Random.Next(0, 2);
                                     float low = StartPrice - Random.Next(0, 2);
-                                    // Close is drawn between low and high rounded up; Random.Next
-                                    // excludes the upper bound, so close never equals high unless
-                                    // low equals high.
-                                    float close = Random.Next((int)Math.Ceiling(low), (int)Math.Ceiling(high));
+                                    // Close is drawn between low and high rounded up, both
+                                    // included (Random.Next excludes its upper bound), so the walk
+                                    // can move either way.
+                                    float close = Random.Next((int)Math.Ceiling(low), (int)Math.Ceiling(high) + 1);
                                     double price = Random.Next(10, 200);
                                     int number1 = Random.Next(3, 15);
 
@@ -254,7 +253,7 @@ namespace DataProviders
 
                     // Joining merges the base bars into the requested multiplier, and some
                     // collections ask to be joined even at multiplier 1.
-                    if ((HistoricalBarRequest.BarIntervalMultiplier != 1) || (quotesBeginedToEnd.ShouldRunJoinAlways))
+                    if ((HistoricalBarRequest.BarIntervalMultiplier != 1) || (((IBarCollectionModifier)quotesBeginedToEnd).ShouldRunJoinAlways))
                     {
                         quotesBeginedToEnd = quotesBeginedToEnd.Join(HistoricalBarRequest.BarIntervalMultiplier);
                     }

@@ -171,7 +171,7 @@ namespace talmeZa.Analysis
         #region IAnalysisContext Members
 
         [AnalysisTechniquePredefinedVariable]
-        public BarCollection Bars
+        public ReverseReadOnlyBarCollection Bars
         {
             get
             {
@@ -234,6 +234,14 @@ namespace talmeZa.Analysis
             get
             {
                 return this.data;
+            }
+        }
+
+        public AnalysisCluster AnalysisCluster
+        {
+            get
+            {
+                return this.analysis_cluster;
             }
         }
 

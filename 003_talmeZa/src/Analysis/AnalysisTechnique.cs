@@ -1,6 +1,4 @@
 using melretix;
-using melretix.Math.Functions;
-using melretix.Math.ComplexCurves;
 using melretix.Drawing.Charts.Components;
 using melretix.Serialization;
 using talmeZa.Data;

@@ -2,11 +2,8 @@ using System;
 using System.Text;
 using melretix.Windows.Forms;
 using melretix.Serialization;
-using talmeZa.Analysis.Utilities.Configuration;
 using melretix;
-using melretix.Configuration;
 using System.ComponentModel;
-using melretix.Configuration.Descriptors;
 using melretix.Reflection;
 using System.Runtime.Serialization;
 

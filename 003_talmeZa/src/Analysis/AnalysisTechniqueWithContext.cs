@@ -9,7 +9,6 @@ using melretix.Serialization;
 using melretix.Windows.Forms;
 using melretix.Compilation.References;
 using melretix.Compilation.References.Collections;
-using melretix.Diagnostics;
 using melretix.Drawing.Charts.Components;
 
 using talmeZa.Analysis.Parameters;
@@ -110,12 +109,11 @@ namespace talmeZa.Analysis
             {
                 OptimizationParameterCollection optimizableParameters = new OptimizationParameterCollection();
 
-                // A property whose type name cannot be resolved gets a null type here.
                 for (int j = 0; j < PropertyNames.Count; j++)
                 {
                     optimizableParameters.Add(new OptimizationParameter(this,
                         PropertyNames[j],
-                        Type.GetType(Properties.Properties[PropertyNames[j]].TypeName)));
+                        Properties.Properties[PropertyNames[j]].Type));
                 }
 
                 return optimizableParameters;

@@ -2,10 +2,6 @@ using System;
 using System.Drawing.Design;
 using melretix;
 using melretix.Serialization;
-using melretix.Arrays;
-using melretix.Indications;
-using melretix.Indications.Analysis;
-using melretix.Indications.PriceIndications;
 
 namespace talmeZa.Analysis
 {

@@ -200,7 +200,7 @@ namespace talmeZa.Analysis
 
 					while (Interlocked.Read(ref _shut_down) == 0)
 					{
-						while (_work_queue.Dequeue(ref task))
+						while (_work_queue.Dequeue(out task))
 						{
 							task.Perform(clustersController, analysisContext, parametersToOptimize, targetFunction);
 
@@ -299,7 +299,7 @@ namespace talmeZa.Analysis
 
 			for( ;; )
 			{
-				if( !_threads.Dequeue( ref thread ) )
+				if( !_threads.Dequeue( out thread ) )
 					return;
 
 				try

@@ -334,6 +334,11 @@ namespace talmeZa.Data
         
         #endregion
         
+        public int BarNumber
+        {
+        	get { return this._bar_number; }
+        }
+        
         #region IBarModifier Members
         
         int IBarModifier.BarNumber

@@ -43,8 +43,7 @@ namespace talmeZa.Data
 		/// </summary>
 		public static implicit operator DoubleSeries(ConvertibleDate dateTime)
 		{
-			// Becomes a constant series through the int-to-DoubleSeries conversion, assumed to
-			// exist on DoubleSeries.
+			// Becomes a constant series through DoubleSeries' conversion from a number.
 			return dateTime._date_value;
 		}
 		/// <summary>

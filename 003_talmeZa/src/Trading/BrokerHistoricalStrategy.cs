@@ -9,7 +9,6 @@ using talmeZa.Data;
 using talmeZa.Data.Collections;
 using talmeZa.Trading;
 using talmeZa.Analysis.ReportIndicators;
-using talmeZa.Analysis.ReportIndicators.Collections;
 using talmeZa.Analysis.TimeSeries;
 using talmeZa.Analysis.Strategies;
 

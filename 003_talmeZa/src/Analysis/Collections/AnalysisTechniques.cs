@@ -5,7 +5,6 @@ using melretix;
 using melretix.Drawing.Charts.Components;
 using melretix.Drawing.Charts.Components.Collections;
 using melretix.Logging;
-using melretix.PlugIns;
 
 #endregion
 

@@ -6,7 +6,6 @@ using melretix.Windows.Forms;
 using melretix;
 using talmeZa.Data;
 using talmeZa.Data.Collections;
-using talmeZa.Data.LiveBars;
 using talmeZa.Messages;
 using melretix.Serialization;
 using talmeZa.Messages.Alerts;

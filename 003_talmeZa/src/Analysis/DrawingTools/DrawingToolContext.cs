@@ -3,7 +3,6 @@
 using System.Windows.Forms;
 
 using talmeZa.Data;
-using talmeZa.VisualComponents;
 
 #endregion
 

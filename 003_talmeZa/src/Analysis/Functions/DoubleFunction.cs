@@ -1,5 +1,4 @@
 using melretix.Drawing;
-using melretix.Math.ComplexCurves;
 
 using talmeZa.Analysis;
 

@@ -4,11 +4,8 @@ using melretix;
 using melretix.Collections.Generic;
 using melretix.Serialization;
 using melretix.Drawing.Charts.Components;
-using melretix.Math.ComplexCurves;
-using melretix.Math.Sequences;
 
 using talmeZa.Analysis;
-using talmeZa.Common;
 
 namespace talmeZa.Analysis.Functions
 {

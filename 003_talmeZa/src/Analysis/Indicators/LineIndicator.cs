@@ -316,7 +316,7 @@ namespace talmeZa.Analysis.Indicators
 		{
 			base.Reset();
 			if (TimeSeries != null)
-				TimeSeries.Clear();
+				((ITimeSeriesModifier)TimeSeries).Clear();
 			// TimeSeries is dereferenced even when the null check above fails, so Reset requires
 			// Initialize to have been called.
 			TimeSeries.Bars = Context.Bars.UnderlyingBarCollection;
@@ -394,7 +394,7 @@ namespace talmeZa.Analysis.Indicators
 		public override void ClearCalculationResults()
 		{
 			base.ClearCalculationResults();
-			TimeSeries.Clear();
+			((ITimeSeriesModifier)TimeSeries).Clear();
 		}
 		#endregion
 	}

@@ -19,9 +19,14 @@ namespace talmeZa.Analysis.Indicators
     /// Base for indicators that draw several lines at once. Each bar's result is one
     /// ColorValueCollection kept in _plot_data, and slot i of it matches InitialPlotsSettings[i].
     /// </summary>
-    public abstract class MultilineIndicator : Indicator, ICustomSerializable
+    public abstract class MultilineIndicator : Indicator, ICustomSerializable, IMultilineIndicatorModifier
     {
         private ColorValueCollectionCollection _plot_data = new ColorValueCollectionCollection(); 
+
+        ColorValueCollectionCollection IMultilineIndicatorModifier.PlotData
+        {
+            get { return _plot_data; }
+        }
         private MultiLineMultiColorGraph MultiLineMultiColorGraph = new MultiLineMultiColorGraph();
         protected PlotDescriptionCollection InitialPlotsSettings = new PlotDescriptionCollection();
         protected BarXColorValueCollection Plot;

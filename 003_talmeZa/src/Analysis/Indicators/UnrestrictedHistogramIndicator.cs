@@ -5,11 +5,9 @@ using melretix.Drawing.Charts.Axes;
 using melretix.Drawing.Charts.Axes.Collections;
 using melretix.Drawing.Charts.Components;
 
-using talmeZa.Analysis.Drawing.Charts.Plot;
 using talmeZa.Analysis.TimeSeries;
 using talmeZa.Analysis.TimeSeries.Collections;
 using talmeZa.Data;
-using talmeZa.Data.Classes;
 
 namespace talmeZa.Analysis.Indicators
 {

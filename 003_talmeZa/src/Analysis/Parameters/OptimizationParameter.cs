@@ -3,7 +3,6 @@ using System;
 using melretix.Windows.Forms;
 
 using talmeZa.Data;
-using talmeZa.Analysis.Parameters.Indicators;
 
 namespace talmeZa.Analysis.Parameters
 {

@@ -9,9 +9,6 @@ using melretix.Collections;
 using melretix.Collections.Specialized;
 using melretix.Drawing;
 using melretix.Drawing.Charts.Components;
-using melretix.Drawing.Controls;
-using melretix.Drawing.Gradients;
-using melretix.IO.Compression;
 using melretix.Windows.Forms;
 
 using talmeZa.Instruments;

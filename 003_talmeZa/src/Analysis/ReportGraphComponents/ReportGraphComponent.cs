@@ -1,14 +1,11 @@
 using System.Drawing.Drawing2D;
 
 using melretix;
-using melretix.Globalization.LocalizableString;
 using melretix.Serialization;
 using melretix.Drawing;
 using melretix.Drawing.Charts.Axes;
 using melretix.Drawing.Charts.Axes.Collections;
 using melretix.Drawing.Charts.Components;
-using melretix.Drawing.Charts.SubChartDescriptions;
-using melretix.Drawing.Charts.SubChartDescriptions.Collections;
 
 using melretix.Compilation.References;
 using melretix.Compilation.References.Collections;
@@ -16,7 +13,6 @@ using melretix.Compilation.References.Collections;
 using talmeZa.Data;
 using talmeZa.Data.Collections;
 using talmeZa.Analysis.Parameters;
-using talmeZa.Analysis.GraphComponents;
 using talmeZa.Analysis.Parameters.Collections;
 
 namespace talmeZa.Analysis.ReportGraphComponents

@@ -4,7 +4,6 @@ using melretix.Serialization;
 using melretix.Drawing.Charts;
 using melretix.Drawing.Charts.Axes;
 using melretix.Drawing.Charts.Axes.Collections;
-using melretix.Drawing.Charts.Axes.Formatters;
 using melretix.Drawing.Charts.Components;
 using melretix.Drawing.Charts.Components.Collections;
 using melretix.Windows.Forms;

@@ -1,12 +1,9 @@
 using melretix;
-using melretix.Caching;
 using melretix.Collections.Generic;
 using talmeZa;
 using talmeZa.Analysis;
 using talmeZa.Analysis.Collections;
 using talmeZa.Analysis.TimeSeries;
-using talmeZa.Analysis.Chartables;
-using talmeZa.Analysis.ReportIndicators.ChartDesign;
 
 
 namespace talmeZa.Analysis.ReportIndicators

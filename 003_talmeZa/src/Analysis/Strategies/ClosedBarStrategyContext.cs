@@ -1,17 +1,12 @@
 using System.Drawing.Design;
 using melretix;
 using melretix.Serialization;
-using melretix.Drawing.PriceCharts;
-using melretix.Arrays;
 using melretix.Windows.Forms;
-using melretix.Indications;
 
 using talmeZa.Analysis;
 using talmeZa.Trading;
 using talmeZa.Trading.TradeOrders;
-using talmeZa.Data.CommonData;
 using talmeZa.Analysis.Functions;
-using talmeZa.OptimizationResults;
 using talmeZa.Data;
 
 namespace talmeZa.Analysis.Strategies

@@ -4,15 +4,10 @@ using System.IO;
 using melretix;
 using melretix.Windows.Forms;
 using melretix.Serialization;
-using melretix.Indications.Analysis;
 using melretix.Drawing.Charts.Components;
-using melretix.Drawing.PriceCharts;
-using melretix.Indications.PriceIndications;
 
-using talmeZa.DataSource;
 using talmeZa.Trading.TradeOrders;
 using talmeZa.Analysis;
-using talmeZa.Data.CommonData;
 using talmeZa.Analysis.Functions;
 using talmeZa.Data;
 

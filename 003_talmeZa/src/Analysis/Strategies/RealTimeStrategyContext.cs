@@ -2,9 +2,6 @@ namespace talmeZa.Analysis.Strategies
 {
     using melretix.Collections.Generic;
     using talmeZa.Data;
-    using talmeZa.Data.Bars;
-    using talmeZa.Data.Markets;
-    using talmeZa.General;
     using talmeZa.Trading.TradeOrders;
     using talmeZa.Trading.TradeOrders.Collections;
 

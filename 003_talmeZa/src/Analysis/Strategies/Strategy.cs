@@ -8,11 +8,8 @@ namespace talmeZa.Analysis.Strategies
     using melretix.Windows.Forms;
     using talmeZa.Analysis.Strategies.Collections;
     using talmeZa.Analysis.Strategies.GraphComponents;
-    using talmeZa.Charting.VisualComponentDisplayables;
-    using talmeZa.Charting.VisualComponentTrees;
     using talmeZa.Data;
     using talmeZa.Data.Collections;
-    using talmeZa.General;
     using talmeZa.Messages;
     using talmeZa.Messages.Alerts;
     using talmeZa.Trading.TradeOrders;
@@ -312,7 +309,7 @@ namespace talmeZa.Analysis.Strategies
         {
             public override string Name { get { return IGraphComponentImpl.Name(typeof(PositionClosingStrategy)); } }
 
-            public override string Category { get { return typeof(PositionClosingStrategy).Category(); } }
+            public override string Category { get { return IGraphComponentImpl.Category(typeof(PositionClosingStrategy)); } }
 
             public override bool IsPositionClosingStrategy
             {

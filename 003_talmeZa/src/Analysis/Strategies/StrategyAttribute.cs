@@ -1,6 +1,5 @@
 using System;
 using melretix.Drawing.Charts;
-using talmeZa.Common;
 
 namespace talmeZa.Analysis.Strategies
 {

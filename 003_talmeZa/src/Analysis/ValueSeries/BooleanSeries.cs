@@ -24,6 +24,10 @@ namespace talmeZa.Analysis.ValueSeries
 		{
 		}
 
+		public BooleanSeries( bool keepValueIntrabar ) : base( keepValueIntrabar )
+		{
+		}
+
 		#endregion
 
 		#region Implementation of abstract Members

@@ -74,8 +74,8 @@ namespace talmeZa.Analysis.ValueSeries
             ConvertibleTimeSeriesLimiter res = new ConvertibleTimeSeriesLimiter(this);
             // Offset is checked against RealCount, not Count. For example, with 10 real values,
             // offset 10 passes and offset 11 throws NotEnoughDataException.
-            if (res.u + offset <= res.RealCount)
-                res.u = offset;
+            if (res.Limiter + offset <= res.RealCount)
+                res.Limiter = offset;
             else
                 throw new NotEnoughDataException(offset, "Not enough data for offset: " + offset);
             return res;
@@ -184,7 +184,7 @@ namespace talmeZa.Analysis.ValueSeries
         }
 
         /// <summary>
-        /// Read-only view of another series shifted u bars back; index 0 maps to Series[u].
+        /// Read-only view of another series shifted Limiter bars back; index 0 maps to Series[Limiter].
         /// </summary>
         private class ConvertibleTimeSeriesLimiter : ConvertibleTimeSeries, ISeriesLimiter
         {
@@ -199,7 +199,7 @@ namespace talmeZa.Analysis.ValueSeries
             {
                 get
                 {
-                    return Series[index + u];
+                    return Series[index + Limiter];
                 }
                 set
                 {
@@ -209,8 +209,8 @@ namespace talmeZa.Analysis.ValueSeries
 
             public override int Count
             {
-                // Looking back u bars leaves u fewer values visible.
-                get { return Series.Count - u; }
+                // Looking back Limiter bars leaves Limiter fewer values visible.
+                get { return Series.Count - Limiter; }
             }
 
             public override int RealCount

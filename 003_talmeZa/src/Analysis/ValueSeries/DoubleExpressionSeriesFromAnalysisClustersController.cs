@@ -1,11 +1,8 @@
 using System;
-using melretix.Compilation.ExpressionTree.BaseExpressions;
-using melretix.Compilation.ExpressionTree.External;
 using melretix.Drawing.Charts.Axes;
 using melretix.Drawing.Charts.Axes.Collections;
 using melretix.Serialization;
 using talmeZa.Analysis.Collections;
-using talmeZa.Analysis.ExpressionTreeCompilation.StreamersCreating;
 using talmeZa.Data;
 
 namespace talmeZa.Analysis.ValueSeries

@@ -9,6 +9,18 @@ namespace talmeZa.Analysis.ValueSeries
 		{
 		}
 
+		public DoubleSeries(bool keepValueIntrabar) : base(keepValueIntrabar)
+		{
+		}
+
+		/// <summary>
+		/// Lets a plain number appear where a series is expected, as a constant series.
+		/// </summary>
+		public static implicit operator DoubleSeries(double value)
+		{
+			return new ConstDoubleSeries(value);
+		}
+
 		#endregion Constructors
 
 		protected override void AddNewValue()

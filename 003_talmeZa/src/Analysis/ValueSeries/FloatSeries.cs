@@ -74,12 +74,12 @@ namespace talmeZa.Analysis.ValueSeries
 		public FloatSeries Offset(int offset)
 		{
 			var limiter = new FloatSeriesLimiter(this);
-			// A fresh limiter starts with u at its default, so this checks offset against the
+			// A fresh limiter starts with Limiter at its default, so this checks offset against the
 			// source's RealCount; an offset beyond the stored values throws instead of returning
 			// an empty view.
-			if (limiter.u + offset <= limiter.RealCount)
+			if (limiter.Limiter + offset <= limiter.RealCount)
 			{
-				limiter.u = offset;
+				limiter.Limiter = offset;
 			}
 			else
 			{
@@ -184,7 +184,7 @@ namespace talmeZa.Analysis.ValueSeries
 			{
 				get
 				{
-					return Series[index + u];
+					return Series[index + Limiter];
 				}
 				set
 				{
@@ -196,8 +196,8 @@ namespace talmeZa.Analysis.ValueSeries
 			{
 				get
 				{
-					// Shrinks by the offset, so with 10 values and u = 3 the view reports 7.
-					return Series.Count - u;
+					// Shrinks by the offset, so with 10 values and Limiter = 3 the view reports 7.
+					return Series.Count - Limiter;
 				}
 			}
 
@@ -205,7 +205,7 @@ namespace talmeZa.Analysis.ValueSeries
 			{
 				get
 				{
-					// Reports the source's RealCount unchanged, not reduced by u.
+					// Reports the source's RealCount unchanged, not reduced by Limiter.
 					return Series.RealCount;
 				}
 			}

@@ -25,6 +25,28 @@ namespace talmeZa.Analysis.ValueSeries
 		{
 		}
 
+		/// <summary>
+		/// keepValueIntrabar tells whether a value set during a bar is kept through the bar's
+		/// later ticks.
+		/// </summary>
+		protected ValueSeries(bool keepValueIntrabar)
+		{
+			KeepValueIntrabar = keepValueIntrabar;
+		}
+
+		/// <summary>
+		/// The series starts from defaultValue instead of the type's own first value.
+		/// </summary>
+		protected ValueSeries(bool keepValueIntrabar, T defaultValue) : this(keepValueIntrabar)
+		{
+			_has_default_value = true;
+			_default_value = defaultValue;
+		}
+
+		internal readonly bool KeepValueIntrabar;
+		bool _has_default_value;
+		T _default_value;
+
 		protected ValueSeries(T[] items)
 		{
 			AddRange(items);
@@ -78,6 +100,14 @@ namespace talmeZa.Analysis.ValueSeries
 
 
         /// <summary>
+        /// The current value, the one at index 0.
+        /// </summary>
+        public T Value
+        {
+            get { return this[0]; }
+        }
+
+        /// <summary>
         /// Adds one value per bar step until the series reaches realBar, so calling again with the
         /// same bar adds nothing.
         /// </summary>
@@ -86,7 +116,10 @@ namespace talmeZa.Analysis.ValueSeries
             // prevents duplicate copies of data (this caused major problems)
             while (_real_bar < realBar)
             {
-                AddNewValue();
+                if (_has_default_value && List.Count == 0)
+                    Add(_default_value);
+                else
+                    AddNewValue();
                 _real_bar++;
             }
         }
@@ -137,6 +170,18 @@ namespace talmeZa.Analysis.ValueSeries
 		/// </summary>
 		public IntegerSeries()
 		{
+		}
+
+		public IntegerSeries(bool keepValueIntrabar) : base(keepValueIntrabar)
+		{
+		}
+
+		/// <summary>
+		/// Lets a plain int appear where a series is expected, as a constant series.
+		/// </summary>
+		public static implicit operator IntegerSeries(int value)
+		{
+			return new ConstIntegerSeries(value);
 		}
 
         /// <summary>

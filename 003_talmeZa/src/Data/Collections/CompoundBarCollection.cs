@@ -290,18 +290,18 @@ namespace talmeZa.Data.Collections
                         }
                     }
 
-                    // Mixed timeframes, or anything finer than one hour, switch to fixed-width
+                    // Mixed timeframes, or anything finer than intraday bars, switch to fixed-width
                     // mode. Gaps are then measured between chart X positions, not in real time.
-                    if (!barTypesAreSame || minBarType < BarType.Hours1)
+                    if (!barTypesAreSame || minBarType < BarType.Intraday)
                         _force_bars_to_be_default_width = true;
                 }
 
                 if (!_force_bars_to_be_default_width)
                 {
-                    // The default width is one minute (60000 ms) up to hourly bars and one day
+                    // The default width is one minute (60000 ms) up to intraday bars and one day
                     // (86400000 ms) above that. In forced mode a width of 1 ms is used, so bars
                     // sit one unit apart on X.
-                    if (_bar_type <= BarType.Hours1)
+                    if (_bar_type <= BarType.Intraday)
                         _default_bar_width = 60000;
                     else
                         _default_bar_width = 86400000;

@@ -602,7 +602,7 @@ namespace talmeZa.Data.GraphComponents
 				}
 
 				// Intraday bars.
-				else if( prev_bar.BarType <= BarType.Chart && bar.UniversalChartStartTime >= bar_time && prev_bar.UniversalChartEndTime >= bar_time )
+				else if( prev_bar.BarType <= BarType.Intraday && bar.UniversalChartStartTime >= bar_time && prev_bar.UniversalChartEndTime >= bar_time )
 				{
 					current_bar_ok = true;
 				}
@@ -659,7 +659,7 @@ namespace talmeZa.Data.GraphComponents
 						// For bars whose width follows time, X comes from time. Example: max
 						// 10,000 ms, bar start 9,000 ms, XScale 0.01 px/ms gives 10 px left of
 						// draw_rect.Right. Otherwise the bar's own X is used.
-						if( bar.BarType >= BarType.Chart && !Bars.BarsAreForcedToBeOfDefaultWidth )
+						if( bar.BarType >= BarType.Intraday && !Bars.BarsAreForcedToBeOfDefaultWidth )
 						{
 							// Based on bar start, compute missing milliseconds.
 							double bars_bar_start_time = axis_time_zone.ToUniversalTime( curTime ).Ticks / (double) TimeSpan.TicksPerMillisecond + missing_milliseconds;
@@ -687,7 +687,7 @@ namespace talmeZa.Data.GraphComponents
 				// Steps left only while the earlier bar still ends after the target time.
 				// Daily-or-larger bars use a strict comparison and intraday bars allow equality.
 				if( ( prev_bar.BarType >= BarType.Daily && prev_bar.UniversalChartEndTime > bar_time ) ||
-					( prev_bar.BarType <= BarType.Chart && prev_bar.UniversalChartEndTime >= bar_time ) )
+					( prev_bar.BarType <= BarType.Intraday && prev_bar.UniversalChartEndTime >= bar_time ) )
 				{
 					current_bar_number--;
 					Bar next_bar = this.Bars[current_bar_number+1];

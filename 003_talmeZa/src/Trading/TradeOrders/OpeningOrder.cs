@@ -37,7 +37,7 @@ namespace talmeZa.Trading.TradeOrders
 
                 // When back-testing uses a non-default price mode, the fill price is replaced by
                 // the subclass price and corrected against the bar.
-                if (Strategy.BackTestingExecution && (int)Strategy.BackTestPrice != (int)BackTestPrice.Default)
+                if (Strategy.BackTestingExecution && (int)Strategy.BackTestPrice != (int)BackTestPriceType.None)
                     currentPrice = TradeOrder.CorrectPrice(GetBackTestPrice(currentPrice, bar), bar, Strategy.Context);
 
                 // An opposite-side open position is closed first, so the new order reverses rather

@@ -285,7 +285,7 @@ namespace talmeZa.Trading.TradeOrders
 			{
 				AnalysisContext analysisContext = Strategy.Context;
 
-				if (Strategy.BackTestingExecution && Strategy.BackTestPrice != BackTestPriceCorrection.None)
+				if (Strategy.BackTestingExecution && Strategy.BackTestPrice != BackTestPriceType.None)
 				{
 					currentPrice = GetBackTestPrice(currentPrice, bar);
 				}

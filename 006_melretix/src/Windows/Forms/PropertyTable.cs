@@ -7,8 +7,9 @@ namespace melretix.Windows.Forms
 {
 	/// <summary>
 	/// A property bag that holds the values itself, reached by entry name. Writing through the
-	/// indexer runs the entry's Validate handlers and raises SetValue like an edit in the grid does.
-	/// An entry that was never given a value reads as the default of its type.
+	/// indexer stores the value and raises SetValue; only an edit in the grid runs the entry's
+	/// Validate handlers first. An entry that was never given a value reads as the default of its
+	/// type.
 	/// </summary>
 	[CustomSerializable("{5E0B8C1A-3F2D-4B7E-9C61-2A7D4E8F1B30}")]
 	public class PropertyTable : PropertyBag, ICustomSerializable
@@ -40,7 +41,7 @@ namespace melretix.Windows.Forms
 				if (spec == null)
 					_values[name] = value;
 				else
-					SetPropertyValue(spec, value);
+					OnSetValue(new PropertySpecEventArgs(spec, value));
 			}
 		}
 

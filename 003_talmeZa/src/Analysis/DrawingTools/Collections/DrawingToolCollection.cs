@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using melretix;
 using melretix.Drawing;
-using melretix.Drawing.Gradients;
 using melretix.Collections.Generic;
 using melretix.Serialization;
 using melretix.Windows.Forms;

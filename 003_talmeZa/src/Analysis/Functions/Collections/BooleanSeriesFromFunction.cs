@@ -22,8 +22,8 @@ namespace talmeZa.Analysis.Functions.Collections
         {
             get
             {
-                // The offset u is added so shifted views ask Calculate for the right bar back.
-                return Calculate(index + u);
+                // The offset Limiter is added so shifted views ask Calculate for the right bar back.
+                return Calculate(index + Limiter);
             }
             set
             {
@@ -34,7 +34,7 @@ namespace talmeZa.Analysis.Functions.Collections
         public override int Count
         {
             // Count shrinks by the offset; RealCount stays unbounded.
-            get { return RealCount - u; }
+            get { return RealCount - Limiter; }
         }
 
         public override int RealCount

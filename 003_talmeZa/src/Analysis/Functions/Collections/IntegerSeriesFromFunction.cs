@@ -21,8 +21,8 @@ namespace talmeZa.Analysis.Functions.Collections
         {
             get
             {
-                // The offset u is added so shifted views ask Calculate for the right bar back.
-                return Calculate(index + u);
+                // The offset Limiter is added so shifted views ask Calculate for the right bar back.
+                return Calculate(index + Limiter);
             }
             set
             {
@@ -32,7 +32,7 @@ namespace talmeZa.Analysis.Functions.Collections
 
         public override int Count
         {
-            get { return RealCount - u; }
+            get { return RealCount - Limiter; }
         }
 
         public override int RealCount

@@ -7,7 +7,6 @@ using melretix.Drawing.Charts.Components;
 using melretix.Serialization;
 
 using talmeZa.Analysis.Collections;
-using talmeZa.Analysis.Data.Charts;
 
 namespace talmeZa.Analysis.Indicators.Collections
 {

@@ -7,7 +7,6 @@ using melretix.Collections.Generic;
 
 using talmeZa.Analysis.Strategies;
 using talmeZa.Instruments;
-using talmeZa.Portfolios;
 
 using talmeZa.Trading.TradeOrders.MarketEntries.Collections;
 

@@ -11,8 +11,6 @@ using talmeZa.Trading.Collections;
 using talmeZa.Trading.TradeOrders;
 using talmeZa.Trading.TradeOrders.MarketEntries;
 using talmeZa.Trading.TradeOrders.MarketEntries.Collections;
-using talmeZa.Trading.Performance;
-using talmeZa.Trading.FXBoard;
 
 namespace talmeZa.Trading.TradeOrders.MarketEntries
 {

@@ -2,10 +2,8 @@
 
 
 using talmeZa.Data;
-using talmeZa.Portfolios;
 using talmeZa.Analysis.Strategies;
 using talmeZa.Trading.TradeOrders.Collections;
-using talmeZa.Trading.TradeOrders.Lists;
 using talmeZa.Trading.TradeOrders;
 using talmeZa.Trading.TradeOrders.MarketEntries;
 using talmeZa.Analysis;

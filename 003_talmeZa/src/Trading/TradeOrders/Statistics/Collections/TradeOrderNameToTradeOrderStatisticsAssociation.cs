@@ -1,11 +1,8 @@
 #region
 
 using System.Collections.Generic;
-using melretix.PlugIns;
 using talmeZa.Data.Collections;
 using talmeZa.Trading.TradeOrders;
-using talmeZa.Trading.TradeOrders.Execution;
-using talmeZa.Trading.TradeOrders.Execution.ExecutionType;
 
 #endregion
 

@@ -1,0 +1,45 @@
+using System;
+using talmeZa.Analysis.Strategies;
+using talmeZa.Data;
+
+namespace talmeZa.Trading.TradeOrders
+{
+    /// <summary>
+    /// Buys on the order bar once the price is at or below the limit; back tests fill at the limit.
+    /// </summary>
+    public class BuyAtLimitOrder : BuyOrder
+    {
+        private double _limit_price;
+
+        public BuyAtLimitOrder(Strategy strategy, Bar orderBar, string name, double limitPrice, int quantity)
+            : base(strategy, orderBar, name, quantity)
+        {
+            _limit_price = limitPrice;
+        }
+
+        public override TradeOrderType Type
+        {
+            get { return TradeOrderType.AtLimit; }
+        }
+
+        protected override bool CanExecute(Bar bar, bool realTimeBar, double currentPrice, DateTime currentUniversalTime)
+        {
+            return bar.BarNumber == OrderBar.BarNumber && currentPrice <= _limit_price;
+        }
+
+        public override bool IsExpired(Bar bar)
+        {
+            return bar.BarNumber > OrderBar.BarNumber;
+        }
+
+        public override bool IsRealTimeStrategyOrder
+        {
+            get { return true; }
+        }
+
+        protected override double GetBackTestPrice(double currentPrice, Bar currentBar)
+        {
+            return _limit_price;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using talmeZa.Analysis.Strategies;
+using talmeZa.Data;
+
+namespace talmeZa.Trading.TradeOrders
+{
+    /// <summary>
+    /// Buys on the bar right after the order bar once the price reaches its open plus the relative price or goes above it.
+    /// </summary>
+    public class BuyNextBarAtOpenOfNextBarStopOrder : BuyOrder
+    {
+        private double _relative_price;
+
+        public BuyNextBarAtOpenOfNextBarStopOrder(Strategy strategy, Bar orderBar, string name, double relativePrice, int quantity)
+            : base(strategy, orderBar, name, quantity)
+        {
+            _relative_price = relativePrice;
+        }
+
+        public override TradeOrderType Type
+        {
+            get { return TradeOrderType.NextBarAtOpenOfNextBarStop; }
+        }
+
+        protected override bool CanExecute(Bar bar, bool realTimeBar, double currentPrice, DateTime currentUniversalTime)
+        {
+            return bar.BarNumber == OrderBar.BarNumber + 1 && currentPrice >= bar.Open + _relative_price;
+        }
+
+        public override bool IsExpired(Bar bar)
+        {
+            return bar.BarNumber > OrderBar.BarNumber + 1;
+        }
+
+        protected override double GetBackTestPrice(double currentPrice, Bar currentBar)
+        {
+            return currentBar.Open + _relative_price;
+        }
+    }
+}
