@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using melretix;
+using talmeZa.Analysis;
+using talmeZa.Analysis.Functions;
+using talmeZa.Analysis.Indicators;
+using talmeZa.Analysis.Strategies;
+using talmeZa.Analysis.TimeSeries;
+using talmeZa.Data;
+using talmeZa.Data.Collections;
+using talmeZa.Instruments;
+using talmeZa.Instruments.Collections;
+using talmeZa.Messages;
+using talmeZa.Messages.Alerts;
+using talmeZa.Trading.TradeOrders;
+using talmeZa.Trading.TradeOrders.Statistics;
+using Xunit;
+
+namespace Tests
+{
+    public class AnalysisTests
+    {
+        static readonly TimeZone Utc = new CustomTimeZone("T", "T", 0);
+
+        // Daily bars on the weekdays from Monday 4 March 2024, one (open, high, low, close) each.
+        static BarCollection DailyBars(params double[] ohlc)
+        {
+            var sessions = new TradingSessionCollection(new[] { new TradingSession(Utc, DayOfWeek.Monday, 9, 30, DayOfWeek.Friday, 16, 0) });
+            var calendar = new Calendar(sessions, Utc);
+            var stock = new Stock("ABC", "ABC", "test", null, null, new Exchange("X", "X", Utc, calendar), calendar,
+                0.01, 0.01, 1, InstrumentPriceScale.CreatePriceScale(InstrumentPriceScaleType.Scale_AsIs));
+            var bars = BarFactory.CreateBarCollection(stock, BarType.Daily, 1, false);
+            DateTime day = new DateTime(2024, 3, 4);
+            for (int i = 0; i < ohlc.Length; i += 4, day = day.AddDays(day.DayOfWeek == DayOfWeek.Friday ? 3 : 1))
+                bars.Add(BarFactory.CreateBar(stock, BarType.Daily, 1, day, ohlc[i], ohlc[i + 1], ohlc[i + 2], ohlc[i + 3], 0, 1000, 0));
+            return bars;
+        }
+
+        // The techniques run over the bars the way a chart runs them: one cluster in a controller,
+        // recalculated on the controller's thread.
+        static AnalysisCluster Run(BarCollection bars, params AnalysisTechniqueWithContext[] techniques)
+        {
+            var controller = new AnalysisClustersController();
+            var cluster = new AnalysisCluster { MaxOpenedPosition = 1000 };
+            controller.Add(cluster);
+            cluster.Bars = new ReadOnlyBarCollectionWithLimiter(bars);
+            var compound = new CompoundBarCollection(controller);
+            cluster.UnlimitedCompoundBars = compound;
+            compound.OnNewBars(bars);
+            foreach (var technique in techniques)
+            {
+                if (technique is Strategy)
+                    cluster.Strategies.Add((Strategy)technique);
+                else
+                    cluster.Indicators.Add((Indicator)technique);
+            }
+            var done = new ManualResetEvent(false);
+            controller.AfterRecalculation += (sender, e) => done.Set();
+            controller.SetAllDataLoaded(true);
+            controller.ResumeRecalculation(true);
+            Assert.True(done.WaitOne(20000));
+            controller.ForceShutdown();
+            return cluster;
+        }
+
+        // The mean of the last Length closes through talmeZa's Average; an alert on one bar.
+        class Mean : LineIndicator
+        {
+            public int Length = 3;
+            public int AlertOnBar = -1;
+            public override string Name { get { return "Mean"; } }
+            public override string Category { get { return "Indicator"; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { Context = new MeanContext(this, context); }
+            public override void UpdateCachedParameters() { }
+
+            public static double Of(AnalysisTechniqueContext context, int length)
+            {
+                var closes = new ReverseReadOnlyTimeSeries(context.Bars.UnderlyingBarCollection.CloseTimeSeries, context.Bars.CurrentBarLimiter);
+                return context.Bars.Count < length ? double.NaN : Average.SimpleAverage(closes, length);
+            }
+
+            protected override void Calculate(AnalysisTechniqueContext context)
+            {
+                Value = Of(context, Length);
+                if (context.Bars.Count - 1 == AlertOnBar)
+                    Alert("Close " + context.Bars[0].Close + " over the mean");
+            }
+
+            class MeanContext : IndicatorContext
+            {
+                public MeanContext(AnalysisTechnique technique, AnalysisContext context) : base(technique, context) { }
+            }
+        }
+
+        // Buys at the next open when the close crosses above the mean, sells when below.
+        class Cross : ClosedBarStrategy
+        {
+            public override string Name { get { return "Cross"; } }
+            public override string Category { get { return "Strategy"; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { Context = new CrossContext(this, context); }
+
+            protected override void Calculate(AnalysisTechniqueContext context)
+            {
+                if (context.Bars.Count <= 3)
+                    return;
+                double mean = Mean.Of(context, 3), previous = mean + (context.Bars[3].Close - context.Bars[0].Close) / 3;
+                if (context.Bars[1].Close <= previous && context.Bars[0].Close > mean)
+                    BuyNextBarAtOpen("Up", 100);
+                else if (context.Bars[1].Close >= previous && context.Bars[0].Close < mean)
+                    SellNextBarAtOpen("Down", 100);
+            }
+
+            class CrossContext : ClosedBarStrategyContext
+            {
+                public CrossContext(AnalysisTechnique technique, AnalysisContext context) : base(technique, context) { }
+            }
+        }
+
+        static string Trades(AnalysisCluster cluster)
+        {
+            var trades = new List<string>();
+            for (int i = 0; i < cluster.TradeOrders.Count; i++)
+            {
+                TradeOrder order = cluster.TradeOrders[i];
+                trades.Add(order.Action + " " + order.Quantity + "@" + order.Price + " bar " + order.TradeBar.BarNumber);
+            }
+            return string.Join(", ", trades);
+        }
+
+        [Fact]
+        public void BackTestOfKnownCrossingsGivesItsTradesAndProfit()
+        {
+            // closes 10 10 10 13 13 13 7 7 7 13 13, each bar opening half a point above the last close:
+            // the close crosses the 3-bar mean upwards on bars 3 and 9 and downwards on bar 6
+            double[] closes = { 10, 10, 10, 13, 13, 13, 7, 7, 7, 13, 13 };
+            var ohlc = new List<double>();
+            for (int i = 0; i < closes.Length; i++)
+            {
+                double open = i == 0 ? 10 : closes[i - 1] + 0.5;
+                ohlc.AddRange(new[] { open, Math.Max(open, closes[i]) + 0.25, Math.Min(open, closes[i]) - 0.25, closes[i] });
+            }
+            var mean = new Mean();
+            var cluster = Run(DailyBars(ohlc.ToArray()), mean, new Cross());
+
+            Assert.Equal("Buy 100@13.5 bar 4, Sell 100@7.5 bar 7, Buy 100@13.5 bar 10", Trades(cluster));
+            // the last position is closed at the last close, 13
+            AnalysisContext closed = TradeOrdersStatistics.GetContextWithClosedPosition(cluster.AnalysisContext, false);
+            Assert.Equal(-650, (double)TradeOrdersStatistics.TotalProfitLoss(closed));
+            Assert.Equal(2, TradeOrdersStatistics.UnsuccessfulTrades(closed));
+            // the indicator's line: the mean from the third bar on
+            TimeSeries line = mean.GetTimeSeries();
+            Assert.Equal(new double[] { 10, 11, 12, 13, 11, 9, 7, 9, 11 }, Values(line));
+        }
+
+        static double[] Values(TimeSeries series)
+        {
+            var values = new double[series.Count];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = series[i];
+            return values;
+        }
+
+        // Places one buy order at the close of bar 2.
+        class OneOrder : ClosedBarStrategy
+        {
+            public string Kind;
+            public double Price;
+            public override string Name { get { return "One order"; } }
+            public override string Category { get { return "Strategy"; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { Context = new OneOrderContext(this, context); }
+
+            protected override void Calculate(AnalysisTechniqueContext context)
+            {
+                if (context.Bars.Count != 3)
+                    return;
+                switch (Kind)
+                {
+                    case "open": BuyNextBarAtOpen(100); break;
+                    case "close": BuyThisBarOnClose(100); break;
+                    case "stop": BuyNextBarAtStop(Price, 100); break;
+                    case "limit": BuyNextBarAtLimit(Price, 100); break;
+                }
+            }
+
+            class OneOrderContext : ClosedBarStrategyContext
+            {
+                public OneOrderContext(AnalysisTechnique technique, AnalysisContext context) : base(technique, context) { }
+            }
+        }
+
+        // Bar 3 opens at 11 and trades from 10 to 12, bar 4 from 11 to 13: a next-bar order that
+        // bar 3 does not fill has expired by bar 4.
+        [Theory]
+        [InlineData("open", 0, "Buy 100@11 bar 3")]
+        [InlineData("close", 0, "Buy 100@10.5 bar 2")]
+        [InlineData("stop", 11.8, "Buy 100@11.8 bar 3")]
+        [InlineData("stop", 12.5, "")]
+        [InlineData("limit", 10.5, "Buy 100@10.5 bar 3")]
+        [InlineData("limit", 9.5, "")]
+        public void OrderFillsOnTheBarItIsForOrExpires(string kind, double price, string trades)
+        {
+            var bars = DailyBars(10, 11, 9, 10, 10, 11, 9, 10, 10, 11, 9, 10.5, 11, 12, 10, 11.5, 12, 13, 11, 12);
+            Assert.Equal(trades, Trades(Run(bars, new OneOrder { Kind = kind, Price = price })));
+        }
+
+        [Fact]
+        public void IndicatorAlertReachesMessageCenterSubscribersAndTheDialogEditsItsProperties()
+        {
+            var received = new List<talmeZa.Messages.Message>();
+            EventHandler<MessageEventArgs> subscriber = (sender, e) => received.Add(e.Message);
+            using (var form = new Form())
+            {
+                form.Show();
+                MessageCenter.SetMainWindowHandle(form.Handle);
+                MessageCenter.Message += subscriber;
+                try
+                {
+                    var mean = new Mean { AlertOnBar = 3 };
+                    mean.AlertProperties = new AlertProperties { EnableAlerts = true };
+                    Run(DailyBars(10, 11, 9, 10, 10, 11, 9, 10, 10, 11, 9, 10, 10, 14, 10, 13), mean);
+                    for (int i = 0; i < 100 && received.Count == 0; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                }
+                finally
+                {
+                    MessageCenter.Message -= subscriber;
+                    MessageCenter.SetMainWindowHandle(IntPtr.Zero);
+                }
+            }
+            Alert alert = Assert.IsType<Alert>(Assert.Single(received));
+            Assert.Equal("Close 13 over the mean", alert.Text);
+            Assert.Equal("Mean", alert.AnalysisTechniqueName);
+
+            // The alert's settings in their dialog: visual alerts on for 5 seconds, saved.
+            using (var dialog = new AlertPropertiesEditorDialog { AlertProperties = alert.AlertProperties })
+            {
+                dialog.Shown += delegate
+                {
+                    ((CheckBox)dialog.Controls.Find("VisualAlertCheckBox", true)[0]).Checked = true;
+                    var length = (ComboBox)dialog.Controls.Find("VisualAlertNotificationLengthComboBox", true)[0];
+                    length.SelectedIndex = 3;
+                    dialog.ValidateChildren();
+                    ((Button)dialog.Controls.Find("SaveButton", true)[0]).PerformClick();
+                };
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            }
+            Assert.True(alert.AlertProperties.EnableVisualAlert);
+            Assert.Equal(5, alert.AlertProperties.NotificationShowTime);
+        }
+    }
+}
