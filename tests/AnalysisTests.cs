@@ -145,6 +145,10 @@ namespace Tests
             var cluster = Run(DailyBars(ohlc.ToArray()), mean, new Cross());
 
             Assert.Equal("Buy 100@13.5 bar 4, Sell 100@7.5 bar 7, Buy 100@13.5 bar 10", Trades(cluster));
+            // the positions, newest first: long since the last bar, and the first one closed on bar 7
+            AnalysisContext context = cluster.AnalysisContext;
+            Assert.Equal(new double[] { 1, 13.5, 0, 0, 13.5, 3 }, new double[] { context.MarketPosition[0], context.EntryPrice[0],
+                context.BarsSinceEntry[0], context.MarketPosition[1], context.EntryPrice[1], context.BarsSinceExit[1] });
             // the last position is closed at the last close, 13
             AnalysisContext closed = TradeOrdersStatistics.GetContextWithClosedPosition(cluster.AnalysisContext, false);
             Assert.Equal(-650, (double)TradeOrdersStatistics.TotalProfitLoss(closed));
@@ -162,7 +166,7 @@ namespace Tests
             return values;
         }
 
-        // Places one buy order at the close of bar 2.
+        // Places one buy order at the close of bar 2 (or, to reverse, buys on bar 1 and sells short).
         class OneOrder : ClosedBarStrategy
         {
             public string Kind;
@@ -173,10 +177,13 @@ namespace Tests
 
             protected override void Calculate(AnalysisTechniqueContext context)
             {
+                if (Kind == "reverse" && context.Bars.Count == 2)
+                    BuyThisBarOnClose(100);
                 if (context.Bars.Count != 3)
                     return;
                 switch (Kind)
                 {
+                    case "reverse": SellShortNextBarAtOpen(100); break;
                     case "open": BuyNextBarAtOpen(100); break;
                     case "close": BuyThisBarOnClose(100); break;
                     case "stop": BuyNextBarAtStop(Price, 100); break;
@@ -191,7 +198,7 @@ namespace Tests
         }
 
         // Bar 3 opens at 11 and trades from 10 to 12, bar 4 from 11 to 13: a next-bar order that
-        // bar 3 does not fill has expired by bar 4.
+        // bar 3 does not fill has expired by bar 4. A short sale while long closes the long first.
         [Theory]
         [InlineData("open", 0, "Buy 100@11 bar 3")]
         [InlineData("close", 0, "Buy 100@10.5 bar 2")]
@@ -199,6 +206,7 @@ namespace Tests
         [InlineData("stop", 12.5, "")]
         [InlineData("limit", 10.5, "Buy 100@10.5 bar 3")]
         [InlineData("limit", 9.5, "")]
+        [InlineData("reverse", 0, "Buy 100@10 bar 1, Sell 100@11 bar 3, SellShort 100@11 bar 3")]
         public void OrderFillsOnTheBarItIsForOrExpires(string kind, double price, string trades)
         {
             var bars = DailyBars(10, 11, 9, 10, 10, 11, 9, 10, 10, 11, 9, 10.5, 11, 12, 10, 11.5, 12, 13, 11, 12);

@@ -85,9 +85,6 @@ namespace talmeZa.Trading.TradeOrders.MarketEntries.Collections
 
 		void IMarketEntryCollectionModifier.AddClosingOrder(TradeOrder order)
 		{
-			if (_entries.Count == 0 || _entries[0].IsClosed)
-				throw new InvalidOperationException("No open position to close");
-
 			IMarketEntryModifier entry = _entries[0];
 			entry.AddTradeOrder(order);
 			entry.MarketPositionValue += order;
