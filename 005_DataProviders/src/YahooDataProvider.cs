@@ -139,14 +139,14 @@ namespace DataProviders
                                           new FieldBinding(BarDataType.High),
                                           new FieldBinding(BarDataType.Low),
                                           new FieldBinding(BarDataType.Close),
-                                          new FieldBinding( BarDataType.TotalVolume),
-                                          new FieldBinding(BarDataType.DPG_Ignore) };
+                                          new FieldBinding( BarDataType.Volume),
+                                          new FieldBinding(BarDataType.Skipped) };
 
                             try
                             {
                                 // The three numeric arguments are passed through as given; their
                                 // meaning is defined by CSVBarsLoader.
-                                _loaded_bars = loader.GetBars(new StringReader(response), HistoricalBarRequest.Instrument, HistoricalBarRequest.TypeOfBarsToGet, HistoricalBarRequest.BarIntervalMultiplier, 1, 1, 2, InstrumentTimeZoneType.PrimaryExchangeLocal);
+                                _loaded_bars = loader.GetBars(new StringReader(response), HistoricalBarRequest.Instrument, HistoricalBarRequest.TypeOfBarsToGet, HistoricalBarRequest.BarIntervalMultiplier, 1, 1, 2, InstrumentTimeZoneType.Exchange);
                             }
                             catch
                             {
@@ -173,7 +173,7 @@ namespace DataProviders
                                           new FieldBinding(BarDataType.High),
                                           new FieldBinding(BarDataType.Low),
                                           new FieldBinding(BarDataType.Close),
-                                          new FieldBinding(BarDataType.TotalVolume) };
+                                          new FieldBinding(BarDataType.Volume) };
 
                             try
                             {
@@ -187,7 +187,7 @@ namespace DataProviders
                                 }
                                 else if (response.StartsWith("Missing") == false)
                                 {
-                                    BarCollection bc = loader.GetBars(new StringReader(response), CurrentInstrument, BarType.TimeIntraday, 1, 1, 1, 1, InstrumentTimeZoneType.PrimaryExchangeLocal);
+                                    BarCollection bc = loader.GetBars(new StringReader(response), CurrentInstrument, BarType.Intraday, 1, 1, 1, 1, InstrumentTimeZoneType.Exchange);
                                     // Exactly one bar is expected; zero or several bars are
                                     // reported as an error, which ends the realtime loop.
                                     if (bc.Count == 1)
@@ -258,8 +258,8 @@ namespace DataProviders
             {
                 switch(this.HistoricalBarRequest.TypeOfBarsToGet)
                 {
-                    case BarType.TimeIntraday: currentTime = currentTime.AddDays(-5); break;
-                    case BarType.TimeDaily: currentTime = currentTime.AddDays(-7); break;
+                    case BarType.Intraday: currentTime = currentTime.AddDays(-5); break;
+                    case BarType.Daily: currentTime = currentTime.AddDays(-7); break;
                     default: throw new Exception("Can't calculate previous bar time for this BarType " + this.HistoricalBarRequest.TypeOfBarsToGet.ToString());
                 }
             }
@@ -299,8 +299,9 @@ namespace DataProviders
 
             bool connected = false;
 
-            // Retries every three seconds with no upper limit until port 80 accepts a TCP
-            // connection; only shutdown ends the retry loop early.
+            // Retries every three seconds with no upper limit until the quotes server's port
+            // accepts a TCP connection; only shutdown ends the retry loop early.
+            Uri server = new Uri(_global_properties.QuotesServer);
             while (connected == false)
             {
                 if (IsShutdown == true) return;
@@ -309,7 +310,7 @@ namespace DataProviders
 
                 try
                 {
-                    IAsyncResult res = socket.BeginConnect("finance.yahoo.com", 80, null, null);
+                    IAsyncResult res = socket.BeginConnect(server.Host, server.Port, null, null);
                     bool success = res.AsyncWaitHandle.WaitOne(3000, true);
                     if (success && socket.Connected == true)
                         connected = true;
@@ -335,16 +336,17 @@ namespace DataProviders
                 if (InstrumentTypeHelper.IsOption(this.HistoricalBarRequest.Instrument.InstrumentType) == true)
                     base.OnUnsupportedInstrumentType(this.HistoricalBarRequest.Instrument.InstrumentType);
 
-                // Only traded-volume intraday requests are loaded; every other combination is
+                // Only traded-volume daily requests are loaded; every other combination is
                 // reported as unsupported and Run stops before realtime or lookup.
-                if (this.HistoricalBarRequest.BarVolumeType == BarVolumeType.TradedVolume &&
-                    this.HistoricalBarRequest.TypeOfBarsToGet == BarType.TimeIntraday)
+                if (this.HistoricalBarRequest.BarVolumeType == BarVolumeType.TradeVolume &&
+                    this.HistoricalBarRequest.TypeOfBarsToGet == BarType.Daily)
                 {
                     TimeZoneRules timezone = this.CurrentInstrument.TimeZone;
                     DateTime EndDate = this.HistoricalBarRequest.DataRange.EndDate;
 
                     do
                     {
+                        int count_before = loading_results.Count;
                         // The cache is tried first. Cached bars are walked newest-first and added
                         // only while each one starts at or after the end of the last added bar, so
                         // loading_results stays in order going back in time.
@@ -366,7 +368,7 @@ namespace DataProviders
                             // of 15 March asks from 4 February.
                             DateTime start = EndDate.AddDays(-40);
                             StringBuilder builder = new StringBuilder();
-                            builder.Append("http://ichart.finance.yahoo.com/table.csv?");
+                            builder.Append(_global_properties.HistoricalServer + "/table.csv?");
                             builder.Append("s=");
                             builder.Append(this.HistoricalBarRequest.Instrument.SymbolRoot);
 
@@ -386,8 +388,7 @@ namespace DataProviders
                             builder.Append("&f=");
                             builder.Append(EndDate.Year);
 
-                            // g=d asks for daily rows, even though the request type checked above
-                            // is intraday.
+                            // g=d asks for daily rows.
                             builder.Append("&g=d");
                             builder.Append("&ignore=.csv");
 
@@ -472,7 +473,7 @@ namespace DataProviders
 
                         // Nothing new came from the cache or the download, so the range cannot be
                         // extended further back and the loop ends.
-                        if (_loaded_bars == null || _loaded_bars.Count == 0)
+                        if (loading_results.Count == count_before)
                             break;
 
                         // Bars are counted in requested units. With a real multiplier of 5 and 100
@@ -604,7 +605,7 @@ namespace DataProviders
             StringBuilder builder = new StringBuilder();
             // d1t1ohgl1v asks for one CSV line whose columns match the realtime FieldBindings in
             // ReadCallBack.
-            builder.AppendFormat("http://finance.yahoo.com/d/quotes.csv?s={0}&f=d1t1ohgl1v", this.CurrentInstrument.SymbolRoot);
+            builder.AppendFormat("{0}/d/quotes.csv?s={1}&f=d1t1ohgl1v", _global_properties.QuotesServer, this.CurrentInstrument.SymbolRoot);
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(builder.ToString());
             request.Accept = "image/gif, image/x-xbitmap, image/jpeg, image/pjpeg, application/vnd.ms-excel, application/msword, */*";
@@ -633,6 +634,8 @@ namespace DataProviders
             }
 
             serializer.StartElement("Global Properties");
+            _global_properties.HistoricalServer = serializer.DataElement("HistoricalServer", _global_properties.HistoricalServer);
+            _global_properties.QuotesServer = serializer.DataElement("QuotesServer", _global_properties.QuotesServer);
             serializer.EndElement();
         }
 
@@ -792,6 +795,7 @@ namespace DataProviders
         //============================================
         {
             base.ProcessLookupRequest();
+            _id_search_download.Server = _global_properties.QuotesServer;
             _id_search_download.DownloadAsync(InstrumentLookupRequest.SymbolOrRoot, null);
         }
     }
