@@ -341,7 +341,7 @@ namespace DataProviders
                 if (this.HistoricalBarRequest.BarVolumeType == BarVolumeType.TradeVolume &&
                     this.HistoricalBarRequest.TypeOfBarsToGet == BarType.Daily)
                 {
-                    TimeZoneRules timezone = this.CurrentInstrument.TimeZone;
+                    TimeZone timezone = this.CurrentInstrument.TimeZone;
                     DateTime EndDate = this.HistoricalBarRequest.DataRange.EndDate;
 
                     do
