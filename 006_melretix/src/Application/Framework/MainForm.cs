@@ -24,7 +24,6 @@ using melretix.Windows.Forms.Collections;
 using melretix.Application.Framework.Documents;
 using melretix.Windows.Forms.Dialogs;
 using melretix.Application.Framework.Documents.Collections;
-using melretix.Windows.Forms.HelperClasses;
 using melretix.Application.Settings;
 using melretix.Application.PlugIns;
 using melretix.Application.PlugIns.Collections;
@@ -1905,6 +1904,11 @@ namespace melretix.Application.Framework
                         // closing before Application.Exit.
                         while(DateTime.UtcNow-_shutdown_start_time<_shutdown_timeout)
                             System.Windows.Forms.Application.DoEvents();
+                        // The pumping above took the quit message that closing the main form
+                        // posted. Mono posts the next one to the context's main form, whose window
+                        // is gone, so the context lets go of it first.
+                        if (UserApplicationContext.Current != null)
+                            UserApplicationContext.Current.MainForm = null;
                         System.Windows.Forms.Application.Exit();
                         return;
                     }
@@ -2279,7 +2283,7 @@ namespace melretix.Application.Framework
                         if ( childFrame == null ) {
                             // In MDI and Tabbed modes the frame's constructor receives this form
                             // as an argument. In SDI mode it does not.
-                            childFrame = (FrameWithView)ResolvingActivator.CreateInstance(frameType, this);
+                            childFrame = (FrameWithView)ResolvingActivator.CreateInstance(frameType, new object[] { this });
                         }
             	        break;
                 }
