@@ -11,7 +11,6 @@ using melretix;
 using melretix.Collections.Generic;
 using melretix.Serialization;
 using melretix.Threading.Collections;
-using melretix.Web;
 
 using ddfplus;
 
@@ -22,6 +21,7 @@ using talmeZa.Instruments;
 using talmeZa.Instruments.Collections;
 
 using Bar = talmeZa.Data.Bar;
+using Quote = ddfplus.Quote;
 
 using Instrument = talmeZa.Instruments.Instrument;
 using Stock = talmeZa.Instruments.Stock;
@@ -206,12 +206,12 @@ namespace DataProviders.BarChart
                 InstrumentType instrumentType = InstrumentLookupRequest.InstrumentType;
 
                 Symbol symbol = new Symbol(lookupQuote.Symbol);
-                if (symbol.Type == Symbol.TypeConstants.Stock
-                    || symbol.Type == Symbol.TypeConstants.Index
-                    || symbol.Type == Symbol.TypeConstants.Intraday
-                    || symbol.Type == Symbol.TypeConstants.MutualFund
-                    || symbol.Type == Symbol.TypeConstants.Forex
-                    || symbol.Type == Symbol.TypeConstants.Spot)
+                if (symbol.Type == ddfplus.Symbol.TypeConstants.Stock
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.Index
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.Intraday
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.MutualFund
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.Forex
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.Spot)
                 {
                     // An equity-type symbol gives a result only when the request did not ask for
                     // futures or options. Otherwise instrumentDescription stays null and nothing
@@ -430,9 +430,9 @@ namespace DataProviders.BarChart
         {
             switch (e.Error)
             {
-                case Error.New              : OnConnectionError(e.Description); break;
-                case Error.Connection       : OnConnectionError(e.Description); break;
-                case Error.HTTP             : OnError(e.Description); break;
+                case ddfplus.Error.New      : OnConnectionError(e.Description); break;
+                case ddfplus.Error.Connection : OnConnectionError(e.Description); break;
+                case ddfplus.Error.HTTP     : OnError(e.Description); break;
                 default                     : OnError(e.Description); break;
             }
         }

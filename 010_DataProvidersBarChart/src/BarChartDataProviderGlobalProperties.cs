@@ -3,7 +3,6 @@ using System.ComponentModel;
 using talmeZa;
 using talmeZa.Data;
 using talmeZa.Data.Providers;
-using talmeZa.Utilities;
 
 namespace DataProviders.BarChart
 {

@@ -47,7 +47,7 @@ namespace ddfplus
         static readonly Dictionary<string, Quote> _last_quotes = new Dictionary<string, Quote>();
         static Net.Status _status = Net.Status.Disconnected;
         static Link _stream;
-        static bool _streaming;
+        static bool _streaming, _resubscribe;
 
         /// <summary>Logs in once with the current Username and Password and keeps the answer in Properties.</summary>
         public static void RefreshUserInfo()
@@ -82,13 +82,30 @@ namespace ddfplus
                     _clients.Add(client);
 
                 if (_stream != null)
-                    _stream.Send("GO", AllSymbols());
-                else if (!_streaming && _clients.Count > 0)
                 {
-                    _streaming = true;
-                    new Thread(Stream) { IsBackground = true, Name = "ddfplus stream" }.Start();
+                    try
+                    {
+                        _stream.Send("GO", AllSymbols());
+                    }
+                    catch (Exception)
+                    {
+                        _resubscribe = true;    // the link is going down: a new one follows
+                    }
                 }
+                else if (_streaming)
+                    _resubscribe = true;    // sent by the link being made, or by a new one once this one is gone
+                else
+                    StartStream();
             }
+        }
+
+        static void StartStream()
+        {
+            _resubscribe = false;
+            if (_clients.Count == 0)
+                return;
+            _streaming = true;
+            new Thread(Stream) { IsBackground = true, Name = "ddfplus stream" }.Start();
         }
 
         static string AllSymbols()
@@ -130,6 +147,7 @@ namespace ddfplus
                 lock (_lock)
                 {
                     _stream = link;
+                    _resubscribe = false;
                     link.Send("GO", AllSymbols());
                 }
 
@@ -156,19 +174,24 @@ namespace ddfplus
             }
             catch (Exception e)
             {
+                lock (_lock)
+                    _stream = null;
                 foreach (Client client in Clients())
                     client.OnError(Error.Connection, e.Message);
             }
             finally
             {
                 lock (_lock)
-                {
                     _stream = null;
-                    _streaming = false;
-                }
                 if (link != null)
                     link.Dispose();
                 SetStatus(Net.Status.Disconnected);
+                lock (_lock)
+                {
+                    _streaming = false;
+                    if (_resubscribe)
+                        StartStream();
+                }
             }
         }
     }

@@ -55,6 +55,7 @@ namespace ddfplus.StandIn
             _login = login;
             Load(File.ReadAllLines(csvPath));
             _listener = new TcpListener(IPAddress.Loopback, port);
+            _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
         }
 
         public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
