@@ -916,13 +916,13 @@ namespace DataProviders.BarChart
 
             switch (HistoricalBarRequest.TypeOfBarsToGet)
             {                   
-                case BarType.Minute:
+                case BarType.Intraday:
                     request = new ddfplus.Historical.Client.MinuteRequest();
                     break;
 
                 case BarType.Tick:
                 case BarType.Volume:
-                case BarType.TimeFrame:
+                case BarType.Second:
                     // Volume and time-frame bars are built from raw ticks.
                     request = new ddfplus.Historical.Client.TickRequest();
                     break;
@@ -1129,7 +1129,7 @@ namespace DataProviders.BarChart
             // midnight of the current day.
             if ((HistoricalBarRequest.TypeOfBarsToGet == BarType.Tick) ||
                 (HistoricalBarRequest.TypeOfBarsToGet == BarType.Volume) ||
-                (HistoricalBarRequest.TypeOfBarsToGet == BarType.TimeFrame))
+                (HistoricalBarRequest.TypeOfBarsToGet == BarType.Second))
                 return currentEndTime.AddHours(-1);
             else
                 return new DateTime(currentEndTime.Date.Year, currentEndTime.Date.Month, currentEndTime.Date.Day) - new TimeSpan(0,0,0,0,1);
