@@ -9,6 +9,7 @@ using talmeZa.Data;
 using talmeZa.Data.Collections;
 using talmeZa.Data.Providers;
 using talmeZa.Instruments;
+using talmeZa.Instruments.Collections;
 using melretix;
 using Xunit;
 
@@ -92,7 +93,8 @@ namespace Tests
 
         static InstrumentDataRange Range(Stock stock, bool realTime)
         {
-            return new InstrumentDataRange(stock.Calendar, Central, new DateTime(2024, 3, 4, 9, 30, 0), new DateTime(2024, 3, 4, 16, 0, 0), realTime, BarType.Intraday);
+            // The days after 3 March up to 4 March: only the 4th.
+            return new InstrumentDataRange(stock.Calendar, Central, new DateTime(2024, 3, 3), new DateTime(2024, 3, 4), realTime, BarType.Intraday);
         }
 
         [Fact]

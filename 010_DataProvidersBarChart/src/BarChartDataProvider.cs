@@ -505,7 +505,7 @@ namespace DataProviders.BarChart
                         OnNewQuote(QuoteType.Trade, universalTime, last, lastSize);
 
                         if (RealTimeQuotesRequest != null)
-                            OnNewQuote(QuoteType.CumulativeTotalVolume, universalTime, cumulativeVolume);
+                            OnNewQuote(QuoteType.TotalVolume, universalTime, cumulativeVolume);
                     }
                     else
                     {
@@ -529,7 +529,7 @@ namespace DataProviders.BarChart
                         if (RealTimeQuotesRequest != null)
                         {
                             if (cumulativeVolume > 0L && _previous_cumulative_volume != cumulativeVolume)
-                                OnNewQuote(QuoteType.CumulativeTotalVolume, universalTime, cumulativeVolume);
+                                OnNewQuote(QuoteType.TotalVolume, universalTime, cumulativeVolume);
                         }
                         // Storing the total after every quote means the next quote's difference is
                         // measured from this one.
@@ -569,9 +569,9 @@ namespace DataProviders.BarChart
                 Session previousSession = e.Quote.Sessions["previous"];
                 if (previousSession != null)
                 {
-                    // The previous session's last price is reported as the settlement price.
+                    // The previous session's last price is reported as the settlement (close) price.
                     if (previousSession.Last > 0)
-                        OnNewQuote(QuoteType.Settlement, universalTime, previousSession.Last);
+                        OnNewQuote(QuoteType.Close, universalTime, previousSession.Last);
                 }
 
             } catch 
