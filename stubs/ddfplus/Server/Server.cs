@@ -8,7 +8,9 @@
 // B lines joined per day/week/month, ticks the Q lines; each within the asked window. The stream
 // replays each subscribed symbol's Q lines, one per symbol every interval, each quote carrying the
 // day's session (open, high, low, cumulative volume) and the previous day's last, computed from the
-// lines before it, and a timestamp of the quote's time.
+// lines before it, and a timestamp: the server's clock (US Central) at that quote. Times are the
+// feed's: history (bars, ticks) US Central; quotes their exchange's, US Eastern for stocks and
+// indexes, else Central.
 //   usage: ddfplusServer <file.csv> [port (7500)] [interval ms (500)] [user:password (any login)]
 using System;
 using System.Collections.Generic;
@@ -38,6 +40,7 @@ namespace ddfplus.StandIn
             public double Last;
             public long Size;
             public string Xml;
+            public DateTime Clock;
         }
 
         static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
@@ -132,12 +135,15 @@ namespace ddfplus.StandIn
             {
                 string[] data;
                 symbols.TryGetValue(symbol.Key, out data);
+                Symbol.TypeConstants type = new Symbol(symbol.Key).Type;
+                TimeSpan toCentral = type == Symbol.TypeConstants.Stock || type == Symbol.TypeConstants.Index ? TimeSpan.FromHours(-1) : TimeSpan.Zero;
                 DateTime day = DateTime.MinValue;
                 double open = 0, high = 0, low = 0, last = 0, previousLast = 0;
                 long volume = 0;
                 foreach (string[] f in symbol.OrderBy(f => Time(f[2])))
                 {
                     QuoteLine quote = new QuoteLine { Time = Time(f[2]), Last = Number(f[7]), Size = long.Parse(f[8]) };
+                    quote.Clock = quote.Time + toCentral;
                     if (quote.Time.Date != day)
                     {
                         if (day != DateTime.MinValue)
@@ -270,7 +276,7 @@ namespace ddfplus.StandIn
                             if (!_quotes.TryGetValue(symbol, out quotes) || positions[symbol] >= quotes.Count)
                                 continue;
                             QuoteLine quote = quotes[positions[symbol]++];
-                            Write(writer, "<TIMESTAMP time=\"" + quote.Time.ToString("yyyy-MM-ddTHH:mm:ss", Invariant) + "\"/>");
+                            Write(writer, "<TIMESTAMP time=\"" + quote.Clock.ToString("yyyy-MM-ddTHH:mm:ss", Invariant) + "\"/>");
                             Write(writer, quote.Xml);
                         }
                     }
@@ -290,8 +296,8 @@ namespace ddfplus.StandIn
             {
                 List<QuoteLine> quotes;
                 if (_quotes.TryGetValue(symbol, out quotes))
-                    records.AddRange(quotes.Where(q => q.Time >= start && q.Time <= end).Select(q =>
-                        string.Format(Invariant, "{0:yyyy-MM-dd HH:mm:ss},{1},{2}", q.Time, q.Last, q.Size)));
+                    records.AddRange(quotes.Where(q => q.Clock >= start && q.Clock <= end).Select(q =>
+                        string.Format(Invariant, "{0:yyyy-MM-dd HH:mm:ss},{1},{2}", q.Clock, q.Last, q.Size)));
             }
             else
             {
