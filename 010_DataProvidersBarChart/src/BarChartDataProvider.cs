@@ -11,7 +11,6 @@ using melretix;
 using melretix.Collections.Generic;
 using melretix.Serialization;
 using melretix.Threading.Collections;
-using melretix.Web;
 
 using ddfplus;
 
@@ -22,6 +21,7 @@ using talmeZa.Instruments;
 using talmeZa.Instruments.Collections;
 
 using Bar = talmeZa.Data.Bar;
+using Quote = ddfplus.Quote;
 
 using Instrument = talmeZa.Instruments.Instrument;
 using Stock = talmeZa.Instruments.Stock;
@@ -206,12 +206,12 @@ namespace DataProviders.BarChart
                 InstrumentType instrumentType = InstrumentLookupRequest.InstrumentType;
 
                 Symbol symbol = new Symbol(lookupQuote.Symbol);
-                if (symbol.Type == Symbol.TypeConstants.Stock
-                    || symbol.Type == Symbol.TypeConstants.Index
-                    || symbol.Type == Symbol.TypeConstants.Intraday
-                    || symbol.Type == Symbol.TypeConstants.MutualFund
-                    || symbol.Type == Symbol.TypeConstants.Forex
-                    || symbol.Type == Symbol.TypeConstants.Spot)
+                if (symbol.Type == ddfplus.Symbol.TypeConstants.Stock
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.Index
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.Intraday
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.MutualFund
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.Forex
+                    || symbol.Type == ddfplus.Symbol.TypeConstants.Spot)
                 {
                     // An equity-type symbol gives a result only when the request did not ask for
                     // futures or options. Otherwise instrumentDescription stays null and nothing
@@ -430,9 +430,9 @@ namespace DataProviders.BarChart
         {
             switch (e.Error)
             {
-                case Error.New              : OnConnectionError(e.Description); break;
-                case Error.Connection       : OnConnectionError(e.Description); break;
-                case Error.HTTP             : OnError(e.Description); break;
+                case ddfplus.Error.New      : OnConnectionError(e.Description); break;
+                case ddfplus.Error.Connection : OnConnectionError(e.Description); break;
+                case ddfplus.Error.HTTP     : OnError(e.Description); break;
                 default                     : OnError(e.Description); break;
             }
         }
@@ -505,7 +505,7 @@ namespace DataProviders.BarChart
                         OnNewQuote(QuoteType.Trade, universalTime, last, lastSize);
 
                         if (RealTimeQuotesRequest != null)
-                            OnNewQuote(QuoteType.CumulativeTotalVolume, universalTime, cumulativeVolume);
+                            OnNewQuote(QuoteType.TotalVolume, universalTime, cumulativeVolume);
                     }
                     else
                     {
@@ -529,7 +529,7 @@ namespace DataProviders.BarChart
                         if (RealTimeQuotesRequest != null)
                         {
                             if (cumulativeVolume > 0L && _previous_cumulative_volume != cumulativeVolume)
-                                OnNewQuote(QuoteType.CumulativeTotalVolume, universalTime, cumulativeVolume);
+                                OnNewQuote(QuoteType.TotalVolume, universalTime, cumulativeVolume);
                         }
                         // Storing the total after every quote means the next quote's difference is
                         // measured from this one.
@@ -569,9 +569,9 @@ namespace DataProviders.BarChart
                 Session previousSession = e.Quote.Sessions["previous"];
                 if (previousSession != null)
                 {
-                    // The previous session's last price is reported as the settlement price.
+                    // The previous session's last price is reported as the settlement (close) price.
                     if (previousSession.Last > 0)
-                        OnNewQuote(QuoteType.Settlement, universalTime, previousSession.Last);
+                        OnNewQuote(QuoteType.Close, universalTime, previousSession.Last);
                 }
 
             } catch 
@@ -916,13 +916,13 @@ namespace DataProviders.BarChart
 
             switch (HistoricalBarRequest.TypeOfBarsToGet)
             {                   
-                case BarType.Minute:
+                case BarType.Intraday:
                     request = new ddfplus.Historical.Client.MinuteRequest();
                     break;
 
                 case BarType.Tick:
                 case BarType.Volume:
-                case BarType.TimeFrame:
+                case BarType.Second:
                     // Volume and time-frame bars are built from raw ticks.
                     request = new ddfplus.Historical.Client.TickRequest();
                     break;
@@ -1129,7 +1129,7 @@ namespace DataProviders.BarChart
             // midnight of the current day.
             if ((HistoricalBarRequest.TypeOfBarsToGet == BarType.Tick) ||
                 (HistoricalBarRequest.TypeOfBarsToGet == BarType.Volume) ||
-                (HistoricalBarRequest.TypeOfBarsToGet == BarType.TimeFrame))
+                (HistoricalBarRequest.TypeOfBarsToGet == BarType.Second))
                 return currentEndTime.AddHours(-1);
             else
                 return new DateTime(currentEndTime.Date.Year, currentEndTime.Date.Month, currentEndTime.Date.Day) - new TimeSpan(0,0,0,0,1);
