@@ -26,7 +26,8 @@ namespace melretix.Application.Framework.Documents
 		}
 
 		/// <summary>
-		/// The documents loaded from their files and not closed yet.
+		/// The documents created or loaded from their files and not closed yet; a frame that
+		/// closes takes its document out.
 		/// </summary>
 		public static DocumentCollection OpenedDocuments
 		{
@@ -45,11 +46,14 @@ namespace melretix.Application.Framework.Documents
 		}
 
 		/// <summary>
-		/// A new, untitled document of that type.
+		/// A new, untitled document of that type, added to OpenedDocuments.
 		/// </summary>
 		public static Document NewDocument(Type documentType)
 		{
-			return ResolvingActivator.CreateInstance(documentType) as Document;
+			Document document = ResolvingActivator.CreateInstance(documentType) as Document;
+			if (document != null)
+				OpenedDocuments.Add(document);
+			return document;
 		}
 
 		/// <summary>

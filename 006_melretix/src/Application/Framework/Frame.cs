@@ -123,6 +123,9 @@ namespace melretix.Application.Framework
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
+			// Mono raises no Resize for a frame shown at the size it was made with, so the normal
+			// and previous sizes are taken here.
+			this.OnResize(EventArgs.Empty);
 
 			if (this.Visible)
 				this.StartCaptionControlsInitializationTimer();

@@ -178,6 +178,10 @@ namespace melretix.Application.Framework
                 if (View != null && View.Width > 0 && View.Height > 0)
                 {
                     Bitmap bmp = new Bitmap(View.Width, View.Height);
+                    // Mono leaves a new bitmap without a resolution, which the downsizing refuses;
+                    // .NET gives it the screen's.
+                    using (Graphics screen = View.CreateGraphics())
+                        bmp.SetResolution(screen.DpiX, screen.DpiY);
                     View.DrawToBitmap(bmp, new Rectangle(0, 0, View.Width, View.Height));
                     return bmp;
                 }

@@ -1979,6 +1979,11 @@ namespace melretix.Application.Framework
         public void SetMdiClient(MdiClient newMdiClient)
         {
             Controls.Add(newMdiClient);
+            // .NET makes an added MdiClient the form's own; Mono's form only knows the one in its
+            // private field, so the workspace's client is put there.
+            FieldInfo monoMdiClient = typeof(Form).GetField("mdi_container", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (monoMdiClient != null && !IsMdiContainer)
+                monoMdiClient.SetValue(this, newMdiClient);
         }
 
         private void Workspace_CurrentChanged(WorkspaceEventArgs e) 

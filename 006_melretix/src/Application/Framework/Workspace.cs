@@ -1171,6 +1171,7 @@ namespace melretix.Application.Framework
 				if (!DocumentManager.OpenedDocuments.Contains(document.FullPath))
 				{
 					FrameWithView frame = DocumentViewFrameManager.ConstructFromDocumentType(document.GetType(), document);
+					DocumentManager.OpenedDocuments.Add(document);
 					MainFrame.AddFrame(frame);
 				}
 				else

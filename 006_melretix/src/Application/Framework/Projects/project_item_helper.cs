@@ -63,6 +63,7 @@ namespace melretix.Application.Framework.Projects {
 					Document document = (Document)dlg.Documents[0];
 					FrameWithView view = DocumentViewFrameManager.ConstructFromDocumentType(document.GetType(), document);
 					if(view != null) {
+						DocumentManager.OpenedDocuments.Add(document);
 						Workspace.MainFrame.AddFrame(view);
 						if(view.View != null && view.View.Document != null) {
 							Project.Items.Add(new DocumentProjectItem(view.View.Document));
