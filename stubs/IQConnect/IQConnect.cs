@@ -10,7 +10,8 @@
 //                 line of the day, then a Q line per trade; rSYM; a T time line every second
 //   lookup port   HTT (trades), HIT (interval bars), HDX / HWX / HMX (daily, weekly, monthly bars)
 // The ports are read from HKCU\Software\DTN\IQFeed\Startup (AdminPort, Level1Port, LookupPort), as
-// the provider reads them. The program ends by itself 5 seconds after its last connection closes.
+// the provider reads them. The program ends by itself once it has had no connection open for 10
+// seconds (from its start or its last connection's close).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -74,7 +75,7 @@ namespace IQConnect
             while (true)
             {
                 Thread.Sleep(200);
-                if (_connections > 0 && _open_connections == 0 && DateTime.Now - _last_closed > TimeSpan.FromSeconds(5))
+                if (_open_connections == 0 && DateTime.Now - _last_closed > TimeSpan.FromSeconds(10))
                         return 0;
             }
         }

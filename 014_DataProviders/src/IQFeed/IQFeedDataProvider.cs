@@ -181,9 +181,9 @@ namespace DataProviders.IQFeed {
 						case "6":	instrumentType = InstrumentType.Index;
 									break;
 						case "7":	return false;
-						case "8":	instrumentType = InstrumentType.Future;
+						case "8":	instrumentType = InstrumentType.Futures;
 									break;
-						case "9":	instrumentType = InstrumentType.FutureOption;
+						case "9":	instrumentType = InstrumentType.FuturesOption;
 									break;
 						case "10":	instrumentType = InstrumentType.Spread;
 									break;
@@ -192,7 +192,7 @@ namespace DataProviders.IQFeed {
 						case "12":	return false;
 						case "13":	return false;
 						case "14":	return false;
-						case "15":	instrumentType = InstrumentType.Future;
+						case "15":	instrumentType = InstrumentType.Futures;
 									break;
 						case "16":	instrumentType = InstrumentType.Forex;
 									break;
@@ -241,7 +241,7 @@ namespace DataProviders.IQFeed {
 
 					if (instrumentType == InstrumentType.Stock) {
 						instrumentDescription = InstrumentDescription.CreateStock(symbol, symbol, exchangeAbbreviation);
-					} else if (instrumentType == InstrumentType.Future || instrumentType == InstrumentType.FutureOption ||
+					} else if (instrumentType == InstrumentType.Futures || instrumentType == InstrumentType.FuturesOption ||
 								instrumentType == InstrumentType.StockOption || instrumentType == InstrumentType.IndexOption ||
 								instrumentType == InstrumentType.CurrencyOption) {
 						// first need to get expiry date
@@ -275,15 +275,15 @@ namespace DataProviders.IQFeed {
 						double strike = lookupResult.Summary[22] != string.Empty ?
 							double.Parse(lookupResult.Summary[22], _culture.NumberFormat) :
 							0;
-						if (instrumentType != InstrumentType.Future && strike == 0) {
+						if (instrumentType != InstrumentType.Futures && strike == 0) {
 							return false; // something wrong here
 						}
 						switch (instrumentType) {
-							case InstrumentType.Future:
+							case InstrumentType.Futures:
 								instrumentDescription = InstrumentDescription.CreateFutures(symbol, "",
 											exchangeAbbreviation);
 								break;
-							case InstrumentType.FutureOption:
+							case InstrumentType.FuturesOption:
 								instrumentDescription = InstrumentDescription.CreateFuturesOption(symbol, "",
 											exchangeAbbreviation, isPut, strike);
 								break;
@@ -412,10 +412,10 @@ namespace DataProviders.IQFeed {
 						// Futures and option types use chain requests that return many symbols per
 						// line. Other types use a search by security type.
 						bool searchSingleInstrument = InstrumentLookupRequest.InstrumentType == InstrumentType.StockOption ||
-							InstrumentLookupRequest.InstrumentType == InstrumentType.FutureOption ||
+							InstrumentLookupRequest.InstrumentType == InstrumentType.FuturesOption ||
 							InstrumentLookupRequest.InstrumentType == InstrumentType.IndexOption ||
 							InstrumentLookupRequest.InstrumentType == InstrumentType.CurrencyOption ||
-							InstrumentLookupRequest.InstrumentType == InstrumentType.Future;
+							InstrumentLookupRequest.InstrumentType == InstrumentType.Futures;
 
 						string lookupRequest; // format of this request depends on search criteria
 
@@ -433,9 +433,9 @@ namespace DataProviders.IQFeed {
 									break;
 								case InstrumentType.Forex:			securityType = "16";	// Use '16' for FOREX
 									break;
-								case InstrumentType.Future:			securityType = "8 15";	// Use '8' (Ind./Comm.) or '15' (Commodity) for Futures
+								case InstrumentType.Futures:			securityType = "8 15";	// Use '8' (Ind./Comm.) or '15' (Commodity) for Futures
 									break;
-								case InstrumentType.FutureOption:	securityType = "9";		// Use '9' for FutureOption
+								case InstrumentType.FuturesOption:	securityType = "9";		// Use '9' for FutureOption
 									break;
 								case InstrumentType.Index:			securityType = "6";		// Use '6' for Index
 									break;
@@ -463,10 +463,10 @@ namespace DataProviders.IQFeed {
 							}
 						} else {
 							switch (InstrumentLookupRequest.InstrumentType) {
-								case InstrumentType.Future:
+								case InstrumentType.Futures:
 									lookupRequest = string.Format(protocolFutures, InstrumentLookupRequest.SymbolOrRoot.ToUpper());
 									break;
-								case InstrumentType.FutureOption:
+								case InstrumentType.FuturesOption:
 									lookupRequest = string.Format(protocolFuturesOptions, InstrumentLookupRequest.SymbolOrRoot.ToUpper());
 									break;
 								case InstrumentType.StockOption:
@@ -905,10 +905,10 @@ namespace DataProviders.IQFeed {
 
 
 										// last trade
-										this.OnNewQuote(QuoteType.LastTrade, timestamp, double.Parse(summaryOrFundamentalinfo[3].Trim(), _culture), long.Parse(summaryOrFundamentalinfo[7].Trim(), _culture));
+										this.OnNewQuote(QuoteType.Trade, timestamp, double.Parse(summaryOrFundamentalinfo[3].Trim(), _culture), long.Parse(summaryOrFundamentalinfo[7].Trim(), _culture));
 
 										// volume
-										this.OnNewQuote(QuoteType.Volume, timestamp, long.Parse(summaryOrFundamentalinfo[6].Trim(), _culture));
+										this.OnNewQuote(QuoteType.TotalVolume, timestamp, long.Parse(summaryOrFundamentalinfo[6].Trim(), _culture));
 
 										// high
 										this.OnNewQuote(QuoteType.High, timestamp, double.Parse(summaryOrFundamentalinfo[8].Trim(), _culture));
@@ -917,18 +917,18 @@ namespace DataProviders.IQFeed {
 										this.OnNewQuote(QuoteType.Low, timestamp, double.Parse(summaryOrFundamentalinfo[9].Trim(), _culture));
 
 										// bid
-										this.OnNewQuote(QuoteType.BidPrice, timestamp, double.Parse(summaryOrFundamentalinfo[10].Trim(), _culture),
+										this.OnNewQuote(QuoteType.Bid, timestamp, double.Parse(summaryOrFundamentalinfo[10].Trim(), _culture),
 											long.Parse(summaryOrFundamentalinfo[12].Trim(), _culture));
 
 										// ask
-										this.OnNewQuote(QuoteType.AskPrice, timestamp, double.Parse(summaryOrFundamentalinfo[11].Trim(), _culture),
+										this.OnNewQuote(QuoteType.Ask, timestamp, double.Parse(summaryOrFundamentalinfo[11].Trim(), _culture),
 											long.Parse(summaryOrFundamentalinfo[13].Trim(), _culture));
 
 										// open interest
-										this.OnNewQuote(QuoteType.ExtendedField6, timestamp, double.Parse(summaryOrFundamentalinfo[19].Trim(), _culture));
+										this.OnNewQuote(QuoteType.Custom, timestamp, double.Parse(summaryOrFundamentalinfo[19].Trim(), _culture));
 
 										// session settlement
-										this.OnNewQuote(QuoteType.ExtendedField5, timestamp, double.Parse(summaryOrFundamentalinfo[20].Trim(), _culture));
+										this.OnNewQuote(QuoteType.Custom, timestamp, double.Parse(summaryOrFundamentalinfo[20].Trim(), _culture));
 									}
 								}
 							}
@@ -1010,9 +1010,9 @@ namespace DataProviders.IQFeed {
 				switch (this.HistoricalBarRequest.TypeOfBarsToGet) {
 					// A day bar steps back five days, and a week bar seven days. Other bar types
 					// throw.
-					case BarType.Day:			currentTime = currentTime.AddDays(-5);
+					case BarType.Daily:			currentTime = currentTime.AddDays(-5);
 												break;
-					case BarType.Week:			currentTime = currentTime.AddDays(-7);
+					case BarType.Weekly:			currentTime = currentTime.AddDays(-7);
 						break;
 					default:
 						throw new Exception("Can't calculate previous bar time for this BarType " + this.HistoricalBarRequest.TypeOfBarsToGet.ToString());
@@ -1025,7 +1025,7 @@ namespace DataProviders.IQFeed {
 			string historyType;
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-			if ((int)this.HistoricalBarRequest.TypeOfBarsToGet >= (int)BarType.Day) {
+			if ((int)this.HistoricalBarRequest.TypeOfBarsToGet >= (int)BarType.Daily) {
 
 				int BarsCount;
 
@@ -1038,14 +1038,14 @@ namespace DataProviders.IQFeed {
 					BarsCount = -1;
 				}
 				switch (this.HistoricalBarRequest.TypeOfBarsToGet) {
-					case BarType.Day:	historyType = "HDX";
+					case BarType.Daily:	historyType = "HDX";
 										if (BarsCount == -1) {
 											TimeSpan totalDays = DateTime.Now - startTime;
 											BarsCount = (int)Math.Ceiling(totalDays.TotalDays);
 											BarsCount += 2;
 										}
 										break;
-					case BarType.Week:	historyType = "HWX"; // Weekly historical
+					case BarType.Weekly:	historyType = "HWX"; // Weekly historical
 										if (BarsCount == -1) {
 											TimeSpan totalDays = DateTime.Now - startTime;
 											// Days are rounded up and then divided into weeks and
@@ -1055,7 +1055,7 @@ namespace DataProviders.IQFeed {
 											BarsCount += 2;
 										}
 										break;
-					case BarType.Month: historyType = "HMX"; // Monthly historical
+					case BarType.Monthly: historyType = "HMX"; // Monthly historical
 										if (BarsCount == -1) {
 											// Months are treated as 30 days. For example, 61 days
 											// gives 3 months, plus 2, so 5 bars.
@@ -1091,9 +1091,9 @@ namespace DataProviders.IQFeed {
 										break;
 					case BarType.Volume:historyType = "HTT";
 										break;
-					case BarType.Time:	historyType = "HTT";
+					case BarType.Range:	historyType = "HTT";
 										break;
-					case BarType.RangeBar: historyType = "HIT";
+					case BarType.Intraday: historyType = "HIT";
 										break;
 					default:			throw new Exception(string.Format("BarType {0} not supported", this.HistoricalBarRequest.TypeOfBarsToGet.ToString()));
 				}
@@ -1101,7 +1101,7 @@ namespace DataProviders.IQFeed {
 				sb.Append(',');
 				sb.Append(this.HistoricalBarRequest.Instrument.SymbolName.ToUpper());
 				sb.Append(',');
-				if(this.HistoricalBarRequest.TypeOfBarsToGet == BarType.RangeBar) {
+				if(this.HistoricalBarRequest.TypeOfBarsToGet == BarType.Intraday) {
 						// Only the range-bar request carries an interval field, fixed at 60,
 						// placed before the start time.
 						sb.Append("60,"); // Interval
@@ -1146,8 +1146,8 @@ namespace DataProviders.IQFeed {
 
 			// Only regular-volume requests for bar types up to Month, excluding Second, are
 			// served.
-			if (HistoricalBarRequest.BarVolumeType != BarVolumeType.NoRegularVolume ||
-				(int)HistoricalBarRequest.TypeOfBarsToGet > (int)BarType.Month ||
+			if (HistoricalBarRequest.BarVolumeType != BarVolumeType.TradeVolume ||
+				(int)HistoricalBarRequest.TypeOfBarsToGet > (int)BarType.Monthly ||
 				HistoricalBarRequest.TypeOfBarsToGet == BarType.Second) {
 				this.OnUnsupportedBarType();
 				return;
@@ -1156,7 +1156,7 @@ namespace DataProviders.IQFeed {
 			// Only day and coarser requests with a realtime range move on to live updating once
 			// history is loaded.
 			bool is_realtime_request = this.HistoricalBarRequest != null && this.HistoricalBarRequest.DataRange.RealTime &&
-					(int)this.HistoricalBarRequest.TypeOfBarsToGet >= (int)BarType.Day;
+					(int)this.HistoricalBarRequest.TypeOfBarsToGet >= (int)BarType.Daily;
 			this.loaded_bars = null;
 
 			LoadedBarsCounter loadedBarsCounter = LoadedBarsCounter.Create(HistoricalBarRequest);
@@ -1165,11 +1165,11 @@ namespace DataProviders.IQFeed {
 			
 			int maxRequestTimeLoopCount;
 
-			// The batch size depends on the bar type ordering: 10000 lines below RangeBar, 1000
-			// below Day, and 100 for Day and coarser.
-			if((int)this.HistoricalBarRequest.TypeOfBarsToGet < (int)BarType.RangeBar) {
+			// The batch size depends on the bar type ordering: 10000 lines below Intraday, 1000
+			// below Daily, and 100 for Daily and coarser.
+			if((int)this.HistoricalBarRequest.TypeOfBarsToGet < (int)BarType.Intraday) {
 				maxRequestTimeLoopCount = 10000;
-			} else if((int)this.HistoricalBarRequest.TypeOfBarsToGet < (int)BarType.Day) {
+			} else if((int)this.HistoricalBarRequest.TypeOfBarsToGet < (int)BarType.Daily) {
 				maxRequestTimeLoopCount = 1000;
 			} else {
 				maxRequestTimeLoopCount = 100;
@@ -1192,41 +1192,41 @@ namespace DataProviders.IQFeed {
 				CSVBarsLoader csvBarsLoader = new CSVBarsLoader();
 
 				if(HistoricalBarRequest.TypeOfBarsToGet == BarType.Tick || HistoricalBarRequest.TypeOfBarsToGet == BarType.Volume ||
-						HistoricalBarRequest.TypeOfBarsToGet == BarType.Time) {
+						HistoricalBarRequest.TypeOfBarsToGet == BarType.Range) {
 					csvBarsLoader.FieldBindings = new FieldBinding[] {
-							new FieldBinding(BarDataType.date, "yyyy-MM-dd"),
-							new FieldBinding(BarDataType.time, "HH:mm:ss"),
-							new FieldBinding(BarDataType.closePrice),
-							new FieldBinding(BarDataType.volume),
-							new FieldBinding(BarDataType.NoType),
-							new FieldBinding(BarDataType.NoType),
-							new FieldBinding(BarDataType.NoType),
-							new FieldBinding(BarDataType.NoType),
-							new FieldBinding(BarDataType.NoType),
-							new FieldBinding(BarDataType.NoType),
-							new FieldBinding(BarDataType.NoType),
+							new FieldBinding(BarDataType.StartDate, "yyyy-MM-dd"),
+							new FieldBinding(BarDataType.StartTime, "HH:mm:ss"),
+							new FieldBinding(BarDataType.Close),
+							new FieldBinding(BarDataType.Volume),
+							new FieldBinding(BarDataType.Skipped),
+							new FieldBinding(BarDataType.Skipped),
+							new FieldBinding(BarDataType.Skipped),
+							new FieldBinding(BarDataType.Skipped),
+							new FieldBinding(BarDataType.Skipped),
+							new FieldBinding(BarDataType.Skipped),
+							new FieldBinding(BarDataType.Skipped),
 					};
-				} else if(HistoricalBarRequest.TypeOfBarsToGet == BarType.RangeBar) {
+				} else if(HistoricalBarRequest.TypeOfBarsToGet == BarType.Intraday) {
 					csvBarsLoader.FieldBindings = new FieldBinding[] {
-							new FieldBinding(BarDataType.endDate, "yyyy-MM-dd"),
-							new FieldBinding(BarDataType.endTime, "HH:mm:ss"),
-							new FieldBinding(BarDataType.highPrice),
-							new FieldBinding(BarDataType.lowPrice),
-							new FieldBinding(BarDataType.openPrice),
-							new FieldBinding(BarDataType.closePrice),
-							new FieldBinding(BarDataType.NoType),
-							new FieldBinding(BarDataType.volume),
+							new FieldBinding(BarDataType.Date, "yyyy-MM-dd"),
+							new FieldBinding(BarDataType.Time, "HH:mm:ss"),
+							new FieldBinding(BarDataType.High),
+							new FieldBinding(BarDataType.Low),
+							new FieldBinding(BarDataType.Open),
+							new FieldBinding(BarDataType.Close),
+							new FieldBinding(BarDataType.Skipped),
+							new FieldBinding(BarDataType.Volume),
 					};
 				} else {
 					csvBarsLoader.FieldBindings = new FieldBinding[] {
-							new FieldBinding(BarDataType.endDate, "yyyy-MM-dd"),
-							new FieldBinding(BarDataType.endTime, "HH:mm:ss"),
-							new FieldBinding(BarDataType.highPrice),
-							new FieldBinding(BarDataType.lowPrice),
-							new FieldBinding(BarDataType.openPrice),
-							new FieldBinding(BarDataType.closePrice),
-							new FieldBinding(BarDataType.volume),
-							new FieldBinding(BarDataType.openInterest),
+							new FieldBinding(BarDataType.Date, "yyyy-MM-dd"),
+							new FieldBinding(BarDataType.Time, "HH:mm:ss"),
+							new FieldBinding(BarDataType.High),
+							new FieldBinding(BarDataType.Low),
+							new FieldBinding(BarDataType.Open),
+							new FieldBinding(BarDataType.Close),
+							new FieldBinding(BarDataType.Volume),
+							new FieldBinding(BarDataType.OpenInterest),
 					};
 				}
 
@@ -1246,7 +1246,7 @@ namespace DataProviders.IQFeed {
 
 					// have loaded_bars right now, first of all projecting them
 					// there may be some from previous period
-					if ((int)this.HistoricalBarRequest.TypeOfBarsToGet < (int)BarType.Day) {
+					if ((int)this.HistoricalBarRequest.TypeOfBarsToGet < (int)BarType.Daily) {
 						// projecting collection to get utilize only these we want
 						if (this.loaded_bars.Count > 0 || !this.HistoricalBarRequest.DataRange.RealTime) {
 							proc_loaded_bars = this.loaded_bars.Count - allBarCount;
@@ -1338,7 +1338,7 @@ namespace DataProviders.IQFeed {
 									try {
 
 										loadedBarsPortion = csvBarsLoader.GetBars(new StringReader(loadedBarStrings.ToString()), this.HistoricalBarRequest.Instrument,
-												this.HistoricalBarRequest.TypeOfBarsToGet, this.HistoricalBarRequest.BarIntervalMultiplier, 1, 1, 1, this.EasternTimeZone);
+												this.HistoricalBarRequest.TypeOfBarsToGet, this.HistoricalBarRequest.BarIntervalMultiplier, 1, 1, 1, InstrumentTimeZoneType.Exchange);
 
 										// Reset loadedBarStrings
 										loadedBarStrings = new StringBuilder();
@@ -1379,7 +1379,7 @@ namespace DataProviders.IQFeed {
 										int step = this.HistoricalBarRequest.RealBarIntervalMultiplier != 1 ?
 												this.HistoricalBarRequest.RealBarIntervalMultiplier : this.HistoricalBarRequest.BarIntervalMultiplier;
 
-										if ((int)this.HistoricalBarRequest.TypeOfBarsToGet >= (int)BarType.Day) {
+										if ((int)this.HistoricalBarRequest.TypeOfBarsToGet >= (int)BarType.Daily) {
 											this.OnMessage(string.Format("Loaded {0} bar(s) in the specified time range, totally loaded {1} bar(s)",
 													proc_loaded_bars / step, this.loaded_bars.Count / step));
 										} else {

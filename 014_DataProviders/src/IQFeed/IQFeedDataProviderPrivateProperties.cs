@@ -1,6 +1,4 @@
-using talmeZa.Data.Controls;
 using talmeZa.Data.Providers;
-using talmeZa.Application.Structures;
 
 namespace DataProviders.IQFeed
 {

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using melretix.Application;
-using talmeZa.Data.Structures;
 using talmeZa.Data.Providers;
 
 namespace DataProviders.IQFeedAPI
