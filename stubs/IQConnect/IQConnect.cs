@@ -8,7 +8,8 @@
 //                 every second ("Connected" while the data file is read)
 //   level-1 port  S,KEY,n -> S,KEYOK and S,SERVER CONNECTED / DISCONNECTED; wSYM -> a P summary
 //                 line of the day, then a Q line per trade; rSYM; a T time line every second
-//   lookup port   HTT (trades), HIT (interval bars), HDX / HWX / HMX (daily, weekly, monthly bars)
+//   lookup port   HTT (trades), HIT (interval bars), HDX / HWX / HMX (daily, weekly, monthly bars);
+//                 any other request (symbol lookups: the file holds no symbol data) gets !SYNTAX_ERROR!
 // The ports are read from HKCU\Software\DTN\IQFeed\Startup (AdminPort, Level1Port, LookupPort), as
 // the provider reads them. The program ends by itself once it has had no connection open for 10
 // seconds (from its start or its last connection's close).
@@ -265,7 +266,7 @@ namespace IQConnect
                 int fields = command == "HTT" ? 9 : command == "HIT" ? 10 : 5;
                 if (!(at > 0 || command == "HDX" || command == "HWX" || command == "HMX") || f.Length < fields)
                 {
-                    send("E,!SYNTAX_ERROR!,");
+                    send("!SYNTAX_ERROR!");
                     continue;
                 }
                 string id = f[fields - 1].Trim();
