@@ -51,7 +51,7 @@ namespace Tests
             provider.NewBars += (s, e) => { bars = e.Bars; done.Set(); };
             provider.Error += (s, e) => { error = e.ErrorDescription; done.Set(); };
             provider.ConnectionError += (s, e) => { error = e.ErrorDescription; done.Set(); };
-            provider.SetInstrument(stock, "MSFT");
+            provider.SetInstrument(stock, stock.SymbolName);
             provider.RequestHistoricalBarData(new InstrumentDataRange(stock.Calendar, Eastern, new DateTime(2024, 3, 1), new DateTime(2024, 3, 5), false, type),
                 type, multiplier, BarVolumeType.TradeVolume);
             Assert.True(provider.Start() && done.WaitOne(60000));
@@ -85,14 +85,17 @@ namespace Tests
                 Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 var sessions = new TradingSessionCollection(new[] { new TradingSession(Eastern, DayOfWeek.Monday, 9, 30, DayOfWeek.Friday, 16, 0) });
                 var calendar = new Calendar(sessions, Eastern);
-                var stock = new Stock("MSFT", "MSFT", "test", null, null, new Exchange("X", "X", Eastern, calendar), calendar,
-                    0.01, 0.01, 1, InstrumentPriceScale.CreatePriceScale(InstrumentPriceScaleType.Scale_AsIs));
+                Func<string, Stock> makeStock = symbol => new Stock(symbol, symbol, "test", null, null, new Exchange("X", "X", Eastern, calendar),
+                    calendar, 0.01, 0.01, 1, InstrumentPriceScale.CreatePriceScale(InstrumentPriceScaleType.Scale_AsIs));
+                var stock = makeStock("MSFT");
 
                 // Real-time trades first, so that the watch is on before the trades' time comes.
                 var realTime = new IQFeedDataProvider();
                 var trades = new List<string>();
                 var traded = new ManualResetEvent(false);
+                var connected = new ManualResetEvent(false);
                 var disconnected = new ManualResetEvent(false);
+                realTime.ConnectionStateChanged += (s, e) => { if (realTime.ConnectionState == ConnectionState.Connected) connected.Set(); };
                 realTime.NewTrade += (s, e) => { trades.Add(e.Trade.Price + "x" + e.Trade.Size); if (trades.Count == 2) traded.Set(); };
                 realTime.ConnectionError += (s, e) => disconnected.Set();
                 realTime.SetInstrument(stock, "MSFT");
@@ -100,6 +103,9 @@ namespace Tests
                     BarType.Tick, 1, BarVolumeType.TradeVolume, true);
                 Assert.True(realTime.Start());
                 realTime.SetHistoricalBars(BarFactory.CreateBarCollection(stock, BarType.Tick, 1, true), true);
+                // Connected before the next provider connects: two first connections at one time
+                // can both pass the shared connection lock (ExclusiveRequestLock dequeues outside it).
+                Assert.True(connected.WaitOne(30000));
 
                 Assert.Equal("04 09:30/10/10.5/10/10.5/300 04 09:31/10.25/10.25/10.25/10.25/50 04 09:32/9.75/9.75/9.75/9.75/300 " +
                     "05 09:30/11/11.5/11/11.5/300 05 09:31/11.25/11.25/11.25/11.25/50 05 09:32/10.75/10.75/10.75/10.75/300",
@@ -110,6 +116,8 @@ namespace Tests
                 Assert.Equal(1300, Enumerable.Range(0, range.Count).Sum(i => range[i].Volume));
                 Assert.True(Enumerable.Range(0, range.Count).All(i => range[i].High - range[i].Low <= 0.5 + 1e-9));
                 Assert.Equal(new[] { 10, 10.75 }, new[] { range[0].Open, range[range.Count - 1].Close });
+                // A symbol the client program does not know ends in no bars, not in an endless paging back.
+                Assert.Equal(0, Load(makeStock("ZZZ"), BarType.Intraday, 1).Count);
 
                 Assert.True(traded.WaitOne(40000));
                 Assert.Equal(new[] { "12.5x10", "12.75x20" }, trades);
