@@ -236,7 +236,7 @@ namespace melretix.Application.Framework
         public static Int32 Run(String[] args, Type userApplicationType) 
 		{
 			SingleInstance = new Mutex(false,UniqueIdentifier);
-			if( !SingleInstance.WaitOne(1, true) )
+			if( !SingleInstance.WaitOne(1, true) || RunningInstanceAnswers() )
 			{
 
 				// We are second instance
@@ -252,6 +252,7 @@ namespace melretix.Application.Framework
 				// We are first instance
                 
 				SingletonCommunicator comm = new SingletonCommunicator();
+				LocalCommunicator = comm;
 				RemotingServices.Marshal(comm, SingletonCommunicatorName);
 
 				BinaryServerFormatterSinkProvider provider = new BinaryServerFormatterSinkProvider();
@@ -278,11 +279,43 @@ namespace melretix.Application.Framework
 			return 0;   
 		}
 
+		/// <summary>
+		/// True when an instance answers at the URL the first instance registered. Mono keeps a
+		/// named mutex inside its process, so there the mutex alone does not find the running
+		/// instance.
+		/// </summary>
+		private static bool RunningInstanceAnswers()
+		{
+			try
+			{
+				using(RegistryKey root = System.Windows.Forms.Application.UserAppDataRegistry)
+				{
+					SingletonCommunicatorUrl = (string)root.GetValue(SingletonCommunicatorName);
+				}
+				if (SingletonCommunicatorUrl == null)
+					return false;
+				// A plain connect: a remoting call here would register the client channel under the
+				// name the first instance's channel needs.
+				Uri url = new Uri(SingletonCommunicatorUrl);
+				using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient())
+				{
+					client.Connect(url.Host, url.Port);
+				}
+				return true;
+			}
+			catch
+			{
+				return false;
+			}
+		}
+
 	    internal static int ProcessRun(String[] args, Type userApplicationType)
 		{
 			//We may be first or second instance, depending on race condition.  
 			//So we need to marshal to the singleton methods, on the first instance
-			SingletonCommunicator comm = (SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl);
+			//In the first instance the communicator is used directly: Mono would route a call to
+			//the process's own URL through the channel, which does not pass the control by reference.
+			SingletonCommunicator comm = LocalCommunicator ?? (SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl);
 
 			//Init if this is the first one.
 			if( comm.Control == null)
@@ -335,6 +368,7 @@ namespace melretix.Application.Framework
 
 		private static string SingletonCommunicatorName;
 		private static string SingletonCommunicatorUrl;
+		private static SingletonCommunicator LocalCommunicator;
 
 		private class SingletonCommunicatorControl:Control
 		{
