@@ -24,7 +24,7 @@ namespace Tests
         static readonly TimeZone Eastern = new CustomTimeZone("EST", "EST", -300);
 
         // The FindWindow stand-in gives the id of the window's process as its handle.
-        [DllImport("libUser32FindWindow.so")]
+        [DllImport("libUser32StandIn.so")]
         static extern IntPtr FindWindow(IntPtr className, string windowName);
 
         static string FreePort()
