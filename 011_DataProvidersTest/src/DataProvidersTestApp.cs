@@ -49,7 +49,7 @@ namespace DataProvidersTest
             // to close.
             IntPtr cocoon = IntPtr.Zero;
             //cocoon open
-            drameNo.CCocoonHost.CocoonOpenCocoon("NFT.cocoon", out cocoon);
+            drameNo.CCocoonHost.CocoonOpenCocoon("NFT.cocoon", ref cocoon);
             // Stored in the domain data under "Cocoon" before the resolve handler is attached, so
             // the handler can find the open container.
             AppDomain.CurrentDomain.SetData("Cocoon", cocoon);

@@ -16,7 +16,6 @@ using talmeZa.Trading;
 using drameNo.DataBase;
 using drameNo.StatusBar;
 using drameNo.Data;
-using drameNo.Charts;
 
 
 namespace DataProvidersTest
@@ -1023,7 +1022,7 @@ namespace DataProvidersTest
 					// The count is taken before the update so that a bar appended by
 					// OnLastBarChanged can be reported as "New Bar".
 					int count = InstrumentBars!=null ? InstrumentBars.Count : 0;
-					InstrumentBars.OnLastBarChanged(e.LastBar);
+					((IBarCollectionModifier)InstrumentBars).OnLastBarChanged(e.LastBar);
 					lock (this)
 					{					
 						if (count!=InstrumentBars.Count && InstrumentBars.Count > 0)
@@ -1064,7 +1063,7 @@ namespace DataProvidersTest
 					// The count is taken before the trade is applied so that a bar appended by
 					// OnNewTrade can be reported as "New Bar".
 					int count = InstrumentBars!=null ? InstrumentBars.Count : 0;
-					InstrumentBars.OnNewTrade(e.Trade);
+					((IBarCollectionModifier)InstrumentBars).OnNewTrade(e.Trade);
 					lock (this)
 					{					
 						if (count!=InstrumentBars.Count && InstrumentBars.Count > 0)
@@ -1098,7 +1097,7 @@ namespace DataProvidersTest
 			// Hash codes taken before the dialog detect edits; 0 stands for "nothing selected".
 			var symhash = (_current_symbol_properties!=null) ? _current_symbol_properties.GetHashCode() : 0;
 			var idrhash = (_current_instrument_data_range!=null) ? _current_instrument_data_range.GetHashCode() : 0;
-			if (spf.ShowDialog(this) == DialogResult.OK)
+			if (spf.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 			{
 				// Any change resets all providers and output. If nothing changed, the current
 				// session and bars are kept.
@@ -1288,15 +1287,14 @@ namespace DataProvidersTest
 					// Rows run newest first: with 100 bars, bar 99 becomes row 0 and bar 0 becomes
 					// row 99.
 					int ind = bars.Count-1-i;
-					// An existing row is reused only within the first updatedBars rows. Reused
-					// rows are painted Gainsboro to match the "Updated" legend box.
+					// Each of the first updatedBars bars gets a row inserted above the rows already
+					// shown. These rows are painted Gainsboro to match the "Updated" legend box.
 					bool itemFound = ind<updatedBars && ind <ResultsListView.Items.Count;
 					
 					ListViewItem item;
 					if (itemFound)
 					{
-						item = ResultsListView.Items[ind];
-						item.Text = ind.ToString();
+						item = ResultsListView.Items.Insert(ind, new ListViewItem(ind.ToString()));
 					}
 					else
 					{

@@ -132,10 +132,9 @@ namespace talmeZa.Data.Providers
                 // call, so a rescan drops providers that are gone.
                 _data_providers.Clear();
 
-                string folder = "Data\\Providers\\";
-                // Scans the relative folder for dll plug-ins that carry DataProviderAttribute; the
-                // path resolves against the current working directory.
-                PlugInInfoCollection availableDataProviders = PlugIns.Scan(folder, "dll", typeof(DataProviderAttribute));
+                // The plug-ins that carry DataProviderAttribute, from the plug-in cache (the scans of
+                // the program folder and of the user's compiled plug-ins).
+                PlugInInfoCollection availableDataProviders = PlugIns.GetPlugInsFromCache(typeof(DataProviderAttribute), false);
                 foreach (PlugInInfo dataProvider in availableDataProviders)
                 {
                     System.Attribute attribute = dataProvider.GetCustomAttribute(typeof(DataProviderAttribute), false);
