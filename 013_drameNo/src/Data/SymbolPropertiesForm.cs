@@ -17,12 +17,12 @@ namespace drameNo.Data
 	/// <summary>
 	/// Picks the data provider, the real-time provider and broker, the symbol, the bars and the
 	/// data range, from the providers found by DataProviders. The providers' global and private
-	/// properties can be edited here. A new symbol becomes a stock traded every day from 0:00 to
-	/// 23:59 in universal time, listed in the data base for its local id.
+	/// properties can be edited here. Real time takes a provider of its own, of the data
+	/// provider's kind unless another is chosen. A new symbol becomes a stock traded every day
+	/// from 0:00 to 23:59 in universal time, listed in the data base for its local id.
 	/// </summary>
 	public class SymbolPropertiesForm : System.Windows.Forms.Form
 	{
-		private const string SameAsHistorical = "(the data provider)";
 		private const string NoBroker = "(none)";
 		private static readonly TimeZone UniversalTimeZone = new CustomTimeZone("UTC", "UTC", 0);
 
@@ -71,7 +71,9 @@ namespace drameNo.Data
 				_broker = symbolProperties.Broker;
 			}
 			Fill(HistoricalComboBox, null, DataProviders.AvailableHistoricalBarDataProviders, _historical);
-			Fill(RealTimeComboBox, SameAsHistorical, DataProviders.AvailableRealTimeBarDataProviders, _real_time);
+			// Real time has a provider of its own, by default one of the same kind as the data
+			// provider: the main form stops the data provider once the history is loaded.
+			Fill(RealTimeComboBox, null, DataProviders.AvailableRealTimeBarDataProviders, _real_time != null ? _real_time : _historical);
 			Fill(BrokerComboBox, NoBroker, DataProviders.AvailableBrokers, _broker);
 			BarTypeComboBox.Items.AddRange(Enum.GetValues(typeof(BarType)).Cast<object>().Distinct().ToArray());
 			VolumeTypeComboBox.Items.AddRange(Enum.GetValues(typeof(BarVolumeType)).Cast<object>().Distinct().ToArray());
@@ -228,7 +230,8 @@ namespace drameNo.Data
 				combo.Items.Add(noneItem);
 			for (int i = 0; dataProviders != null && i < dataProviders.Count; i++)
 				combo.Items.Add(dataProviders[i].Name);
-			combo.SelectedIndex = selected != null ? combo.Items.IndexOf(selected.Name) : (combo.Items.Count > 0 ? 0 : -1);
+			int index = selected != null ? combo.Items.IndexOf(selected.Name) : -1;
+			combo.SelectedIndex = index >= 0 ? index : (combo.Items.Count > 0 ? 0 : -1);
 		}
 
 		/// <summary>
@@ -247,6 +250,8 @@ namespace drameNo.Data
 
 		private void ProviderComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			if (sender == HistoricalComboBox && RealTimeComboBox.Items.Contains(HistoricalComboBox.SelectedItem))
+				RealTimeComboBox.SelectedItem = HistoricalComboBox.SelectedItem;
 			_historical = Chosen(HistoricalComboBox, DataProviders.AvailableHistoricalBarDataProviders, _historical);
 			_real_time = Chosen(RealTimeComboBox, DataProviders.AvailableRealTimeBarDataProviders, _real_time);
 			_broker = Chosen(BrokerComboBox, DataProviders.AvailableBrokers, _broker);
