@@ -68,7 +68,7 @@ namespace Tests
         }
 
         // Fills the Symbol Properties dialog the way a user does and presses OK.
-        static void ChooseSymbol(Form form, string provider, string symbol, BarType barType, int interval, bool realTime, bool dates)
+        static void ChooseSymbol(Form form, string provider, string symbol, BarType barType, int interval, bool realTime, bool dates, Action<Form> more = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
@@ -83,6 +83,8 @@ namespace Tests
                 Field<NumericUpDown>(dialog, "IntervalUpDown").Value = interval;
                 Field<CheckBox>(dialog, "RealTimeCheckBox").Checked = realTime;
                 Field<RadioButton>(dialog, "DatesRadioButton").Checked = dates;
+                if (more != null)
+                    more(dialog);
                 Field<Button>(dialog, "OKButton").PerformClick();
             };
             timer.Start();
@@ -134,6 +136,65 @@ namespace Tests
             {
                 RunningDataProviders.DataProviders.Shutdown();
                 form.Hide();
+            }
+        }
+
+        [Fact]
+        public void WithABrokerTheTradingPanelPlacesAnOrderAndTheBrokerBoxReportsItsStatus()
+        {
+            string csv = Path.GetTempFileName();
+            File.WriteAllText(csv, "Symbol,DateTime,Open,High,Low,Close,Volume\nMSFT,2024-01-02 14:30:00,9,10.5,8,10,100\n");
+            var server = new IBApiServer.TradingServer(csv, 0, 50);
+            server.Start();
+            var form = Start();
+            try
+            {
+                ChooseSymbol(form, Random, "DPTEST-RANDOM", BarType.Intraday, 1, true, false, dialog =>
+                {
+                    Field<ComboBox>(dialog, "BrokerComboBox").SelectedItem = "Interactive Brokers";
+                    // the broker's port, as the properties grid sets it
+                    object properties = Field<talmeZa.Data.Providers.IDataProvider>(dialog, "_broker").GlobalProperties;
+                    properties.GetType().GetProperty("Port").SetValue(properties, server.Port, null);
+                    Field<TextBox>(dialog, "BrokerSymbolTextBox").Text = "MSFT";
+                });
+                Find<Button>(form, "LoadBarsButton").PerformClick();
+                Button buy = All(Find<Panel>(form, "TradingInterfacePanel")).OfType<Button>().Single(b => b.Text == "Buy");
+                var connections = Find<StatusBar>(form, "StatusBar").Panels[1];
+                Assert.True(WaitFor(() => buy.Enabled && connections.Text.Contains("Interactive Brokers: Connected")), connections.Text);
+
+                // the user opens the Trading tab, presses Buy and confirms the order
+                Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (box == null)
+                        return;
+                    answer.Stop();
+                    box.DialogResult = DialogResult.Yes;
+                };
+                answer.Start();
+                buy.PerformClick();
+                var brokerOutput = Find<TextBox>(form, "BrokerOutputTextBox");
+                Assert.True(WaitFor(() => brokerOutput.Text.Contains("status: Filled")), brokerOutput.Text);
+                Assert.Contains("Order Buy 100 DPTEST-RANDOM Filled=100", brokerOutput.Text);
+            }
+            finally
+            {
+                RunningDataProviders.DataProviders.Shutdown();
+                form.Hide();
+                server.Stop();
+                File.Delete(csv);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
             }
         }
 
