@@ -1102,7 +1102,7 @@ namespace DataProviders.IQFeed {
 				sb.Append(this.HistoricalBarRequest.Instrument.SymbolName.ToUpper());
 				sb.Append(',');
 				if(this.HistoricalBarRequest.TypeOfBarsToGet == BarType.Intraday) {
-						// Only the range-bar request carries an interval field, fixed at 60,
+						// Only the intraday (interval) request carries an interval field, fixed at 60,
 						// placed before the start time.
 						sb.Append("60,"); // Interval
 				}
