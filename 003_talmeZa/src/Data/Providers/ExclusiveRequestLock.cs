@@ -98,7 +98,8 @@ namespace talmeZa.Data.Providers
 			}
 			
 			// if we make it here, there was only one dataProvider used for this request.  no need to wait for a lock
-			_unlock_queue.Dequeue();
+			lock ( Requests )
+				_unlock_queue.Dequeue();
 			// Here request was found or created under the lock, so it is never null.
 			if ( request == null ) 
 				return null;
