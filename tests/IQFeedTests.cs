@@ -61,7 +61,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BarsAndTradesComeFromTheClientProgramTheProviderStartsAndItsStopIsAConnectionError()
+        public void BarsAndTradesComeFromTheClientProgramTheProviderStartsItsStopIsAConnectionErrorAndARequestConnectsOnceItIsBack()
         {
             string data = Path.GetTempFileName();
             string directory = Environment.CurrentDirectory;
@@ -124,6 +124,11 @@ namespace Tests
                 Process.GetProcessById((int)FindWindow(IntPtr.Zero, "IQ Connection Manager")).Kill();
                 Assert.True(disconnected.WaitOne(10000));
                 realTime.Shutdown();
+                // The provider's thread starts the client program again and sees the server connected
+                // before any request asks; a request made after that connects.
+                Assert.True(SpinWait.SpinUntil(() => FindWindow(IntPtr.Zero, "IQ Connection Manager") != IntPtr.Zero, 20000));
+                Thread.Sleep(3000);
+                Assert.Equal("04 09:30/10/10.5/9.75/9.75/650 05 09:30/11/11.5/10.75/10.75/650", Bars(Load(stock, BarType.Daily, 1)));
             }
             finally
             {

@@ -90,8 +90,12 @@ namespace DataProviders.IQFeedAPI
             lock (_iq_feed_lock)
             {
                 // Both events are reset before waiting so a signal left from an earlier attempt
-                // cannot decide this one.
+                // cannot decide this one. A thread that has already reconnected on its own (after
+                // a client restart) signalled with no one waiting, so it is not waited for again.
                 iqfeed_message_socket_thread = _iqfeed_message_socket_thread;
+
+                if (iqfeed_message_socket_thread != null && _IsOnline)
+                    return true;
 
                 _iqfeed_connection_esablished.Reset();
                 _iqfeed_connection_error.Reset();
