@@ -12,9 +12,7 @@ using talmeZa.Data;
 using talmeZa.Data.Collections;
 using talmeZa.Instruments;
 using talmeZa.Instruments.Collections;
-using drameNo.Data;
 using drameNo.DataBase;
-using drameNo.StatusBar;
 using DataProvidersTest;
 using Xunit;
 
@@ -73,8 +71,10 @@ namespace Tests
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                var dialog = Application.OpenForms.OfType<SymbolPropertiesForm>().FirstOrDefault();
-                if (dialog == null || !dialog.Visible)
+                // by name: a test that ran the main program from another folder may have loaded a
+                // second copy of its assembly
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "SymbolPropertiesForm" && f.Visible);
+                if (dialog == null)
                     return;
                 timer.Stop();
                 Field<ComboBox>(dialog, "HistoricalComboBox").SelectedItem = provider;
@@ -89,6 +89,13 @@ namespace Tests
             };
             timer.Start();
             Find<Button>(form, "SymbolPropertiesButton").PerformClick();
+        }
+
+        // Stops the real-time provider and the broker the window started.
+        static void Stop(Form form)
+        {
+            form.GetType().GetMethod("ShutDownCurrentDataProviders", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            form.Hide();
         }
 
         static DateTime StartTime(ListViewItem row)
@@ -134,8 +141,7 @@ namespace Tests
             }
             finally
             {
-                RunningDataProviders.DataProviders.Shutdown();
-                form.Hide();
+                Stop(form);
             }
         }
 
@@ -153,7 +159,8 @@ namespace Tests
                 {
                     Field<ComboBox>(dialog, "BrokerComboBox").SelectedItem = "Interactive Brokers";
                     // the broker's port, as the properties grid sets it
-                    object properties = Field<talmeZa.Data.Providers.IDataProvider>(dialog, "_broker").GlobalProperties;
+                    object broker = Field<object>(dialog, "_broker");
+                    object properties = broker.GetType().GetProperty("GlobalProperties").GetValue(broker, null);
                     properties.GetType().GetProperty("Port").SetValue(properties, server.Port, null);
                     Field<TextBox>(dialog, "BrokerSymbolTextBox").Text = "MSFT";
                 });
@@ -181,8 +188,7 @@ namespace Tests
             }
             finally
             {
-                RunningDataProviders.DataProviders.Shutdown();
-                form.Hide();
+                Stop(form);
                 server.Stop();
                 File.Delete(csv);
             }
@@ -233,8 +239,7 @@ namespace Tests
             finally
             {
                 DataStorage.DeleteInstrumentData(id);
-                RunningDataProviders.DataProviders.Shutdown();
-                form.Hide();
+                Stop(form);
             }
         }
 
