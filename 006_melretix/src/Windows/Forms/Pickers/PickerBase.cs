@@ -13,7 +13,6 @@ namespace melretix.Windows.Forms.Pickers
 	/// </summary>
 	public class PickerBase : UserControl, IWindowsFormsEditorService, IServiceProvider
 	{
-		private Type _type;
 		private object _value;
 		private UITypeEditor _editor;
 		private TypeConverter _converter;
@@ -24,7 +23,6 @@ namespace melretix.Windows.Forms.Pickers
 
 		public PickerBase(Type type)
 		{
-			_type = type;
 			_converter = TypeDescriptor.GetConverter(type);
 			_swatch.Width = 22;
 			_swatch.Dock = DockStyle.Left;
