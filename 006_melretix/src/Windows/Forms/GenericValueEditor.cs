@@ -5,6 +5,8 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
+using melretix.Windows.Forms.Pickers;
+
 namespace melretix.Windows.Forms
 {
 	/// <summary>
@@ -135,25 +137,9 @@ namespace melretix.Windows.Forms
 			return serviceType == typeof(IWindowsFormsEditorService) ? this : null;
 		}
 
-		/// <summary>
-		/// Shows the editor's control below this one until the editor closes it or the user clicks
-		/// elsewhere.
-		/// </summary>
 		void IWindowsFormsEditorService.DropDownControl(Control control)
 		{
-			_drop_down = new Form();
-			_drop_down.FormBorderStyle = FormBorderStyle.None;
-			_drop_down.ShowInTaskbar = false;
-			_drop_down.StartPosition = FormStartPosition.Manual;
-			_drop_down.Location = PointToScreen(new Point(0, Height));
-			_drop_down.ClientSize = control.Size;
-			control.Dock = DockStyle.Fill;
-			_drop_down.Controls.Add(control);
-			_drop_down.Deactivate += delegate { ((IWindowsFormsEditorService)this).CloseDropDown(); };
-			_drop_down.ShowDialog(this);
-			_drop_down.Controls.Remove(control);
-			_drop_down.Dispose();
-			_drop_down = null;
+			PickerBase.DropDownControl(this, control, ref _drop_down);
 		}
 
 		void IWindowsFormsEditorService.CloseDropDown()

@@ -103,25 +103,31 @@ namespace melretix.Windows.Forms.Pickers
 			return serviceType == typeof(IWindowsFormsEditorService) ? this : null;
 		}
 
-		/// <summary>
-		/// Shows the editor's control below the picker until the editor closes it or the user
-		/// clicks elsewhere.
-		/// </summary>
 		void IWindowsFormsEditorService.DropDownControl(Control control)
 		{
-			_dropDown = new Form();
-			_dropDown.FormBorderStyle = FormBorderStyle.None;
-			_dropDown.ShowInTaskbar = false;
-			_dropDown.StartPosition = FormStartPosition.Manual;
-			_dropDown.Location = PointToScreen(new Point(0, Height));
-			_dropDown.ClientSize = control.Size;
+			DropDownControl(this, control, ref _dropDown);
+		}
+
+		/// <summary>
+		/// Shows the editor's control below owner until the editor closes it or the user clicks
+		/// elsewhere; dropDown holds the form meanwhile, for owner's CloseDropDown. GenericValueEditor
+		/// drops down through this too.
+		/// </summary>
+		internal static void DropDownControl(Control owner, Control control, ref Form dropDown)
+		{
+			dropDown = new Form();
+			dropDown.FormBorderStyle = FormBorderStyle.None;
+			dropDown.ShowInTaskbar = false;
+			dropDown.StartPosition = FormStartPosition.Manual;
+			dropDown.Location = owner.PointToScreen(new Point(0, owner.Height));
+			dropDown.ClientSize = control.Size;
 			control.Dock = DockStyle.Fill;
-			_dropDown.Controls.Add(control);
-			_dropDown.Deactivate += delegate { ((IWindowsFormsEditorService)this).CloseDropDown(); };
-			_dropDown.ShowDialog(this);
-			_dropDown.Controls.Remove(control);
-			_dropDown.Dispose();
-			_dropDown = null;
+			dropDown.Controls.Add(control);
+			dropDown.Deactivate += delegate { ((IWindowsFormsEditorService)owner).CloseDropDown(); };
+			dropDown.ShowDialog(owner);
+			dropDown.Controls.Remove(control);
+			dropDown.Dispose();
+			dropDown = null;
 		}
 
 		void IWindowsFormsEditorService.CloseDropDown()
