@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 using melretix;
 using melretix.Logging;
-using melretix.Net.TimeSynchronization;
 using melretix.Serialization;
+using melretix.Net.TimeSynchronization;
 
 using talmeZa;
 using talmeZa.Data;
