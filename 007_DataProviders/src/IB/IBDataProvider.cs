@@ -371,7 +371,7 @@ namespace DataProviders.IB
             {
                 if (ib_order.OrderId < 0)
                 {
-                    ib_order.OrderId = _next_id++;
+                    ib_order.OrderId = NextId();
                     _orders.Add(ib_order.OrderId, ib_order);
                 }
             }
