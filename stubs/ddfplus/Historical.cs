@@ -1,7 +1,7 @@
 // Stand-in for the ddfplus client library's history requests, ddfplus.Historical.Client (outside
 // code no registry serves): a request for minute bars, ticks or end-of-day bars of one symbol over
 // a time window, sent to Connection.Server:Port as
-//   LOGIN user password, then HISTORY kind symbol start end interval order maxrecords
+//   LOGIN user password, then HISTORY kind symbol start end interval maxrecords
 // (kind: minutes, ticks, daily, weekly, monthly; times yyyyMMddHHmmss), answered by CSV lines
 // "time,open,high,low,close,volume,openinterest" (ticks: "time,price,size") and a line ".", or by
 // "ERR text". Records come through NewRecord, then the status turns Complete (or Error).
@@ -14,10 +14,10 @@ using System.Threading;
 namespace ddfplus.Historical.Client
 {
     public enum DownloadFormat { CSV }
-    public enum SortOrder { Ascending, Descending }
+    public enum SortOrder { Ascending }
     public enum BatchUnits { TimeSteps }
     public enum EODData { Data, Weekly, Monthly }
-    public enum RequestStatus { Idle, Connecting, Downloading, Complete, Error, Cancelled }
+    public enum RequestStatus { Complete, Error }
 
     public class StatusChangeEventArgs : EventArgs
     {
@@ -86,11 +86,12 @@ namespace ddfplus.Historical.Client
         public int Timeout { get; set; }
         /// <summary>0: every record of the window.</summary>
         public int MaxRecords { get; set; }
-        public SortOrder SortOrder { get; set; }
         /// <summary>Records per NewRecord event; 0: all in one.</summary>
         public int BatchSize { get; set; }
         public BatchUnits BatchUnits { get; set; }
-        // The stand-in server always answers plain, normalized CSV at once: these are kept, not sent.
+        // The stand-in server always answers plain, normalized CSV at once, oldest first: these are
+        // kept, not sent.
+        public SortOrder SortOrder { get; set; }
         public DownloadFormat DownloadFormat { get; set; }
         public int ServerBufferSize { get; set; }
         public bool GZip { get; set; }
@@ -131,7 +132,6 @@ namespace ddfplus.Historical.Client
         {
             try
             {
-                SetStatus(RequestStatus.Connecting);
                 using (Link link = _link = new Link())
                 {
                     if (_cancelled)
@@ -142,8 +142,7 @@ namespace ddfplus.Historical.Client
                         throw new Exception(refusal);
 
                     link.Send("HISTORY", Kind, Symbol, Start.ToString("yyyyMMddHHmmss"), End.ToString("yyyyMMddHHmmss"),
-                              IntervalValue, SortOrder == SortOrder.Ascending ? "asc" : "desc", MaxRecords);
-                    SetStatus(RequestStatus.Downloading);
+                              IntervalValue, MaxRecords);
 
                     List<IRecord> batch = new List<IRecord>();
                     string line;

@@ -234,9 +234,9 @@ namespace ddfplus.StandIn
                         if (start)
                             new Thread(() => Stream(client, writer, positions, () => subscribed)) { IsBackground = true }.Start();
                     }
-                    else if (f[0] == "HISTORY" && f.Length == 8)
+                    else if (f[0] == "HISTORY" && f.Length == 7)
                     {
-                        foreach (string record in History(f[1], f[2], Time(f[3]), Time(f[4]), int.Parse(f[5]), f[6] == "desc", int.Parse(f[7])))
+                        foreach (string record in History(f[1], f[2], Time(f[3]), Time(f[4]), int.Parse(f[5]), int.Parse(f[6])))
                             Write(writer, record);
                         Write(writer, ".");
                     }
@@ -289,7 +289,7 @@ namespace ddfplus.StandIn
             }
         }
 
-        IEnumerable<string> History(string kind, string symbol, DateTime start, DateTime end, int interval, bool descending, int maxRecords)
+        IEnumerable<string> History(string kind, string symbol, DateTime start, DateTime end, int interval, int maxRecords)
         {
             List<string> records = new List<string>();
             if (kind == "ticks")
@@ -316,8 +316,6 @@ namespace ddfplus.StandIn
                         string.Format(Invariant, "{0:yyyy-MM-dd HH:mm:ss},{1},{2},{3},{4},{5},{6}", g.Key, g.First().Open, g.Max(b => b.High),
                                       g.Min(b => b.Low), g.Last().Close, g.Sum(b => b.Volume), g.Last().OpenInterest)));
             }
-            if (descending)
-                records.Reverse();
             return maxRecords > 0 ? records.Take(maxRecords) : records;
         }
     }
