@@ -68,14 +68,6 @@ namespace com.ib.client
             }
         }
 
-        public bool isConnected()
-        {
-            lock (_lock)
-            {
-                return _client != null;
-            }
-        }
-
         public void reqHistoricalData(int tickerId, Contract contract, String endDateTime, String durationStr,
             String barSizeSetting, String whatToShow, int useRTH, int formatDate)
         {
@@ -85,9 +77,9 @@ namespace com.ib.client
 
         public void reqMktData(int tickerId, Contract contract, String genericTickList, bool snapshot)
         {
-            // The stand-in server sends the default ticks (last price and size) whatever genericTickList asks.
-            send("MKT", tickerId, contract.m_symbol, contract.m_secType, contract.m_exchange, contract.m_currency,
-                snapshot ? 1 : 0);
+            // The stand-in server streams the default ticks (last price and size) whatever genericTickList
+            // and snapshot ask.
+            send("MKT", tickerId, contract.m_symbol, contract.m_secType, contract.m_exchange, contract.m_currency);
         }
 
         public void placeOrder(int id, Contract contract, Order order)

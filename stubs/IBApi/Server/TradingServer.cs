@@ -184,12 +184,11 @@ namespace IBApiServer
                     send(client, "NEXTID", _next_order_id);
                     break;
                 case "HIST":
-                    historical(client, id, rows, f[6], f[7], f[8], int.Parse(f[11], C));
+                    historical(client, id, rows, f[6], f[7], f[8]);
                     break;
                 case "MKT":
                     send_trade(client, id, feed(f[2], rows).Current);
-                    if (f[6] != "1")
-                        client.Tickers[id] = f[2];
+                    client.Tickers[id] = f[2];
                     break;
                 case "ORDER":
                     place(client, id, f);
@@ -227,14 +226,14 @@ namespace IBApiServer
             send(client, "TICKSIZE", tickerId, 5, (int)Math.Min(row.Volume, int.MaxValue));
         }
 
-        void historical(Client client, int reqId, List<Row> rows, string endText, string duration, string barSize, int formatDate)
+        void historical(Client client, int reqId, List<Row> rows, string endText, string duration, string barSize)
         {
             DateTime end, start;
             Func<DateTime, DateTime> bar_start;
             try
             {
-                // "yyyyMMdd HH:mm:ss", optionally followed by a time zone: the stand-in's clock is UTC.
-                end = endText.Trim().Length == 0 ? DateTime.UtcNow : DateTime.ParseExact(endText.Trim().Substring(0, 17), "yyyyMMdd HH:mm:ss", C);
+                // "yyyyMMdd HH:mm:ss", followed by a time zone: the stand-in's clock is UTC.
+                end = DateTime.ParseExact(endText.Trim().Substring(0, 17), "yyyyMMdd HH:mm:ss", C);
                 start = go_back(end, duration);
                 bar_start = bar_start_of(barSize);
             }
@@ -250,25 +249,25 @@ namespace IBApiServer
             {
                 if (bar.Count > 0 && bar_start(row.Time) != bar_start(bar[0].Time))
                 {
-                    send_bar(client, reqId, bar, bar_start(bar[0].Time), daily, formatDate);
+                    send_bar(client, reqId, bar, bar_start(bar[0].Time), daily);
                     bar.Clear();
                 }
                 bar.Add(row);
             }
             if (bar.Count > 0)
-                send_bar(client, reqId, bar, bar_start(bar[0].Time), daily, formatDate);
+                send_bar(client, reqId, bar, bar_start(bar[0].Time), daily);
 
             string finished = "finished-" + start.ToString("yyyyMMdd  HH:mm:ss", C) + "-" + end.ToString("yyyyMMdd  HH:mm:ss", C);
             send(client, "HISTBAR", reqId, finished, -1, -1, -1, -1, -1, -1, -1, 0);
         }
 
-        static void send_bar(Client client, int reqId, List<Row> rows, DateTime time, bool daily, int formatDate)
+        static void send_bar(Client client, int reqId, List<Row> rows, DateTime time, bool daily)
         {
             long volume = rows.Sum(r => r.Volume);
             double wap = volume > 0 ? rows.Sum(r => r.Close * r.Volume) / volume : rows[rows.Count - 1].Close;
+            // Intraday bars in seconds since 1970, as the client asks (formatDate 2).
             string date = daily ? time.ToString("yyyyMMdd", C)
-                : formatDate == 2 ? ((long)(time - new DateTime(1970, 1, 1)).TotalSeconds).ToString(C)
-                : time.ToString("yyyyMMdd  HH:mm:ss", C);
+                : ((long)(time - new DateTime(1970, 1, 1)).TotalSeconds).ToString(C);
             send(client, "HISTBAR", reqId, date, rows[0].Open, rows.Max(r => r.High), rows.Min(r => r.Low),
                 rows[rows.Count - 1].Close, (int)Math.Min(volume, int.MaxValue), rows.Count, wap, 0);
         }
@@ -281,9 +280,6 @@ namespace IBApiServer
             {
                 case "S": return end.AddSeconds(-n);
                 case "D": return end.AddDays(-n);
-                case "W": return end.AddDays(-7 * n);
-                case "M": return end.AddMonths(-n);
-                case "Y": return end.AddYears(-n);
             }
             throw new FormatException("duration " + duration);
         }
@@ -299,7 +295,7 @@ namespace IBApiServer
                 return t => t.Date.AddDays(-(((int)t.DayOfWeek + 6) % 7));
             if (unit == "month" && n == 1)
                 return t => new DateTime(t.Year, t.Month, 1);
-            long seconds = n * (unit == "sec" ? 1 : unit == "min" ? 60 : unit == "hour" ? 3600 : 0);
+            long seconds = n * (unit == "sec" ? 1 : unit == "min" ? 60 : 0);
             if (seconds == 0)
                 throw new FormatException("bar size " + barSize);
             return t => new DateTime(t.Ticks - t.Ticks % (seconds * TimeSpan.TicksPerSecond));
