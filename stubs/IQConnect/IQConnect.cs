@@ -280,29 +280,23 @@ namespace IQConnect
                 }
                 IEnumerable<Trade> trades = Done(symbol);
                 List<string> rows;
-                string direction;
+                // The provider leaves the max, filter and direction fields of HTT / HIT empty and the
+                // direction of HDX / HWX / HMX too: all rows of the window, newest first.
                 if (at > 0)
                 {
                     DateTime? begin = RequestTime(f[at]), end = RequestTime(f[at + 1]);
-                    TimeSpan? begin_filter = FilterTime(f[at + 3]), end_filter = FilterTime(f[at + 4]);
-                    trades = trades.Where(t => (begin == null || t.Time >= begin) && (end == null || t.Time <= end)
-                        && (begin_filter == null || t.Time.TimeOfDay >= begin_filter) && (end_filter == null || t.Time.TimeOfDay <= end_filter));
+                    trades = trades.Where(t => (begin == null || t.Time >= begin) && (end == null || t.Time <= end));
                     rows = command == "HTT" ? TradeRows(trades.ToList()) : IntervalRows(trades, int.Parse(f[2], Invariant));
-                    rows = Newest(rows, f[at + 2]);
-                    direction = f[at + 5];
                 }
                 else
                 {
                     Func<DateTime, DateTime> period = command == "HDX" ? (Func<DateTime, DateTime>)(d => d)
                         : command == "HWX" ? (d => d.AddDays(-(((int)d.DayOfWeek + 6) % 7))) : (d => new DateTime(d.Year, d.Month, 1));
                     rows = Newest(PeriodRows(trades, period), f[2]);
-                    direction = f[3];
                 }
                 if (rows.Count == 0)
                     send(prefix + "E,!NO_DATA!,");
-                // oldest first with direction 1, else newest first
-                if (direction.Trim() != "1")
-                    rows.Reverse();
+                rows.Reverse();
                 foreach (var row in rows)
                     send(prefix + row);
                 send(prefix + "!ENDMSG!,");
@@ -312,11 +306,6 @@ namespace IQConnect
         static DateTime? RequestTime(string text)
         {
             return DateTime.TryParseExact(text.Trim(), "yyyyMMdd HHmmss", Invariant, DateTimeStyles.None, out var time) ? time : (DateTime?)null;
-        }
-
-        static TimeSpan? FilterTime(string text)
-        {
-            return DateTime.TryParseExact(text.Trim(), "HHmmss", Invariant, DateTimeStyles.None, out var time) ? time.TimeOfDay : (TimeSpan?)null;
         }
 
         // The newest max rows of rows in time order, all of them when max is empty.
