@@ -7,16 +7,9 @@ using System.Net;
 
 namespace YahooFinanceManaged.Base
 {
+    /// <summary>A download or its parse failed; the caller only learns that it did.</summary>
     public class DownloadFailureEventArgs : EventArgs
     {
-        public DownloadFailureEventArgs(Exception exception, object userArgs)
-        {
-            Exception = exception;
-            UserArgs = userArgs;
-        }
-
-        public Exception Exception { get; private set; }
-        public object UserArgs { get; private set; }
     }
 
     public abstract class DownloadBase
@@ -31,7 +24,7 @@ namespace YahooFinanceManaged.Base
         /// Downloads the text at url on a worker thread; Downloaded parses it, and any error of the
         /// download or the parse raises Failure. A cancelled download raises nothing.
         /// </summary>
-        protected void DownloadAsync(Uri url, object userArgs)
+        protected void DownloadAsync(Uri url)
         {
             WebClient client = new WebClient();
             lock (_clients) _clients.Add(client);
@@ -43,17 +36,17 @@ namespace YahooFinanceManaged.Base
                 try
                 {
                     if (e.Error != null) throw e.Error;
-                    Downloaded(e.Result, userArgs);
+                    Downloaded(e.Result);
                 }
-                catch (Exception exc)
+                catch (Exception)
                 {
-                    Failure?.Invoke(this, new DownloadFailureEventArgs(exc, userArgs));
+                    Failure?.Invoke(this, new DownloadFailureEventArgs());
                 }
             };
             client.DownloadStringAsync(url);
         }
 
-        protected abstract void Downloaded(string text, object userArgs);
+        protected abstract void Downloaded(string text);
 
         public void CancelAsyncAll()
         {

@@ -13,14 +13,12 @@ namespace YahooFinanceManaged.API
 {
     public class IDSearchDownloadCompletedEventArgs : EventArgs
     {
-        public IDSearchDownloadCompletedEventArgs(IDSearchResult[] results, object userArgs)
+        public IDSearchDownloadCompletedEventArgs(IDSearchResult[] results)
         {
             Results = results;
-            UserArgs = userArgs;
         }
 
         public IDSearchResult[] Results { get; private set; }
-        public object UserArgs { get; private set; }
     }
 
     public class IDSearchDownload : DownloadBase
@@ -34,12 +32,13 @@ namespace YahooFinanceManaged.API
         /// </summary>
         public string Server { get; set; } = "http://finance.yahoo.com";
 
+        /// <summary>userArgs is not used: the caller reads only the results.</summary>
         public void DownloadAsync(string text, object userArgs)
         {
-            DownloadAsync(new Uri(Server.TrimEnd('/') + "/lookup?s=" + Uri.EscapeDataString(text)), userArgs);
+            DownloadAsync(new Uri(Server.TrimEnd('/') + "/lookup?s=" + Uri.EscapeDataString(text)));
         }
 
-        protected override void Downloaded(string text, object userArgs)
+        protected override void Downloaded(string text)
         {
             List<IDSearchResult> results = new List<IDSearchResult>();
             StringReader reader = new StringReader(text);
@@ -51,7 +50,7 @@ namespace YahooFinanceManaged.API
                     throw new FormatException("Wrong lookup line: " + line);
                 results.Add(new IDSearchResult(fields[0], fields[1], (FinancialSecurityType)Enum.Parse(typeof(FinancialSecurityType), fields[2], true)));
             }
-            AsyncDownloadCompleted?.Invoke(this, new IDSearchDownloadCompletedEventArgs(results.ToArray(), userArgs));
+            AsyncDownloadCompleted?.Invoke(this, new IDSearchDownloadCompletedEventArgs(results.ToArray()));
         }
 
         private static string[] SplitCsv(string line)
