@@ -24,12 +24,6 @@ namespace melretix.Windows.Forms.CommandBar
 		{
 			Image = image;
 		}
-
-		public void PerformClick()
-		{
-			if (Click != null)
-				Click(this, EventArgs.Empty);
-		}
 	}
 
 	/// <summary>
