@@ -12,7 +12,6 @@ namespace melretix.Windows.Forms.CustomValidation
 	{
 		private Control _controlToValidate;
 		private string _errorMessage = "";
-		private bool _isValid = true;
 		private ErrorProvider _errorProvider = new ErrorProvider();
 
 		[Category("Behavior"), DefaultValue(null), TypeConverter(typeof(ValidatableControlConverter)), Description("Sets or returns the control to validate.")]
@@ -36,12 +35,6 @@ namespace melretix.Windows.Forms.CustomValidation
 			set { _errorMessage = value; }
 		}
 
-		[Browsable(false)]
-		public bool IsValid
-		{
-			get { return _isValid; }
-		}
-
 		/// <summary>
 		/// Position of the control in the tab order of its whole window, counting the controls of
 		/// nested containers in place; -1 when there is no control or it is not in that order.
@@ -62,18 +55,13 @@ namespace melretix.Windows.Forms.CustomValidation
 			}
 		}
 
-		public void Validate()
-		{
-			_isValid = EvaluateIsValid();
-			_errorProvider.SetError(_controlToValidate, _isValid ? "" : _errorMessage);
-		}
-
 		protected abstract bool EvaluateIsValid();
 
 		private void ControlToValidate_Validating(object sender, CancelEventArgs e)
 		{
-			Validate();
-			e.Cancel = !_isValid;
+			bool valid = EvaluateIsValid();
+			_errorProvider.SetError(_controlToValidate, valid ? "" : _errorMessage);
+			e.Cancel = !valid;
 		}
 	}
 
