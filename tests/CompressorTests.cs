@@ -1,17 +1,22 @@
 using System;
 using System.IO;
-using System.Reflection;
+using System.Diagnostics;
 using Xunit;
 
 namespace Tests
 {
     public class CompressorTests
     {
-        // Compressor is the command-line tool's class (internal), so the tests run it through Main.
+        // Starts Compressor.exe under Mono as a user does; the exit code comes back as one byte (-2 as 254).
         static int Run(params string[] args)
         {
-            Type compressor = typeof(melretix.Reports.Report).Assembly.GetType("Compressor.Compressor");
-            return (int)compressor.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
+            var start = new ProcessStartInfo("mono", "Compressor.exe " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
+                { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false };
+            using (Process process = Process.Start(start))
+            {
+                if (!process.WaitForExit(60000)) { process.Kill(); Assert.Fail("Compressor.exe did not end"); }
+                return (sbyte)process.ExitCode;
+            }
         }
 
         [Fact]
