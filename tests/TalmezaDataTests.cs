@@ -114,6 +114,23 @@ namespace Tests
         }
 
         [Fact]
+        public void JoinStartsANewBarAfterAMissingMinuteAndOnTheNextDay()
+        {
+            var stock = MakeStock();
+            // 9:40-9:43, no 9:44, 9:45-9:47, then 9:30-9:31 of the next day.
+            var minutes = MinuteBars(stock, new DateTime(2024, 3, 4, 9, 40, 0), 4);
+            minutes.AddRange(MinuteBars(stock, new DateTime(2024, 3, 4, 9, 45, 0), 3));
+            minutes.AddRange(MinuteBars(stock, new DateTime(2024, 3, 5, 9, 30, 0), 2));
+
+            var five = minutes.Join(5);
+            Assert.Equal(3, five.Count);
+            AssertBar(five[0], 10, 13.5, 9.5, 13.25, 1000);
+            AssertBar(five[1], 10, 12.5, 9.5, 12.25, 600);
+            AssertBar(five[2], 10, 11.5, 9.5, 11.25, 300);
+            Assert.Equal(new DateTime(2024, 3, 5, 9, 30, 0), five[2].StartTime);
+        }
+
+        [Fact]
         public void DataRangeOfBarsBackOrOfDatesPicksTheBarsInsideTheTradingSession()
         {
             var stock = MakeStock();

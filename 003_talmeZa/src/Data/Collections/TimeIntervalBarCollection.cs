@@ -188,7 +188,8 @@ namespace talmeZa.Data.Collections
 				for (int i = 0; i < Count; i++)
 				{
 					Bar bar = this[i];
-					if (make_new)
+					// A bar at or past the end of the joined bar's interval (after a gap) starts a new one.
+					if (make_new || bar.UniversalStartTime >= joinedDataCollection[joinedDataCollection.Count - 1].UniversalStartTime + interval)
 					{
 						DateTime ts_start = bar.UniversalStartTime;
 						if (composedBarsInterval != 1)
