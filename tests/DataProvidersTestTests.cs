@@ -243,6 +243,62 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ALongerRangeThanTheStoredOneBringsTheNewDaysAndTheStoredRangeStillComesFromTheStore()
+        {
+            string bars = Path.GetTempFileName(), symbols = Path.GetTempFileName();
+            File.WriteAllText(bars, "Date,Open,High,Low,Close,Volume,Adj Close\n");
+            File.WriteAllText(symbols, "DPTEST-YAHOO,Test,Stock\n");
+            for (var d = new DateTime(2024, 11, 18); d <= new DateTime(2024, 12, 1); d = d.AddDays(1))
+                File.AppendAllText(bars, d.ToString("yyyy-MM-dd") + ",10,11,9,10.5,1000,10.5\n");
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var server = new YahooServer.YahooServer(bars, symbols, port);
+            server.Start();
+            var form = Start();
+            var list = Find<ListView>(form, "ResultsListView");
+            int id = PlatformDataBase.GetInstrumentID("DPTEST-YAHOO");
+            DataStorage.DeleteInstrumentData(id);
+            Action<DateTime> load = to =>
+            {
+                ChooseSymbol(form, "Yahoo", "DPTEST-YAHOO", BarType.Daily, 1, false, true, dialog =>
+                {
+                    object provider = Field<object>(dialog, "_historical");
+                    object properties = provider.GetType().GetProperty("GlobalProperties").GetValue(provider, null);
+                    foreach (string server in new[] { "HistoricalServer", "QuotesServer" })
+                        properties.GetType().GetProperty(server).SetValue(properties, "http://127.0.0.1:" + port, null);
+                    Field<DateTimePicker>(dialog, "FromDateTimePicker").Value = new DateTime(2024, 11, 18);
+                    Field<DateTimePicker>(dialog, "ToDateTimePicker").Value = to;
+                });
+                list.Items.Clear();
+                Find<Button>(form, "LoadBarsButton").PerformClick();
+            };
+            try
+            {
+                load(new DateTime(2024, 12, 1));
+                Assert.True(WaitFor(() => list.Items.Count > 0 && StartTime(list.Items[0]).Date == new DateTime(2024, 12, 1)));
+
+                File.AppendAllText(bars, "2024-12-02,20,21,19,20.5,2000,20.5\n2024-12-03,20,21,19,20.5,2000,20.5\n");
+                load(new DateTime(2024, 12, 14));
+                Assert.True(WaitFor(() => list.Items.Count > 0 && StartTime(list.Items[0]).Date == new DateTime(2024, 12, 3)));
+
+                // the server gone, the stored range still loads
+                server.Dispose();
+                load(new DateTime(2024, 12, 14));
+                Assert.True(WaitFor(() => list.Items.Count > 0 && StartTime(list.Items[0]).Date == new DateTime(2024, 12, 3)));
+            }
+            finally
+            {
+                DataStorage.DeleteInstrumentData(id);
+                Stop(form);
+                server.Dispose();
+                File.Delete(bars);
+                File.Delete(symbols);
+            }
+        }
+
         #endregion
 
         #region The local store

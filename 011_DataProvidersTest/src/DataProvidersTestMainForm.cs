@@ -764,6 +764,12 @@ namespace DataProvidersTest
 						// e.BarsAtLeftEndTime; no bars are returned.
 						DataStorage.LoadLastDataInterval(this._current_local_instrument_id, _current_symbol_properties.Instrument, _current_symbol_properties.BarType, _current_symbol_properties.IntervalMultiplier, e.EndTime, this._current_instrument_data_range, out isInCache, false, e.BarsAlreadyLoaded, e.LoadOnlyIfAllBarsExist, e.ShutdownEvent, true, out e.BarsAtLeftEndTime);
 					}
+					else if (!e.OfflineMode)
+					{
+						// A provider loading back from EndTime gets the bars of the delivered
+						// interval that reaches it, or none, and downloads.
+						loadedBars = DataStorage.LoadLastDataInterval(this._current_local_instrument_id, _current_symbol_properties.Instrument, _current_symbol_properties.BarType, _current_symbol_properties.IntervalMultiplier, e.EndTime, this._current_instrument_data_range, out isInCache, true, e.BarsAlreadyLoaded, e.LoadOnlyIfAllBarsExist, e.ShutdownEvent, false, out e.BarsAtLeftEndTime);
+					}
 					else
 					{
 						loadedBars = DataStorage.LoadBarsAtLeft(this._current_local_instrument_id, _current_symbol_properties.Instrument, _current_symbol_properties.BarType, _current_symbol_properties.IntervalMultiplier, e.EndTime, this._current_instrument_data_range, out isInCache, true, e.BarsAlreadyLoaded, e.LoadOnlyIfAllBarsExist, e.ShutdownEvent);

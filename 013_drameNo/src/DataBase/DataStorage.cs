@@ -93,9 +93,11 @@ namespace drameNo.DataBase
 		}
 
 		/// <summary>
-		/// The bars of the last stored interval before endTime, and the end time of its last bar
-		/// (null when nothing is stored before endTime). With justReturnEndTime only the end time
-		/// is looked up and no bars are returned.
+		/// The bars of the delivered interval that reaches endTime, from its start up to endTime
+		/// (none, and isInCache false, when no delivered interval reaches it, so the provider
+		/// downloads), and the end time of the last bar stored before endTime (null when nothing
+		/// is stored before it). With justReturnEndTime only that end time is looked up and no bars
+		/// are returned.
 		/// </summary>
 		public static BarCollection LoadLastDataInterval(int instrumentId, Instrument instrument, BarType barType, int intervalMultiplier, DateTime endTime, InstrumentDataRange range, out bool isInCache, bool joinBars, int barsAlreadyLoaded, bool loadOnlyIfAllBarsExist, EventWaitHandle shutdownEvent, bool justReturnEndTime, out DateTime? barsAtLeftEndTime)
 		{
@@ -116,10 +118,13 @@ namespace drameNo.DataBase
 			if (justReturnEndTime)
 				return null;
 
-			DateTime from = DateTime.MinValue;
+			DateTime? from = null;
 			foreach (DateTime[] interval in ReadIntervals(instrumentId, barType, storedInterval))
-				if (interval[0] <= lastBar.StartTime && interval[1] >= lastBar.EndTime)
+				if (interval[0] <= lastBar.StartTime && interval[1] >= last)
 					from = interval[0];
+			isInCache = from.HasValue;
+			if (!isInCache)
+				return null;
 			BarCollection bars = BarFactory.CreateUnrestrictedBarCollection(instrument, barType, stored.IntervalMultiplier, range.RealTime);
 			for (int i = 0; i < end; i++)
 				if (stored[i].StartTime >= from)
