@@ -201,7 +201,7 @@ namespace Tests
         [Fact]
         public void MainWindowShowsItsMenusAndTakesASecondStart()
         {
-            Assert.Contains(" - TalriRa Studio", running.Program.Title);
+            Assert.Contains(" - " + melretix.Application.ApplicationConfiguration.ApplicationName, running.Program.Title);
             var menu = running.Program.MenuItems();
             // the docking panel the user compiled, found by the dynamic scan, shows in the View menu
             foreach (string item in new[] { "&File/&New", "&File/&Open...", "&File/Close Works&pace", "&File/&Desktop", "&File/E&xit", "&View/Quotes", "&Window/&Cascade", "&Window/Tile &Vertically" })
