@@ -122,11 +122,14 @@ namespace melretix.Serialization
 
 		/// <summary>
 		/// A value of a type that is ICustomSerializable (or that is such an object) goes through
-		/// DataElement(string, ICustomSerializable); any other through its type converter.
+		/// DataElement(string, ICustomSerializable), a string through DataElement(string, string),
+		/// which keeps a null; any other through its type converter.
 		/// </summary>
 		public T DataElement<T>(string localName, T value) {
 			if (value is ICustomSerializable || typeof(ICustomSerializable).IsAssignableFrom(typeof(T)))
 				return (T)(object)DataElement(localName, (ICustomSerializable)(object)value);
+			if (typeof(T) == typeof(string))
+				return (T)(object)DataElement(localName, (string)(object)value);
 			return (T)DataElement(localName, (object)value, typeof(T));
 		}
 
