@@ -66,7 +66,7 @@ namespace Tests
         }
 
         // The mean of the last Length closes through talmeZa's Average; an alert on one bar.
-        class Mean : LineIndicator
+        internal class Mean : LineIndicator
         {
             public int Length = 3;
             public int AlertOnBar = -1;

@@ -8,6 +8,9 @@ using melretix.Application.PlugIns;
 using melretix.Drawing.Charts.Components;
 using melretix.Drawing.Charts.Components.Collections;
 using melretix.Serialization;
+using melretix.Windows.Forms;
+using talmeZa.Analysis.Indicators;
+using talmeZa.Analysis.Indicators.Collections;
 using Xunit;
 
 namespace Tests
@@ -246,6 +249,36 @@ namespace Tests
             writer.Close();
 
             Assert.Throws<NotSupportedException>(() => Create("xml", new MemoryStream(stream.ToArray()), false, version: 3));
+        }
+
+        // The analysis tests' Mean as a user offers it in a chart: its Length in its settings table.
+        [CustomSerializable("{5D0B6A52-3C1E-4F7A-9B8E-1A2B3C4D5E04}")]
+        class SavedMean : AnalysisTests.Mean
+        {
+            public SavedMean()
+            {
+                Properties.Properties.Add(new PropertySpec("Length", typeof(int), "Inputs"));
+                PropertyNames.Add("Length");
+                Properties["Length"] = Length;
+            }
+        }
+
+        [Theory]
+        [InlineData("xml")]
+        [InlineData("binary")]
+        public void IndicatorsLoadWithTheirSettingsAndSaveBackEqual(string format)
+        {
+            var off = new SavedMean();
+            off.GraphComponent.Enabled = false;
+            var longer = new SavedMean();
+            longer.Properties["Length"] = 14;
+            byte[] data = Save(format, new IndicatorCollection(new Indicator[] { off, longer }));
+
+            var loaded = (IndicatorCollection)Load(format, data);
+
+            Assert.Equal(new object[] { false, true, 14 },
+                new object[] { loaded[0].GraphComponent.Enabled, loaded[1].GraphComponent.Enabled, loaded[1].Properties["Length"] });
+            Assert.Equal(data, Save(format, loaded));
         }
     }
 }

@@ -82,15 +82,30 @@ namespace talmeZa.Analysis.Indicators
 
 			base.Serialize(serializer);
 
+			LineGraph replaced = LineGraph;
 			LineGraph = (LineGraph)serializer.ExplicitDataElement("LineGraph", LineGraph);
 
 			serializer.EndElement();
 
-			// Properties are rebuilt only on load, because the deserialized LineGraph replaces the
-			// one whose table held "Show Updates".
+			// On load the deserialized LineGraph replaces the one that took the stored Enabled state
+			// and whose table holds the technique's properties declared so far (all of them when
+			// the default constructor ran; none when the serializer one did, so "Show Updates" is
+			// built here). They move to the new table, then take their stored values.
 			if (serializer.Loading)
 			{
-				create_properties();
+				LineGraph.Enabled = replaced.Enabled;
+				for (int i = 0; i < replaced.Properties.Properties.Count; i++)
+				{
+					PropertySpec spec = replaced.Properties.Properties[i];
+					if (Properties.Properties[spec.Name] == null)
+					{
+						Properties.Properties.Add(spec);
+						Properties[spec.Name] = replaced.Properties[spec.Name];
+					}
+				}
+				if (Properties.Properties["Show Updates"] == null)
+					create_properties();
+				SynchronizeProperties();
 				_need_to_load_default_style = false;
 			}
 		}
