@@ -1,9 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using melretix;
+using melretix.Application;
+using melretix.Application.PlugIns;
+using melretix.Serialization;
 using talmeZa.Analysis;
+using talmeZa.Analysis.DrawingTools;
+using talmeZa.Analysis.DrawingTools.Collections;
 using talmeZa.Analysis.Functions;
 using talmeZa.Analysis.Indicators;
 using talmeZa.Analysis.Strategies;
@@ -259,6 +266,47 @@ namespace Tests
             }
             Assert.True(alert.AlertProperties.EnableVisualAlert);
             Assert.Equal(5, alert.AlertProperties.NotificationShowTime);
+        }
+
+        static AnalysisTests()
+        {
+            // A saved drawing tool's parts are found through the plug-in cache the scanner writes
+            // in the program's folder; the tests scan their own folder.
+            string cache = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StaticPlugIns.bcf");
+            PlugInScanner.Scan(true, cache, false);
+            if (ApplicationConfiguration.ApplicationBaseDirectory + "StaticPlugIns.bcf" != cache)
+                File.Copy(cache, ApplicationConfiguration.ApplicationBaseDirectory + "StaticPlugIns.bcf", true);
+        }
+
+        // A user's drawing tool: one grip, nothing drawn.
+        [CustomSerializable("{6A1F0C2E-8B3D-4E5A-9C7B-2D4E6F8A0B01}")]
+        class Mark : DrawingTool
+        {
+            public override int EditGripsCount { get { return 1; } }
+            public override string Name { get { return "Mark"; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { }
+            public override void UpdateCachedParameters() { }
+            protected override void Calculate(AnalysisTechniqueContext context) { }
+        }
+
+        [Fact]
+        public void ADrawingToolIsCreatedAndOneOfAnUnknownTypeLoadsAsMissingDrawingTool()
+        {
+            var tools = new DrawingToolCollection();
+            tools.Add(new Mark());
+            var stream = new MemoryStream();
+            var writer = new XmlTextSerializer(stream, "Company", "Test Application", "Tools", 3, 1, true);
+            tools.Serialize(writer);
+            writer.Close();
+
+            // read where the tool's plug-in is no longer known
+            string text = Encoding.UTF8.GetString(stream.ToArray()).Replace("{6A1F0C2E-8B3D-4E5A-9C7B-2D4E6F8A0B01}", "{6A1F0C2E-8B3D-4E5A-9C7B-2D4E6F8A0B99}");
+            var reader = new XmlTextSerializer(new MemoryStream(Encoding.UTF8.GetBytes(text)), "Company", "Test Application", "Tools", 3, 1, false);
+            var loaded = new DrawingToolCollection(reader);
+            reader.Close();
+
+            MissingDrawingTool missing = Assert.IsType<MissingDrawingTool>(loaded[0]);
+            Assert.Equal(new object[] { 1, "Mark", 1 }, new object[] { loaded.Count, missing.Name, missing.EditGripsCount });
         }
     }
 }
