@@ -22,6 +22,7 @@ namespace Tests
     public class IQFeedTests
     {
         static readonly TimeZone Eastern = new CustomTimeZone("EST", "EST", -300);
+        static readonly TimeZone Utc = new CustomTimeZone("UTC", "UTC", 0);
 
         // The FindWindow stand-in gives the id of the window's process as its handle.
         [DllImport("libUser32StandIn.so")]
@@ -42,7 +43,7 @@ namespace Tests
                 "{0:dd HH:mm}/{1}/{2}/{3}/{4}/{5}", bars[i].StartTime, bars[i].Open, bars[i].High, bars[i].Low, bars[i].Close, bars[i].Volume)));
         }
 
-        static BarCollection Load(Stock stock, BarType type, int multiplier)
+        static BarCollection Load(Stock stock, BarType type, int multiplier, DateTime? day = null)
         {
             var provider = new IQFeedDataProvider();
             BarCollection bars = null;
@@ -52,7 +53,7 @@ namespace Tests
             provider.Error += (s, e) => { error = e.ErrorDescription; done.Set(); };
             provider.ConnectionError += (s, e) => { error = e.ErrorDescription; done.Set(); };
             provider.SetInstrument(stock, stock.SymbolName);
-            provider.RequestHistoricalBarData(new InstrumentDataRange(stock.Calendar, Eastern, new DateTime(2024, 3, 1), new DateTime(2024, 3, 5), false, type),
+            provider.RequestHistoricalBarData(new InstrumentDataRange(stock.Calendar, Eastern, day?.AddDays(-1) ?? new DateTime(2024, 3, 1), day ?? new DateTime(2024, 3, 5), false, type),
                 type, multiplier, BarVolumeType.TradeVolume);
             Assert.True(provider.Start() && done.WaitOne(60000));
             provider.Shutdown();
@@ -85,24 +86,27 @@ namespace Tests
                 Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 var sessions = new TradingSessionCollection(new[] { new TradingSession(Eastern, DayOfWeek.Monday, 9, 30, DayOfWeek.Friday, 16, 0) });
                 var calendar = new Calendar(sessions, Eastern);
-                Func<string, Stock> makeStock = symbol => new Stock(symbol, symbol, "test", null, null, new Exchange("X", "X", Eastern, calendar),
-                    calendar, 0.01, 0.01, 1, InstrumentPriceScale.CreatePriceScale(InstrumentPriceScaleType.Scale_AsIs));
-                var stock = makeStock("MSFT");
+                Func<string, TimeZone, Calendar, Stock> makeStock = (symbol, zone, days) => new Stock(symbol, symbol, "test", null, null, new Exchange("X", "X", zone, days),
+                    days, 0.01, 0.01, 1, InstrumentPriceScale.CreatePriceScale(InstrumentPriceScaleType.Scale_AsIs));
+                var stock = makeStock("MSFT", Eastern, calendar);
+                // Traded all week in a zone other than the feed's, so that today's history comes at any hour and in the instrument's zone.
+                var live = makeStock("MSFT", Utc, new Calendar(new TradingSessionCollection(new[] { new TradingSession(Eastern, DayOfWeek.Sunday, 0, 0, DayOfWeek.Saturday, 23, 59) }), Eastern));
 
                 // Real-time trades first, so that the watch is on before the trades' time comes.
                 var realTime = new IQFeedDataProvider();
                 var trades = new List<string>();
+                var realTimeBars = BarFactory.CreateUnrestrictedBarCollection(live, BarType.Intraday, 1, true);
                 var traded = new ManualResetEvent(false);
                 var connected = new ManualResetEvent(false);
                 var disconnected = new ManualResetEvent(false);
                 realTime.ConnectionStateChanged += (s, e) => { if (realTime.ConnectionState == ConnectionState.Connected) connected.Set(); };
-                realTime.NewTrade += (s, e) => { trades.Add(e.Trade.Price + "x" + e.Trade.Size); if (trades.Count == 2) traded.Set(); };
+                realTime.NewTrade += (s, e) => { trades.Add(e.Trade.Price + "x" + e.Trade.Size); ((IBarCollectionModifier)realTimeBars).OnNewTrade(e.Trade); if (trades.Count == 2) traded.Set(); };
                 realTime.ConnectionError += (s, e) => disconnected.Set();
-                realTime.SetInstrument(stock, "MSFT");
-                realTime.RequestRealTimeBarData(new InstrumentDataRange(stock.Calendar, Eastern, DateTime.Now, 10, true, BarType.Tick),
+                realTime.SetInstrument(live, "MSFT");
+                realTime.RequestRealTimeBarData(new InstrumentDataRange(live.Calendar, Eastern, DateTime.Now, 10, true, BarType.Tick),
                     BarType.Tick, 1, BarVolumeType.TradeVolume, true);
                 Assert.True(realTime.Start());
-                realTime.SetHistoricalBars(BarFactory.CreateBarCollection(stock, BarType.Tick, 1, true), true);
+                realTime.SetHistoricalBars(BarFactory.CreateBarCollection(live, BarType.Tick, 1, true), true);
                 // Connected before the next provider connects: two first connections at one time
                 // can both pass the shared connection lock (ExclusiveRequestLock dequeues outside it).
                 Assert.True(connected.WaitOne(30000));
@@ -117,10 +121,12 @@ namespace Tests
                 Assert.True(Enumerable.Range(0, range.Count).All(i => range[i].High - range[i].Low <= 0.5 + 1e-9));
                 Assert.Equal(new[] { 10, 10.75 }, new[] { range[0].Open, range[range.Count - 1].Close });
                 // A symbol the client program does not know ends in no bars, not in an endless paging back.
-                Assert.Equal(0, Load(makeStock("ZZZ"), BarType.Intraday, 1).Count);
+                Assert.Equal(0, Load(makeStock("ZZZ", Eastern, calendar), BarType.Intraday, 1).Count);
 
                 Assert.True(traded.WaitOne(40000));
                 Assert.Equal(new[] { "12.5x10", "12.75x20" }, trades);
+                // The same trades as history of their day: bars at the same times as the real-time ones.
+                Assert.Equal(Bars(realTimeBars), Bars(Load(live, BarType.Intraday, 1, realTimeBars[0].StartTime.Date)));
                 Process.GetProcessById((int)FindWindow(IntPtr.Zero, "IQ Connection Manager")).Kill();
                 Assert.True(disconnected.WaitOne(10000));
                 realTime.Shutdown();

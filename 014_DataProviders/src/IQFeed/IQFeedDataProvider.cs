@@ -1338,7 +1338,7 @@ namespace DataProviders.IQFeed {
 									try {
 
 										loadedBarsPortion = csvBarsLoader.GetBars(new StringReader(loadedBarStrings.ToString()), this.HistoricalBarRequest.Instrument,
-												this.HistoricalBarRequest.TypeOfBarsToGet, this.HistoricalBarRequest.BarIntervalMultiplier, 1, 1, 1, InstrumentTimeZoneType.Exchange);
+												this.HistoricalBarRequest.TypeOfBarsToGet, this.HistoricalBarRequest.BarIntervalMultiplier, 1, 1, 1, this.EasternTimeZone);
 
 										// Reset loadedBarStrings
 										loadedBarStrings = new StringBuilder();

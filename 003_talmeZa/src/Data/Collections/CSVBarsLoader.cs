@@ -171,7 +171,20 @@ namespace talmeZa.Data.Collections
 			return this.GetBars(stream, instrument, barType, timeIntervalMultiplier, priceMultiplier, volumeMultiplier, startingLine, dataTimeZoneType, -1);
 		}
 
+		/// <summary>
+		/// Times in the data's own zone, e.g. a feed's, are turned into the instrument's zone.
+		/// </summary>
+		public BarCollection GetBars(TextReader stream, Instrument instrument, BarType barType, int timeIntervalMultiplier, double priceMultiplier, double volumeMultiplier, int startingLine, TimeZone dataTimeZone) 
+		{
+			return this.GetBars(stream, instrument, barType, timeIntervalMultiplier, priceMultiplier, volumeMultiplier, startingLine, InstrumentTimeZoneType.Exchange, -1, dataTimeZone);
+		}
+
 		public BarCollection GetBars(TextReader stream, Instrument instrument, BarType barType, int timeIntervalMultiplier, double priceMultiplier, double volumeMultiplier, int startingLine, InstrumentTimeZoneType dataTimeZoneType, int barsToProcess) 
+		{
+			return this.GetBars(stream, instrument, barType, timeIntervalMultiplier, priceMultiplier, volumeMultiplier, startingLine, dataTimeZoneType, barsToProcess, null);
+		}
+
+		private BarCollection GetBars(TextReader stream, Instrument instrument, BarType barType, int timeIntervalMultiplier, double priceMultiplier, double volumeMultiplier, int startingLine, InstrumentTimeZoneType dataTimeZoneType, int barsToProcess, TimeZone dataTimeZone) 
 		{
 			symbol = instrument.SymbolName.Trim();
 			symbol_root = instrument.SymbolRoot.Trim();
@@ -501,6 +514,17 @@ namespace talmeZa.Data.Collections
 													throw new Exception(string.Format("For BarType {0} explicit StartTime end EndTime of every bar must be provided.", barType.ToString()));
 											}
 										}
+									}
+
+									// Times in a data zone of their own are turned into the
+									// instrument's zone first and then kept as Exchange times.
+									if(dataTimeZone != null && start_time != DateTime.MinValue)
+									{
+										start_time = instrument.TimeZone.ToLocalTime(dataTimeZone.ToUniversalTime(start_time));
+									}
+									if(dataTimeZone != null && end_time != DateTime.MinValue)
+									{
+										end_time = instrument.TimeZone.ToLocalTime(dataTimeZone.ToUniversalTime(end_time));
 									}
 
 									// Times are turned into the instrument's zone: GMT data via
