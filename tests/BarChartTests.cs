@@ -25,6 +25,7 @@ namespace Tests
             "B,MSFT,2024-03-04 09:31,400,401,399,400.5,700\n" +
             "B,IBM,2024-03-04 09:32,161.5,161.8,160.9,161,900\n" +
             "B,IBM,2024-03-05 09:30,161,163,160,162,1500\n" +
+            "B,IBM,2024-11-04 09:30,170,171,169,170.5,800\n" +
             "Q,IBM,2024-03-04 09:30:00,160.4,3,160.6,2,160.5,100\n" +
             "Q,IBM,2024-03-04 09:30:01,160.5,4,160.7,5,160.6,200\n" +
             "Q,IBM,2024-03-04 09:30:02,160.3,1,160.5,1,160.4,300\n";
@@ -59,7 +60,7 @@ namespace Tests
         // The feed's zone for history and for other than stocks: US Central.
         static readonly TimeZone Central = new CustomTimeZone("CST", "CDT", -6 * 60, new DaylightSavingSettings
         {
-            DaylightSavingDelta = 60, EndDaylightSavingWeek = DaylightSavingWeek.Last, EndDayOfWeek = DayOfWeek.Sunday, EndHour = 2, EndMonth = 11,
+            DaylightSavingDelta = 60, EndDaylightSavingWeek = DaylightSavingWeek.First, EndDayOfWeek = DayOfWeek.Sunday, EndHour = 2, EndMonth = 11,
             StartDaylightSavingWeek = DaylightSavingWeek.Second, StartDayOfWeek = DayOfWeek.Sunday, StartHour = 2, StartMonth = 3
         });
 
@@ -97,6 +98,7 @@ namespace Tests
             return new InstrumentDataRange(stock.Calendar, Central, new DateTime(2024, 3, 3), new DateTime(2024, 3, 4), realTime, BarType.Intraday);
         }
 
+        // Up to 4 November, after the first Sunday of November, when daylight saving has ended.
         [Fact]
         public void HistoryLoadsTheFileBarsOfTheSymbolInTheRange()
         {
@@ -105,14 +107,16 @@ namespace Tests
             BarCollection bars = null;
             var loaded = new ManualResetEvent(false);
             provider.NewBars += (s, e) => { bars = e.Bars; loaded.Set(); };
-            provider.RequestHistoricalBarData(Range(stock, false), BarType.Intraday, 1, default(BarVolumeType));
+            provider.RequestHistoricalBarData(new InstrumentDataRange(stock.Calendar, Central, new DateTime(2024, 3, 3), new DateTime(2024, 11, 4), false, BarType.Intraday),
+                BarType.Intraday, 1, default(BarVolumeType));
             Assert.True(provider.Start());
             Assert.True(loaded.WaitOne(20000), provider.LastError);
             provider.Shutdown();
 
-            Assert.Equal(new[] { "09:30 160 161 159.5 160.5 1000", "09:31 160.5 162 160 161.5 1200", "09:32 161.5 161.8 160.9 161 900" },
-                Enumerable.Range(0, bars.Count).Select(i => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:HH:mm} {1} {2} {3} {4} {5}",
-                    bars[i].StartTime, bars[i].Open, bars[i].High, bars[i].Low, bars[i].Close, bars[i].Volume)));
+            Assert.Equal(new[] { "03-04 15:30 160 161 159.5 160.5 1000", "03-04 15:31 160.5 162 160 161.5 1200", "03-04 15:32 161.5 161.8 160.9 161 900",
+                "03-05 15:30 161 163 160 162 1500", "11-04 15:30 170 171 169 170.5 800" },
+                Enumerable.Range(0, bars.Count).Select(i => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:MM-dd HH:mm} {1} {2} {3} {4} {5}",
+                    bars[i].UniversalStartTime, bars[i].Open, bars[i].High, bars[i].Low, bars[i].Close, bars[i].Volume)));
         }
 
         // Trades come from the change of the day's volume; the first quote only sets it. Stock quotes are Eastern time.

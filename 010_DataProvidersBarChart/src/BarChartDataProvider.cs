@@ -589,7 +589,7 @@ namespace DataProviders.BarChart
         TimeZone CentralTimeZone = new CustomTimeZone("CST", "CDT", -6 * 60, new DaylightSavingSettings
         {
             DaylightSavingDelta = 60,
-            EndDaylightSavingWeek = DaylightSavingWeek.Last,
+            EndDaylightSavingWeek = DaylightSavingWeek.First,
             EndDayOfWeek = DayOfWeek.Sunday,
             EndHour = 2,
             EndMonth = 11,
@@ -602,7 +602,7 @@ namespace DataProviders.BarChart
         TimeZone EasternTimeZone = new CustomTimeZone("EST", "EDT", -5 * 60, new DaylightSavingSettings
         {
             DaylightSavingDelta = 60,
-            EndDaylightSavingWeek = DaylightSavingWeek.Last,
+            EndDaylightSavingWeek = DaylightSavingWeek.First,
             EndDayOfWeek = DayOfWeek.Sunday,
             EndHour = 2,
             EndMonth = 11,
