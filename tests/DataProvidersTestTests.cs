@@ -145,14 +145,16 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void WithABrokerTheTradingPanelPlacesAnOrderAndTheBrokerBoxReportsItsStatus()
+        // The window with the Interactive Brokers broker on a stand-in server whose price stays at 10,
+        // its Trading tab open and every confirmation answered Yes, as the user does.
+        static void TradeThroughTheBroker(Action<Form, Button> trade)
         {
             string csv = Path.GetTempFileName();
             File.WriteAllText(csv, "Symbol,DateTime,Open,High,Low,Close,Volume\nMSFT,2024-01-02 14:30:00,9,10.5,8,10,100\n");
             var server = new IBApiServer.TradingServer(csv, 0, 50);
             server.Start();
             var form = Start();
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
             try
             {
                 ChooseSymbol(form, Random, "DPTEST-RANDOM", BarType.Intraday, 1, true, false, dialog =>
@@ -169,29 +171,65 @@ namespace Tests
                 var connections = Find<StatusBar>(form, "StatusBar").Panels[1];
                 Assert.True(WaitFor(() => buy.Enabled && connections.Text.Contains("Interactive Brokers: Connected")), connections.Text);
 
-                // the user opens the Trading tab, presses Buy and confirms the order
                 Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
-                var answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += delegate
                 {
                     Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                    if (box == null)
-                        return;
-                    answer.Stop();
-                    box.DialogResult = DialogResult.Yes;
+                    if (box != null)
+                        box.DialogResult = DialogResult.Yes;
                 };
                 answer.Start();
-                buy.PerformClick();
-                var brokerOutput = Find<TextBox>(form, "BrokerOutputTextBox");
-                Assert.True(WaitFor(() => brokerOutput.Text.Contains("status: Filled")), brokerOutput.Text);
-                Assert.Contains("Order Buy 100 DPTEST-RANDOM Filled=100", brokerOutput.Text);
+                trade(form, buy);
             }
             finally
             {
+                answer.Stop();
                 Stop(form);
                 server.Stop();
                 File.Delete(csv);
             }
+        }
+
+        [Fact]
+        public void WithABrokerTheTradingPanelPlacesAnOrderAndTheBrokerBoxReportsItsStatus()
+        {
+            TradeThroughTheBroker((form, buy) =>
+            {
+                buy.PerformClick();
+                var brokerOutput = Find<TextBox>(form, "BrokerOutputTextBox");
+                Assert.True(WaitFor(() => brokerOutput.Text.Contains("status: Filled")), brokerOutput.Text);
+                Assert.Contains("Order Buy 100 DPTEST-RANDOM Filled=100", brokerOutput.Text);
+            });
+        }
+
+        [Fact]
+        public void ARightClickOnAPendingOrderCancelsThatOrderAndLeavesTheFilledOneAlone()
+        {
+            TradeThroughTheBroker((form, buy) =>
+            {
+                var brokerOutput = Find<TextBox>(form, "BrokerOutputTextBox");
+                buy.PerformClick();
+                Assert.True(WaitFor(() => brokerOutput.Text.Contains("status: Filled")), brokerOutput.Text);
+
+                // a limit Buy 30 at 5, below the price, stays pending: the pending list's one row
+                Control panel = Find<Panel>(form, "TradingInterfacePanel");
+                Control row = All(panel).OfType<FlowLayoutPanel>().Single();
+                row.Controls[1].Focus();
+                row.Controls[1].Text = "30";
+                ((ComboBox)row.Controls[4]).SelectedIndex = 1;
+                row.Controls[5].Focus();
+                row.Controls[5].Text = "5";
+                buy.Focus();
+                buy.PerformClick();
+                ListView pending = All(panel).OfType<ListView>().Single(l => l.Dock == DockStyle.Top);
+                Assert.True(WaitFor(() => brokerOutput.Text.Contains("Remaining=30 status: Submitted") && pending.Items.Count == 1), brokerOutput.Text);
+
+                // the user selects the row and right-clicks it
+                pending.Items[0].Selected = true;
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pending, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) });
+                Assert.True(WaitFor(() => brokerOutput.Text.Contains("Order Buy 30 DPTEST-RANDOM Filled=0 Remaining=30 status: Cancelled") && pending.Items.Count == 0), brokerOutput.Text);
+                Assert.EndsWith("status: Filled", brokerOutput.Lines.Last(l => l.StartsWith("Order Buy 100 ")));
+            });
         }
 
         static System.Collections.Generic.IEnumerable<Control> All(Control root)

@@ -89,8 +89,6 @@ namespace talmeZa.Trading
 
 				Add(New.Label("Pending Orders:")[Label.Dock, DockStyle.Top]);
 
-				// SelectedPendingOrderIndex is read as a position in Broker.ManagedTradeOrders,
-				// which also holds filled orders that this list leaves out.
 				Start(New.ListView(100, 200)[ListView.Dock, DockStyle.Top][PopulatePendingOrders][new PopulateListViewEventHandler(OnPopulatePendingOrders)][ListView.MouseClick, new MouseEventHandler(OnPendingOrdersClick)][SelectedPendingOrderIndex]);
 				{
 					Add(New.Header()["Symbol"]["Exchange"]["Quantity"]);
@@ -133,13 +131,15 @@ namespace talmeZa.Trading
 			if (e.Button == MouseButtons.Right)
 			{
 				// The bounds check and the cancel run under the broker lock, so the collection
-				// cannot change between them.
+				// cannot change between them. The selected row is a position among the orders the
+				// pending list shows: those not yet filled.
 				lock (Broker.Lock)
 				{
+					System.Collections.Generic.List<BrokerTradeOrder> pending = Broker.ManagedTradeOrders.FindAll(order => order.IsFilled == false);
 					if ((int)SelectedPendingOrderIndex >= 0 &&
-						(int)SelectedPendingOrderIndex < Broker.ManagedTradeOrders.Count)
+						(int)SelectedPendingOrderIndex < pending.Count)
 					{
-						Broker.CancelOrder(Broker.ManagedTradeOrders[(int)SelectedPendingOrderIndex]);
+						Broker.CancelOrder(pending[(int)SelectedPendingOrderIndex]);
 					}
 				}
 			}
