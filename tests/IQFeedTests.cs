@@ -127,6 +127,8 @@ namespace Tests
                 Assert.Equal(new[] { "12.5x10", "12.75x20" }, trades);
                 // The same trades as history of their day: bars at the same times as the real-time ones.
                 Assert.Equal(Bars(realTimeBars), Bars(Load(live, BarType.Intraday, 1, realTimeBars[0].StartTime.Date)));
+                // Daily bars of Eastern days carry the date of their trades.
+                Assert.Equal("04 00:00/10/10.5/9.75/9.75/650 05 00:00/11/11.5/10.75/10.75/650", Bars(Load(live, BarType.Daily, 1)));
                 Process.GetProcessById((int)FindWindow(IntPtr.Zero, "IQ Connection Manager")).Kill();
                 Assert.True(disconnected.WaitOne(10000));
                 realTime.Shutdown();

@@ -518,11 +518,13 @@ namespace talmeZa.Data.Collections
 
 									// Times in a data zone of their own are turned into the
 									// instrument's zone first and then kept as Exchange times.
-									if(dataTimeZone != null && start_time != DateTime.MinValue)
+									// Daily, Weekly and Monthly bars keep their trading day: their
+									// ends come from the instrument's own session.
+									if(dataTimeZone != null && (int)barType < (int)BarType.Daily && start_time != DateTime.MinValue)
 									{
 										start_time = instrument.TimeZone.ToLocalTime(dataTimeZone.ToUniversalTime(start_time));
 									}
-									if(dataTimeZone != null && end_time != DateTime.MinValue)
+									if(dataTimeZone != null && (int)barType < (int)BarType.Daily && end_time != DateTime.MinValue)
 									{
 										end_time = instrument.TimeZone.ToLocalTime(dataTimeZone.ToUniversalTime(end_time));
 									}
