@@ -9,6 +9,7 @@ using melretix.Drawing.Charts.Components;
 using melretix.Drawing.Charts.Components.Collections;
 using melretix.Serialization;
 using melretix.Windows.Forms;
+using talmeZa.Analysis;
 using talmeZa.Analysis.Indicators;
 using talmeZa.Analysis.Indicators.Collections;
 using Xunit;
@@ -263,6 +264,60 @@ namespace Tests
             }
         }
 
+        // One indicator of each other kind, its Length declared the same way; the bands draw two plots.
+        [CustomSerializable("{5D0B6A52-3C1E-4F7A-9B8E-1A2B3C4D5E05}")]
+        class SavedBands : MultilineIndicator
+        {
+            public SavedBands()
+            {
+                Properties.Properties.Add(new PropertySpec("Length", typeof(int), "Inputs"));
+                PropertyNames.Add("Length");
+                Properties["Length"] = 10;
+            }
+            public override string Name { get { return "Bands"; } }
+            public override string Category { get { return "Indicator"; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { }
+            public override void UpdateCachedParameters() { }
+            protected override void Calculate(AnalysisTechniqueContext context) { }
+            protected override void InitializePlotsSettings()
+            {
+                InitialPlotsSettings.Add(new PlotDescription("Upper", Color.Blue, 1, DashStyles.Solid, YesNoEnum.Yes));
+                InitialPlotsSettings.Add(new PlotDescription("Lower", Color.Red, 1, DashStyles.Solid, YesNoEnum.Yes));
+            }
+        }
+
+        [CustomSerializable("{5D0B6A52-3C1E-4F7A-9B8E-1A2B3C4D5E06}")]
+        class SavedHistogram : HistogramIndicator
+        {
+            public SavedHistogram()
+            {
+                Properties.Properties.Add(new PropertySpec("Length", typeof(int), "Inputs"));
+                PropertyNames.Add("Length");
+                Properties["Length"] = 10;
+            }
+            public override string Name { get { return "Histogram"; } }
+            public override string Category { get { return "Indicator"; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { }
+            public override void UpdateCachedParameters() { }
+            protected override void Calculate(AnalysisTechniqueContext context) { }
+        }
+
+        [CustomSerializable("{5D0B6A52-3C1E-4F7A-9B8E-1A2B3C4D5E07}")]
+        class SavedBars : BarIndicator
+        {
+            public SavedBars()
+            {
+                Properties.Properties.Add(new PropertySpec("Length", typeof(int), "Inputs"));
+                PropertyNames.Add("Length");
+                Properties["Length"] = 10;
+            }
+            public override string Name { get { return "Bars"; } }
+            public override string Category { get { return "Indicator"; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { }
+            public override void UpdateCachedParameters() { }
+            protected override void Calculate(AnalysisTechniqueContext context) { }
+        }
+
         [Theory]
         [InlineData("xml")]
         [InlineData("binary")]
@@ -272,12 +327,22 @@ namespace Tests
             off.GraphComponent.Enabled = false;
             var longer = new SavedMean();
             longer.Properties["Length"] = 14;
-            byte[] data = Save(format, new IndicatorCollection(new Indicator[] { off, longer }));
+            var bands = new SavedBands();
+            bands.Properties["Length"] = 14;
+            bands.Properties["Width  "] = 3;
+            var bars = new SavedBars();
+            bars.Properties["Length"] = 7;
+            var histogram = new SavedHistogram();
+            histogram.Properties["Length"] = 5;
+            histogram.GraphComponent.Enabled = false;
+            byte[] data = Save(format, new IndicatorCollection(new Indicator[] { off, longer, bands, bars, histogram }));
 
             var loaded = (IndicatorCollection)Load(format, data);
 
-            Assert.Equal(new object[] { false, true, 14 },
-                new object[] { loaded[0].GraphComponent.Enabled, loaded[1].GraphComponent.Enabled, loaded[1].Properties["Length"] });
+            Assert.Equal(new object[] { false, true, 14, true, 14, 3, false, 7, false, 5 },
+                new object[] { loaded[0].GraphComponent.Enabled, loaded[1].GraphComponent.Enabled, loaded[1].Properties["Length"],
+                    loaded[2].GraphComponent.Enabled, loaded[2].Properties["Length"], ((MultiLineMultiColorGraph)loaded[2].GraphComponent).InitialPlotsSettings[1].LineWidth,
+                    loaded[3].GraphComponent.Enabled, loaded[3].Properties["Length"], loaded[4].GraphComponent.Enabled, loaded[4].Properties["Length"] });
             Assert.Equal(data, Save(format, loaded));
         }
     }

@@ -83,12 +83,17 @@ namespace talmeZa.Analysis.Indicators
 
 			base.Serialize(serializer);
 
+			BarGraph replaced = BarGraph;
 			BarGraph = (BarGraph)serializer.ExplicitDataElement("BarGraph", BarGraph);
 
 			serializer.EndElement();
 
 			if (serializer.Loading)
-				create_properties();
+			{
+				if (replaced.Properties.Properties["Show Updates"] == null)
+					create_properties();
+				TakeOverProperties(replaced);
+			}
 		}
 		#endregion
 

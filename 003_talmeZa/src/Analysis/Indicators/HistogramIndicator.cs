@@ -128,18 +128,16 @@ namespace talmeZa.Analysis.Indicators
 
 			base.Serialize(serializer);
 
-			// On load this replaces the graph object, which is why the properties are recreated
-			// below.
+			HistogramGraph replaced = HistogramGraph;
 			HistogramGraph = (HistogramGraph)serializer.ExplicitDataElement("HistogramGraph", HistogramGraph);
 
 			serializer.EndElement();
 
-			// Serialize of the properties.
 			if (serializer.Loading)
 			{
-				// Properties must be recreated after loading because they are read from the loaded
-				// graph.
-				create_properties();
+				if (replaced.Properties.Properties["Show Updates"] == null)
+					create_properties();
+				TakeOverProperties(replaced);
 
 				_need_to_load_default_style = false;
 			}

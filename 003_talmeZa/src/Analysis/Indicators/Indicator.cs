@@ -48,6 +48,28 @@ namespace talmeZa.Analysis.Indicators
 			: base(context)
 		{
 		}
+
+		/// <summary>
+		/// On load the deserialized graph component replaces the one that took the stored Enabled
+		/// state and whose table holds the technique's properties declared so far (all of them when
+		/// the default constructor ran; none when the serializer one did, so the caller builds its
+		/// own first). They move to the new table, then take their stored values.
+		/// </summary>
+		protected void TakeOverProperties(GraphComponent replaced)
+		{
+			PropertyTable table = ((IConfigurableProperties)replaced).Properties;
+			GraphComponent.Enabled = replaced.Enabled;
+			for (int i = 0; i < table.Properties.Count; i++)
+			{
+				PropertySpec spec = table.Properties[i];
+				if (Properties.Properties[spec.Name] == null)
+				{
+					Properties.Properties.Add(spec);
+					Properties[spec.Name] = table[spec.Name];
+				}
+			}
+			SynchronizeProperties();
+		}
 		#endregion
 
 		#region IGraphComponent Members

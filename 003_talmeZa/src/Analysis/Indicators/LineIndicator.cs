@@ -87,25 +87,11 @@ namespace talmeZa.Analysis.Indicators
 
 			serializer.EndElement();
 
-			// On load the deserialized LineGraph replaces the one that took the stored Enabled state
-			// and whose table holds the technique's properties declared so far (all of them when
-			// the default constructor ran; none when the serializer one did, so "Show Updates" is
-			// built here). They move to the new table, then take their stored values.
 			if (serializer.Loading)
 			{
-				LineGraph.Enabled = replaced.Enabled;
-				for (int i = 0; i < replaced.Properties.Properties.Count; i++)
-				{
-					PropertySpec spec = replaced.Properties.Properties[i];
-					if (Properties.Properties[spec.Name] == null)
-					{
-						Properties.Properties.Add(spec);
-						Properties[spec.Name] = replaced.Properties[spec.Name];
-					}
-				}
-				if (Properties.Properties["Show Updates"] == null)
+				if (replaced.Properties.Properties["Show Updates"] == null)
 					create_properties();
-				SynchronizeProperties();
+				TakeOverProperties(replaced);
 				_need_to_load_default_style = false;
 			}
 		}

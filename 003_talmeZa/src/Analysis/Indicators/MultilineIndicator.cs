@@ -205,16 +205,22 @@ namespace talmeZa.Analysis.Indicators
             serializer.ExplicitStartElement("MultilineIndicator");
             base.Serialize(serializer);
             
-            // While loading, this replaces the graph instance. InitializePlotsSettings and
-            // create_properties below therefore work on the restored graph's property table.
+            MultiLineMultiColorGraph replaced = MultiLineMultiColorGraph;
             MultiLineMultiColorGraph = (MultiLineMultiColorGraph)serializer.ExplicitDataElement
                                                 ("MultiLineMultiColorGraph", MultiLineMultiColorGraph);
             serializer.EndElement();
 
+            // The plots and their properties exist already when the default constructor ran; the
+            // stored graph draws those plots.
             if (serializer.Loading)
             {
-            	InitializePlotsSettings();
-                create_properties();
+                if (InitialPlotsSettings.Count == 0)
+                {
+                    InitializePlotsSettings();
+                    create_properties();
+                }
+                MultiLineMultiColorGraph.InitialPlotsSettings = InitialPlotsSettings;
+                TakeOverProperties(replaced);
             }
         }
         
