@@ -26,7 +26,9 @@ namespace melretix.Application.Framework {
 					string fileName = Path.GetDirectoryName(TemplateFullPath) + "\\" + Path.GetFileName(TemplateFullPath) + ".png";
 					if (File.Exists(fileName)) {
 						FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-						Image img = Image.FromStream(fs);
+						Image src = Image.FromStream(fs);
+						Image img = new Bitmap(src);
+						src.Dispose();
 						fs.Close();
 						return img;
 					}
