@@ -127,9 +127,13 @@ namespace melretix.Application.Framework.Documents
             // Only the outermost EndUpdate raises, and only once: Begin, Begin, three changes,
             // End, End gives one DocumentChanged at the second End. The deferred event carries
             // null, not the args of the suppressed calls; ignoreChanges drops it.
-            if (m_updateCount == 0 && m_pendingNotification && !ignoreChanges)
+            if (m_updateCount == 0 && m_pendingNotification)
             {
-                RaiseDocumentChanged(new DocumentChangedEventArgs(null));
+                m_pendingNotification = false;
+                if (!ignoreChanges)
+                {
+                    RaiseDocumentChanged(new DocumentChangedEventArgs(null));
+                }
             }
         }
         /// <summary>
