@@ -338,6 +338,11 @@ namespace melretix.Application.Framework
 
 		private class SingletonCommunicator:MarshalByRefObject
 		{
+			public override object InitializeLifetimeService()
+			{
+				return null;
+			}
+
 			private SingletonCommunicatorControl control;
 			public SingletonCommunicatorControl Control
 			{
