@@ -200,15 +200,21 @@ namespace melretix.Application.Framework {
     /// </summary>
     private void PopulateDynamicItems() {
       ICollection items = CreateDynamicItems();
-      if (items.Count == 0)
+      if (items.Count == 0) {
+        if (MenuItems.Count == 0) {
+          UserMenuItem sentinel = new UserMenuItem();
+          sentinel.m_dynamicMenuItem = new SeparatorData();
+          MenuItems.Add(sentinel);
+        }
         return;
+      }
       int position = 0;
       switch (m_position) {
         case DynamicMenuItemsPosition.Absolute: position = m_absoluteDynamicMenuItemsPosition; break;
         case DynamicMenuItemsPosition.First: position = 0; break;
         case DynamicMenuItemsPosition.Last: position = MenuItems.Count; break;
-        // If the relative item is null, the index stays 0; if it is missing, IndexOf gives -1.
-        case DynamicMenuItemsPosition.Relative: if (m_relativeDynamicMenuItemsPosition != null) { position = MenuItems.IndexOf(m_relativeDynamicMenuItemsPosition); } break;
+        // If the relative item is null, the index stays 0; otherwise items go after it, or at 0 if it is missing.
+        case DynamicMenuItemsPosition.Relative: if (m_relativeDynamicMenuItemsPosition != null) { position = MenuItems.IndexOf(m_relativeDynamicMenuItemsPosition) + 1; } break;
       }
       if (m_separator == DynamicMenuItemsSeparator.Before ||
           m_separator == DynamicMenuItemsSeparator.Both) {
