@@ -500,7 +500,7 @@ namespace talmeZa.Analysis
 										// position, so it is spread per share. For example, entry
 										// 50, stop loss 200 and 100 shares give a close price of
 										// 48.
-										closePrice = this.AnalysisContext.AverageEntryPrice - stop_loss / abs_quantity;
+										closePrice = this.AnalysisContext.AverageEntryPrice - stop_loss / quantity;
 									}
 									else
 									{
@@ -550,7 +550,7 @@ namespace talmeZa.Analysis
 									{
 										if (stop_loss_works)
 										{
-											closePrice = order.Price - stop_loss;
+											closePrice = order.IsLong ? order.Price - stop_loss : order.Price + stop_loss;
 										}
 										else
 										{
@@ -1037,7 +1037,10 @@ namespace talmeZa.Analysis
 					try
 					{
 						BeginWrite();
-						_messages_queue.Clear();
+						lock (_messages_queue.SyncRoot)
+						{
+							_messages_queue.Clear();
+						}
 						RealtimeTrades.Clear();
 						_bars = value;
 						if (value != null)
@@ -1305,7 +1308,7 @@ namespace talmeZa.Analysis
 									// applied. A different start time afterwards means a new bar
 									// was opened.
 									DateTime dt = UnlimitedBars.Count > 0 ? UnlimitedBars[UnlimitedBars.Count - 1].StartTime : DateTime.MinValue;
-									while (true)
+									while (messages_queue.Count > 0)
 									{
 										bool try_skip_ticks = true;
 										BarCollection bc_bars = ((ReadOnlyBarCollectionWithLimiter) this.AnalysisContext.Bars).UnderlyingBarCollection;
@@ -1473,7 +1476,7 @@ namespace talmeZa.Analysis
 											}
 											else
 											{
-												if (_last_processed_closed_bar_aftermarket < UnlimitedBars.Count - 1)
+												if (_last_processed_closed_bar_aftermarket < UnlimitedBars.Count - 2)
 												{
 													UpdatePreviousValueInternal(calculateStrategies, calculateIndicators);
 												}
