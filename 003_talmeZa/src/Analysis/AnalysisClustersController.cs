@@ -318,8 +318,8 @@ namespace talmeZa.Analysis
 		/// <summary>
 		/// Every list access, reads included, takes the writer lock. ReaderWriterLock writer locks
 		/// nest on one thread, so calls made inside a locked section just add a level. Each
-		/// BeginWrite needs exactly one EndWrite. An acquire failure is swallowed, and the caller
-		/// goes on without the lock.
+		/// BeginWrite needs exactly one EndWrite. An interrupt during the wait is passed on to the
+		/// caller; any other acquire failure is swallowed, and the caller goes on without the lock.
 		/// </summary>
 		public virtual void BeginWrite()
 		{
@@ -327,6 +327,10 @@ namespace talmeZa.Analysis
 			try
 			{
 				AnalysisClustersLock.AcquireWriterLock( -1 );
+			}
+			catch ( ThreadInterruptedException )
+			{
+				throw;
 			}
 			catch
 			{
@@ -1165,9 +1169,8 @@ namespace talmeZa.Analysis
 				} // if not alive
 			} while ( _reset_event_processed == false );
 
-			// Replaces the lock object, so a writer lock left held by an interrupted or aborted
-			// cycle no longer blocks callers.
-			ResetLocks();
+			// A writer lock left held by an interrupted or aborted cycle is released by the
+			// finally block in process_trades_queue, so the lock object is kept.
 
 			Interlocked.Exchange( ref _stop_trades_processing_thread, 0 );
 		}
