@@ -739,7 +739,8 @@ namespace talmeZa.Analysis
 				if (disposing)
 				{
 					// Release the managed resources you added in this derived class here.
-					bar_collection.Dispose();
+					if (bar_collection != null)
+						bar_collection.Dispose();
 					bar_collection = null;
 				}
 			}
