@@ -677,7 +677,7 @@ namespace talmeZa.Analysis.DrawingTools
 
         protected bool IsVisible(Bar bar)
         {
-            return IsVisible(bar.X);
+            return IsVisible(GetBarX(bar));
         }
 
         protected bool IsVisible(double x)
@@ -822,15 +822,15 @@ namespace talmeZa.Analysis.DrawingTools
         }
 
         /// <summary>
-        /// max maps to the top row and min to the bottom row. Values in between use floor((value -
-        /// min) / (max - min) * Height). Example: Height 100, range 0..10, value 2.5 gives row 25.
+        /// max maps to the top row and min to the bottom row. Values in between use floor((max -
+        /// value) / (max - min) * Height). Example: Height 100, range 0..10, value 2.5 gives row 75.
         /// </summary>
         protected Color GetTemperatureColor(double value, double min, double max)
         {
             int y = 0;
             if (value >= max) y = 0;
             else if (value <= min) y = temperature_scale.Height - 1;
-            else y = (int)Math.Floor((value - min) / (max - min) * temperature_scale.Height);
+            else y = (int)Math.Floor((max - value) / (max - min) * temperature_scale.Height);
             return temperature_scale.GetPixel(0, y);
         }
 
