@@ -73,7 +73,7 @@ namespace talmeZa.Analysis.DrawingTools
             serializer.StartElement("AnalysisTechnique");
             serializer.EndElement();
             AnalysisClusterGuid = serializer.DataElement("AnalysisClusterGuid", AnalysisClusterGuid);
-            InvalidAnalysisTehcnique = serializer.DataElement("InvalidAnalysisTehcnique", InvalidAnalysisTehcnique);
+            base.InvalidAnalysisTehcnique = serializer.DataElement("InvalidAnalysisTehcnique", base.InvalidAnalysisTehcnique);
             Enabled = serializer.DataElement("Enabled", Enabled);
             _loaded_properties = serializer.DataElement<PropertyTable>("Properties", _loaded_properties);
             serializer.EndElement();
