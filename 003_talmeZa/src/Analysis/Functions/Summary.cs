@@ -17,10 +17,10 @@ namespace talmeZa.Analysis.Functions
 		public static double Calculate(ReverseReadOnlyTimeSeries timeSeries, int start_index, int end_index)
 		{
 			// If the series has fewer items than the inclusive range needs, the sum is 0. For
-			// example, indexes 2..4 need at least 3 items.
+			// example, indexes 2..4 need at least 5 items.
 			double result = 0;
 
-			if (timeSeries.Count >= end_index - start_index + 1)
+			if (timeSeries.Count > end_index)
 				for (int i = start_index; i <= end_index; i++)
 					result += timeSeries[i];
 
