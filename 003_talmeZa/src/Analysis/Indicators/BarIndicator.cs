@@ -262,8 +262,8 @@ namespace talmeZa.Analysis.Indicators
 		{
 			BarGraph.OverlayYDisplace = 0;
 
-			// If Context is set but Context.Bars is null, this line throws.
-			BarCollection dependentBars = Context != null ? Context.Bars.UnderlyingBarCollection : null;
+			// If Context or Context.Bars is null, the displacement stays at zero.
+			BarCollection dependentBars = Context != null && Context.Bars != null ? Context.Bars.UnderlyingBarCollection : null;
 
 			if (parentBars != null && parentBars.Count > 0 && dependentBars != null && dependentBars.Count > 0)
 			{
