@@ -283,7 +283,7 @@ namespace talmeZa.Analysis.Indicators
                 ColorValue new_value, value;
                 // NaN means the calculation left that line blank. The line then carries forward
                 // the previous bar's value, so the drawn line has no gap.
-                for (int i = 0; i < Plot.Count; i++)
+                for (int i = 0; i < Plot.Count && i < p.Count; i++)
                 {
                     new_value = Plot[i];
                     value = p[i]; 
@@ -342,7 +342,7 @@ namespace talmeZa.Analysis.Indicators
                     // This value should already exist.
                     ColorValueCollection p = _plot_data[_plot_data.Count - 1 - barsBack];
                     ColorValue new_value;
-                    for (int i = 0; i < Plot.Count; i++)
+                    for (int i = 0; i < Plot.Count && i < p.Count; i++)
                     {
                         new_value = Plot[i];
                         if (double.IsNaN(new_value.Value))
