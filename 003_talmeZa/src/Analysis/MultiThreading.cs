@@ -217,10 +217,9 @@ namespace talmeZa.Analysis
 								return;
 						}
 
-						// Reads the shared counter, which already equals the number of workers
-						// after they have all started, so this branch spins with Sleep(0) while
-						// the queue is empty.
-						if( thread_number > 0 )
+						// Only the first-numbered worker asks for a new batch; the others spin
+						// with Sleep(0) while the queue is empty.
+						if( num > 0 )
 						{
 							Thread.Sleep( 0 );
 							continue;
