@@ -139,6 +139,7 @@ namespace talmeZa.Analysis
                 _analysis_cluster_properties_setters = analysisClusterPropertiesSetters;
 
                 _calculation_thread = Thread.CurrentThread;
+                Interlocked.Exchange(ref _shut_down, 0L);
 
                 _optimization_started.Set();
                 _optimization_was_stopped_event.Reset();
@@ -396,7 +397,7 @@ namespace talmeZa.Analysis
             }
 
 
-            while (!(_optimization_was_stopped_event.WaitOne(0, false)))
+            while (_calculation_thread != null && !(_optimization_was_stopped_event.WaitOne(0, false)))
             {
                 try
                 {
@@ -526,7 +527,7 @@ namespace talmeZa.Analysis
         }
 
         /// <summary>
-        /// True from the first Stop call onwards.
+        /// True from a Stop call until the next run starts.
         /// </summary>
         public bool IsOptimizationStopped
         {
