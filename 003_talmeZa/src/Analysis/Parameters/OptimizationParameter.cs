@@ -233,6 +233,7 @@ namespace talmeZa.Analysis.Parameters
             set
             {
                 set_value_object(OptimizationParameter.ConvertFromDouble(value, Type));
+                _cached_object_value = null;
 
                 // Stores the requested double, not the converted one, so for an int parameter set
                 // to 2.7 Value returns 2.7 while the property holds 3.
