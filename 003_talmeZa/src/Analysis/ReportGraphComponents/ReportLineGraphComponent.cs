@@ -34,7 +34,7 @@ namespace talmeZa.Analysis.ReportGraphComponents
 		{
 			internal_construct();
 		}
-		protected ReportLineGraphComponent(AnalysisContext context)
+		protected ReportLineGraphComponent(AnalysisContext context) : base(context)
 		{
 			internal_construct();
 		}
