@@ -585,8 +585,8 @@ namespace talmeZa.Analysis.Strategies
         protected void SellThisBarOnClose(string tradeName)
         {
             // Uses the default size with the sentinel -1; the size-total switch passed here is
-            // false.
-            sell_on_close(tradeName, -1, false, false, true);
+            // true.
+            sell_on_close(tradeName, -1, true, false, true);
         }
         /// <summary>
         /// Places a sell order on the current bar's close with no trade name specified, and using a trade size equal to the quantity of the entire position.
@@ -1637,8 +1637,8 @@ namespace talmeZa.Analysis.Strategies
         /// <param name="tradeName">The name of the trade.</param>
         protected void BuyToCoverThisBarOnClose(string tradeName)
         {
-            // Default-size cover with the sentinel -1; the size-total switch passed here is false.
-            cover_on_close(tradeName, -1, false, false, true);
+            // Default-size cover with the sentinel -1; the size-total switch passed here is true.
+            cover_on_close(tradeName, -1, true, false, true);
         }
         /// <summary>
         /// Places a buy to cover order on the current bar close, using no trade name and sizing the trade equal the the entire open position.  The entire position must be exited.
