@@ -34,7 +34,7 @@ namespace talmeZa.Analysis.Strategies.Collections
         {
             foreach (Strategy strategy in items)
             {
-                base.Add(strategy);
+                Add(strategy);
             }
         }
 
