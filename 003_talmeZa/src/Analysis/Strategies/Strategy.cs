@@ -186,9 +186,9 @@ namespace talmeZa.Analysis.Strategies
 
                 if (StrategyGraphComponent != null)
                 {
-                    StrategyGraphComponent.Bars = (ReverseReadOnlyBarCollection)value.Bars;
-                    StrategyGraphComponent.TradeOrders = value.TradeOrders;
                     _read_only_bars = new ReadOnlyBarCollectionWithLimiterForStrategyGraphComponent(Context.Bars, 0);
+                    StrategyGraphComponent.Bars = _read_only_bars;
+                    StrategyGraphComponent.TradeOrders = value.TradeOrders;
                 }
             }
         }
