@@ -17,6 +17,7 @@ namespace talmeZa.Analysis.TargetFunctions
 		}
 		protected TargetFunction(AnalysisContext context)
 		{
+			SetAnalysisContext(context);
 		}
 		#endregion
 
