@@ -31,9 +31,9 @@ namespace talmeZa.Analysis.TimeSeries
 
         public override DateTime GetValueTime(int reverseIndex)
         {
-            // Unlike the indexer, this ignores CurrentValueLimiter, so with a non-zero limiter the
-            // time and the value of the same index differ.
-            return UnderlyingTimeSeries.GetValueTime(RealCount - reverseIndex - 1);
+            // Like the indexer, this skips CurrentValueLimiter values, so the
+            // time and the value of the same index match.
+            return UnderlyingTimeSeries.GetValueTime(RealCount - reverseIndex - 1 - CurrentValueLimiter);
         }
 
         /// <summary>
