@@ -108,6 +108,7 @@ namespace talmeZa.Analysis.TimeSeries
 			NumberSequence.Clear();
 			_max_y_without_last = double.NegativeInfinity;
 			_min_y_without_last = double.PositiveInfinity;
+			_limiter = 0;
 		}
 
 		/// <summary>
