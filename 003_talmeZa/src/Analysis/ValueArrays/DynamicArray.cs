@@ -76,6 +76,9 @@ namespace talmeZa.Analysis.ValueArrays
 		{
 			if( _array_restore_copy != null )
 			{
+				if( _array.Length != _array_restore_copy.Length )
+					_array = new T[ _array_restore_copy.Length ];
+
 				Array.Copy( _array_restore_copy, _array, _array.Length );
 
 				return true;
