@@ -310,10 +310,10 @@ namespace talmeZa.Analysis.ValueSeries
 					if( is_series )
 					{
 						if( seriesName.Length == 1 )
-							expressionCode = expressionCode.Replace( seriesShortName, seriesFullName );
+							expressionCode = expressionCode.Remove( pos, seriesName.Length ).Insert( pos, seriesFullName );
 					}
 					else if( !is_series && seriesName.Length > 1 )
-						expressionCode = expressionCode.Replace( seriesFullName, seriesShortName );
+						expressionCode = expressionCode.Remove( pos, seriesName.Length ).Insert( pos, seriesShortName );
 				}
 			}
 		}
