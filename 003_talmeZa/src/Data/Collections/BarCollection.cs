@@ -612,21 +612,22 @@ namespace talmeZa.Data.Collections
         protected abstract void OnLastBarChanged(Bar updatedBar);
 
         /// <summary>
-        /// The stored last bar takes value's data, but BarNumber, the recalculated times, X and the
-        /// Y range are all applied to value itself, and value must not be the stored bar.
+        /// The stored last bar takes value's data, the recalculated times and X; BarNumber is set
+        /// on value itself, and the Y range widens to value's prices.
         /// </summary>
         protected virtual void UpdateLastBar(Bar value)
         {
             //Updating the last bar data with new one retaining the initial BarNumber
-            ((IBarModifier)this[Count - 1]).CopyDataFromBar(value);
+            Bar lastBar = this[Count - 1];
+            ((IBarModifier)lastBar).CopyDataFromBar(value);
             ((IBarModifier)value).BarNumber = Count;
             if (this.Instrument != null)
             {
                 if (UpdateBarTimes)
-                    ((IBarModifier)value).UpdateTimes(Instrument);
+                    ((IBarModifier)lastBar).UpdateTimes(Instrument);
                 // X is the chart end time in milliseconds less MissingMilliseconds, rounded up;
                 // for example 1,500.2 ms with 200 missing gives 1,301.
-                value.X = Math.Ceiling(value.UniversalChartEndTime.Ticks / (double)TimeSpan.TicksPerMillisecond - MissingMilliseconds);
+                lastBar.X = Math.Ceiling(lastBar.UniversalChartEndTime.Ticks / (double)TimeSpan.TicksPerMillisecond - MissingMilliseconds);
             }
 
             if (value.High > _max_y)
