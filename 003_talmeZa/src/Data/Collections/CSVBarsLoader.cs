@@ -264,11 +264,11 @@ namespace talmeZa.Data.Collections
 							break;
 						}
 
-						// The start moves only past a consumed field, so an empty match stays at
-						// the start of the next field.
-						word_starting_pos = m.Index + 1;
 						word_end_pos++;
 					}
+
+					// The start moves past every separator, whether its field was consumed or empty.
+					word_starting_pos = m.Index + 1;
 				}
 
 				// The text after the last separator is the final field. It is parsed only if a
@@ -339,7 +339,10 @@ namespace talmeZa.Data.Collections
 											// This uses end_date_only and end_time_only even when
 											// they are still MinValue, which gives 0001-01-01
 											// 00:00.
-											end_time = new DateTime(end_date_only.Year, end_date_only.Month, end_date_only.Day, end_time_only.Hour, end_time_only.Minute, end_time_only.Second, end_time_only.Millisecond);
+											if(end_time == DateTime.MinValue)
+											{
+												end_time = new DateTime(end_date_only.Year, end_date_only.Month, end_date_only.Day, end_time_only.Hour, end_time_only.Minute, end_time_only.Second, end_time_only.Millisecond);
+											}
 										}
 									}
 
@@ -449,11 +452,9 @@ namespace talmeZa.Data.Collections
 
 																	throw new Exception(string.Format("For BarType {0} explicit StartTime end EndTime of every bar must be provided.", barType.ToString()));
 															}
-															// calculate_now is set in every path that fills
-															// end_time here, and the block below then rebuilds
-															// end_time from end_date_only and end_time_only,
-															// overwriting the value just computed.
-															calculate_now = true;
+															// end_time is filled here, so the block below does
+															// not rebuild it from end_date_only and end_time_only.
+															calculate_now = false;
 														}
 													}
 												}
