@@ -587,6 +587,7 @@ namespace talmeZa.Data.Collections
                 // Virtual bars must go first so that the unwind compares against the last real
                 // bar.
                 remove_virtual_bars_at_right();
+                real_bars_count = _real_bars_count;
                 bool current_compound_right_bar_was_unwinded;
                 Unwind(LastBarChanged_UnwindRunContition, updated_bar, temporary_bar_collection, ref real_bars_count, out current_compound_right_bar_was_unwinded);
                 // The changed bar, now last, is removed so it can be placed again with its new
