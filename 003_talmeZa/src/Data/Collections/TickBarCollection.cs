@@ -235,6 +235,7 @@ namespace talmeZa.Data.Collections
 						bars.Add( BarFactory.CreateBar( Instrument, BarType, intervalMultiplier,
 							bar.UniversalStartTime, bar.UniversalEndTime, bar.Open, bar.High,
 								bar.Low, bar.Close, bar.OpenInterest, bar.Volume, bars.Count ) );
+						((TickBar)bars[bars.Count - 1]).Ticks = ((TickBar)bar).Ticks;
 					}
 					else
 					{
@@ -250,7 +251,7 @@ namespace talmeZa.Data.Collections
 						((IBarModifier)lastBar).Volume += bar.Volume;
 						((IBarModifier)lastBar).OpenInterest += bar.OpenInterest;
 						((IBarModifier)lastBar).SetLastTickTime( bar.UniversalLastTickTime, Instrument );
-						((TickBar)lastBar).Ticks = intervalMultiplier;
+						((TickBar)lastBar).Ticks += ((TickBar)bar).Ticks;
 					}
 
 					// Every joinFactor source bars a new output bar begins; a final partial group
