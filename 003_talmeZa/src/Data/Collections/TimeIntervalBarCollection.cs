@@ -168,7 +168,7 @@ namespace talmeZa.Data.Collections
 
 		public override bool CanJoin(int joinFactor)
 		{
-			return true;
+			return BarType == BarType.Intraday || BarType == BarType.Second;
 		}
 
 		public override BarCollection Join(int joinFactor)
@@ -232,7 +232,7 @@ namespace talmeZa.Data.Collections
 							((IBarModifier)lastBar).Low = bar.Low;
 						((IBarModifier)lastBar).Close = bar.Close;
 						((IBarModifier)lastBar).Volume += bar.Volume;
-						((IBarModifier)lastBar).OpenInterest += bar.OpenInterest;
+						((IBarModifier)lastBar).OpenInterest = bar.OpenInterest;
 						((IBarModifier)lastBar).SetLastTickTime(bar.UniversalLastTickTime, Instrument);
 					}
 					// Decided after the current bar is merged, so the bar that closes a boundary
