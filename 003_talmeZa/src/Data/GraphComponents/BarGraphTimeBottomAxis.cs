@@ -1200,7 +1200,7 @@ namespace talmeZa.Data.GraphComponents
 			for( int i = 0; i < AggregatedComponents.Count; i++ )
 			{
 				GraphComponent child = AggregatedComponents[ i ];
-				if( child != null )
+				if( child != null && ownerContext != null )
 				{
 					GraphComponentContext childContext = child.ComponentContext;
 					childContext.MaxX = ownerContext.MaxX;
