@@ -113,6 +113,8 @@ namespace talmeZa.Data
 				{
 					this.end_time += new TimeSpan(0, 0, 1, 0, -1);
 				}
+
+				this.universal_end_time = instrument.TimeZone.ToUniversalTime(this.end_time);
 			}
 		}
 
