@@ -1056,6 +1056,10 @@ namespace talmeZa.Data.Providers.Collections {
           lock (_root)
             return _dictionary.Capacity;
         }
+        set {
+          lock (_root)
+            _dictionary.Capacity = value;
+        }
       }
 
       public override Int32 Count {
