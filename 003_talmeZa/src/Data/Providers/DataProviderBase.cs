@@ -76,6 +76,7 @@ namespace talmeZa.Data.Providers
         ManualResetEvent _ConnectionClosedStaticEvent;
 
         bool _events_bound;
+        bool _historical_events_bound;
 
         object _data_provider_base_lock = new object();
         object _data_provider_lock = new object();
@@ -2282,7 +2283,8 @@ namespace talmeZa.Data.Providers
         {
             SetupEvents_Common(true);
 
-            if (HistoricalBarRequest != null)
+            _historical_events_bound = HistoricalBarRequest != null;
+            if (_historical_events_bound)
                 SetupEvents_Historical(true);
 
             if (RealTimeBarRequest != null)
@@ -2298,7 +2300,8 @@ namespace talmeZa.Data.Providers
         }
 
         /// <summary>
-        /// Unbinding uses the request fields as they are now, not as they were at binding time. It
+        /// Unbinding uses the request fields as they are now, except for historical handlers, which
+        /// are unbound when they were bound at binding time. It
         /// calls both real-time setups when either request exists, so SetupEvents_* with false must
         /// tolerate handlers that were never bound.
         /// </summary>
@@ -2309,8 +2312,9 @@ namespace talmeZa.Data.Providers
 
             SetupEvents_Common(false);
 
-            if (HistoricalBarRequest != null)
+            if (_historical_events_bound)
                 SetupEvents_Historical(false);
+            _historical_events_bound = false;
 
             if (RealTimeBarRequest != null || RealTimeQuotesRequest != null)
             {
