@@ -64,6 +64,7 @@ namespace talmeZa.Data
 		public static TimeIntervalBar Create(Instrument instrument, BarType barType, int timeIntervalMultiplier, DateTime universalStartTime, DateTime universalEndTime, double open, double high, double low, double close, long openInterest, long volume, int barNumber)
 		{
 			TimeIntervalBar bar = CreateInternal(instrument, barType, timeIntervalMultiplier, universalStartTime, open, high, low, close, openInterest, volume, barNumber);
+			bar.UpdateTimes(instrument);
 			((IBarModifier)bar).SetLastTickTime(universalEndTime, instrument);
 			return bar;
 		}
