@@ -256,8 +256,8 @@ namespace talmeZa.Instruments
 		}
 
 		/// <summary>
-		/// Walks backwards until the last session of some day differs from the first one found; the
-		/// first day may have no session.
+		/// Walks backwards, for at most two weeks, until the last session of some day differs from
+		/// the first one found; the first day may have no session.
 		/// </summary>
 		public TradingSession GetPreviousTradingSession( DateTime date )
 		{
@@ -265,7 +265,8 @@ namespace talmeZa.Instruments
 
 			if( _trading_sessions.Count > 0 )
 			{
-				for( ; ; )
+				// A week to find the first session and another to cover every weekday after it.
+				for( int day = 0; day < 14; day++ )
 				{
 					TradingSession session = _trading_sessions.GetLastTradingSession( date.DayOfWeek );
 
