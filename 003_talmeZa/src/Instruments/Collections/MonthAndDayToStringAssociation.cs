@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace talmeZa.Instruments.Collections
 {
-	class MonthAndDay
+	class MonthAndDay : IComparable
 	{
 		public int Day;
 		public int Month;
@@ -13,6 +13,16 @@ namespace talmeZa.Instruments.Collections
 		{
 			this.Day = day;
 			this.Month = month;
+		}
+
+		public int CompareTo( object obj )
+		{
+			MonthAndDay other = (MonthAndDay)obj;
+			if ( Month != other.Month )
+			{
+				return Month.CompareTo( other.Month );
+			}
+			return Day.CompareTo( other.Day );
 		}
 	}
 
