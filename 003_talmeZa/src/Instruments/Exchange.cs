@@ -100,15 +100,14 @@ namespace talmeZa.Instruments
 		}
 
 		/// <summary>
-		/// The hash also mixes in time zone and calendar, so two exchanges that are equal under ==
-		/// can still produce different hash codes.
+		/// The hash uses only abbreviation and description, so two exchanges that are equal under ==
+		/// produce the same hash code.
 		/// </summary>
 		public override int GetHashCode()
 		{
 			return
 				(
-					( Abbreviation + Description + ( TimeZone != null ? TimeZone.ToString() : "" ) ).GetHashCode() +
-					( Calendar != null ? Calendar.GetHashCode() : 0 ) * 2
+					( Abbreviation + Description ).GetHashCode()
 				);
 		}
 
