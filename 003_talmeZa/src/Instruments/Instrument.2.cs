@@ -196,7 +196,7 @@ namespace talmeZa.Instruments
 
             if (diff != 0)
             {
-                string s =  diff.ToString();
+                string s =  diff.ToString("F5");
                 return s.Substring(s.Length - 1, 1);
             }
 
@@ -362,6 +362,11 @@ namespace talmeZa.Instruments
         public override string PriceToString(double price)
         {
             System.Text.StringBuilder s = new System.Text.StringBuilder();
+            if (price < 0)
+            {
+                s.Append('-');
+                price = -price;
+            }
             int intPart = (int)Math.Truncate(price);
             double fraction =  price - intPart;
 
