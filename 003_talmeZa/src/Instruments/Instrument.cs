@@ -155,17 +155,15 @@ namespace talmeZa.Instruments
 		}
 
 		/// <summary>
-		/// The hash also mixes in TimeZone and Calendar, which the == operator ignores, so two
-		/// instruments that compare equal can still hash differently.
+		/// The hash uses only values that the == operator compares, so two instruments that
+		/// compare equal hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
 			return ((InstrumentType.ToString() + SymbolName + SymbolRoot + Description
 				+ ((DataProvider != null) ? DataProvider.Name : "") 
-				+ ((RealTimeDataProvider != null) ? RealTimeDataProvider.Name : "") 
-				+ ((TimeZone != null) ? TimeZone.ToString() : ""))).GetHashCode()
-				+ ((Exchange == null) ? 0 : Exchange.GetHashCode()) * 2
-				+ ((Calendar == null) ? 0 : Calendar.GetHashCode()) * 4;
+				+ ((RealTimeDataProvider != null) ? RealTimeDataProvider.Name : ""))).GetHashCode()
+				+ ((Exchange == null) ? 0 : Exchange.GetHashCode()) * 2;
 		}
 
 		public override bool Equals(Object obj)
