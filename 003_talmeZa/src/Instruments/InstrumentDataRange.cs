@@ -380,7 +380,7 @@ namespace talmeZa.Instruments
 
 		void IInstrumentDataRangeModifier.Modify(DateTime newEndTime)
 		{
-			_end_date = newEndTime;
+			_end_date = newEndTime.Date;
 			// A fixed end date turns off real time, so that EndDate returns this value.
 			_real_time = false;
 		}
