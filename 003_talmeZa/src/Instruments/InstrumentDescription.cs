@@ -283,9 +283,11 @@ namespace talmeZa.Instruments
                 case InstrumentType.Bond:
                 case InstrumentType.Futures:
                     // Only a flag that a factory explicitly set counts as continuous. Bonds never
-                    // set it, so they always take the dated path below.
+                    // set it, so they take the dated path below only when an expiry was given.
                     if (!IsContinuousContract_IsNull && IsContinuousContract)
                         return string.Format("Continuous {0} {1}", InstrumentType.ToString(), SymbolRoot);
+                    if (InstrumentType == InstrumentType.Bond && (ExpiryYear_IsNull || ExpiryMonth_IsNull))
+                        return string.Format("{0} {1}", InstrumentType.ToString(), SymbolRoot);
                     // Requires ExpiryYear and ExpiryMonth to be set. Their -1 defaults make the
                     // DateTime constructor throw ArgumentOutOfRangeException.
                     var date = new DateTime(ExpiryYear, ExpiryMonth, 1, 0, 0, 0);
