@@ -330,7 +330,7 @@ namespace talmeZa.Trading
 		private void AddTradeOrder(BrokerTradeOrder order, bool managedTradeOrder)
 		{
 			// Dictionary is thread safe only when enumerating (~=reading) not when adding/removing
-			if ( !IsKnownTradeOrder(order) )
+			if ( managedTradeOrder || !IsKnownTradeOrder(order) )
 			{
 				// Double-checked: the first check avoids locking for known orders, and the second
 				// stops two threads adding the same order, which would throw on Add.
@@ -343,8 +343,8 @@ namespace talmeZa.Trading
 					}
 				}
 
-				// Managed registration is skipped when the order was already known globally, so an
-				// order added first through the public overload never becomes managed here.
+				// Managed registration happens even when the order was already known globally, so an
+				// order added first through the public overload still becomes managed here.
 				if ( managedTradeOrder )
 				{
 					lock ( Lock )
