@@ -86,14 +86,14 @@ namespace talmeZa.Trading
 		
 		/// <summary>
 		/// The auxiliary price is set first, then the shared path sets the limit price. For
-		/// StopLimit this gives both prices; for Stop the auxiliary price is then overwritten by
-		/// limitPrice.
+		/// StopLimit this gives both prices; for Stop the auxiliary price is passed on as the
+		/// single price.
 		/// </summary>
 		internal void Initialize(IBroker broker, Instrument instrument, TradeOrderAction orderAction, 
 			double limitPrice, double auxilaryPrice, int quantity, BrokerTradeOrderType brokerTradeOrderType)
 		{
 			AuxilaryPrice = auxilaryPrice;
-			Initialize(broker, instrument, orderAction, limitPrice, quantity, brokerTradeOrderType);
+			Initialize(broker, instrument, orderAction, brokerTradeOrderType == BrokerTradeOrderType.Stop ? auxilaryPrice : limitPrice, quantity, brokerTradeOrderType);
 		}
 		
 		/// <summary>
