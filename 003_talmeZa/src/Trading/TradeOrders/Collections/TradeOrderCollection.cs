@@ -297,7 +297,7 @@ namespace talmeZa.Trading.TradeOrders.Collections
 							j = k = m;
 						}
 					}
-					i = j;
+					i = (this[j].TradeBar.X == X) ? j : -1;
 				}
 				else if(X == this[j].TradeBar.X)
 				{
@@ -342,6 +342,8 @@ namespace talmeZa.Trading.TradeOrders.Collections
             {
                 TOS._sorted_list = new SortedList<long, TradeOrder>();
                 TOS._trade_statistics = new TradeOrderNameToTradeOrderStatisticsAssociation();
+                TOS._current_market_position = 0;
+                TOS._open_count = 0;
 
                 bool PRTS = TOS.ProcessRoundTripStatistics;
                 // Round trips are cloned whole below, so rebuilding them from the added orders
