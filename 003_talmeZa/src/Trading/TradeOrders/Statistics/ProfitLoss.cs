@@ -139,8 +139,8 @@ namespace talmeZa.Trading.TradeOrders.Statistics
         }
 
 		/// <summary>
-		/// The combined average is weighted by quantity; it divides by the summed quantity, which
-		/// is zero when both positions are flat.
+		/// The combined average is weighted by quantity; it divides by the summed quantity, and
+		/// is zero when that sum is zero.
 		/// </summary>
 		public static ProfitLoss operator + (ProfitLoss profitLoss1, ProfitLoss profitLoss2)
 		{
@@ -148,7 +148,7 @@ namespace talmeZa.Trading.TradeOrders.Statistics
 			{
 				_profit_loss = profitLoss1._profit_loss + profitLoss2._profit_loss,
 				quantity = profitLoss1.quantity + profitLoss2.quantity,
-				average_price = (profitLoss1.quantity*profitLoss1.average_price + profitLoss2.quantity*profitLoss2.average_price)/(profitLoss1.quantity + profitLoss2.quantity)
+				average_price = (profitLoss1.quantity + profitLoss2.quantity) == 0 ? 0 : (profitLoss1.quantity*profitLoss1.average_price + profitLoss2.quantity*profitLoss2.average_price)/(profitLoss1.quantity + profitLoss2.quantity)
 			};
 		}
 
@@ -158,7 +158,7 @@ namespace talmeZa.Trading.TradeOrders.Statistics
 			{
 				_profit_loss = profitLoss1._profit_loss - profitLoss2._profit_loss,
 				quantity =  profitLoss1.quantity - profitLoss2.quantity,
-				average_price = (profitLoss1.quantity*profitLoss1.average_price - profitLoss2.quantity*profitLoss2.average_price)/(profitLoss1.quantity - profitLoss2.quantity)
+				average_price = (profitLoss1.quantity - profitLoss2.quantity) == 0 ? 0 : (profitLoss1.quantity*profitLoss1.average_price - profitLoss2.quantity*profitLoss2.average_price)/(profitLoss1.quantity - profitLoss2.quantity)
 			};
 		}
 
