@@ -160,8 +160,11 @@ namespace talmeZa.Trading.TradeOrders.Statistics
 
 			double close_price = closingOrder.Price * _big_point_value;
 
+			_exit_strategy_name = closingOrder.Strategy.Name;
+			_exit_name = closingOrder.Name;
 			_exit_universal_time = closingOrder.UniversalTime;
 			_exit_price = close_price;
+			_exit_value = _exit_price * _quantity;
 			_exit_total_commission = ProfitLoss.CalculateTotalCommission(closingOrder);
 			_exit_total_slippage = ProfitLoss.CalculateTotalSlippage(closingOrder);
 			_exit_total_cost = _exit_total_commission + _exit_total_slippage;
