@@ -56,7 +56,8 @@ namespace melretix.Application.PlugIns
                 binreader.ReadUInt16();
 
                 // Position of win header +minus header
-                ushpos = System.Convert.ToUInt16(System.Convert.ToUInt16(input.Position) + 96);
+                UInt16 magic = binreader.ReadUInt16();
+                ushpos = System.Convert.ToUInt16(System.Convert.ToUInt16(input.Position - 2) + (magic == 0x20b ? 112 : 96));
 
                 input.Position = (long)ushpos;
 
