@@ -156,7 +156,7 @@ namespace melretix.Application.Framework
 			// While a workspace is loading, or in the designer, the rebuild runs at once instead
 			// of after the 10 ms delay. Restarting the timer on every call collapses a burst of
 			// move, activate and show events into a single rebuild.
-			if (!this.DesignMode && !Workspace.Current.InLoading)
+			if (!this.DesignMode && (Workspace.Current == null || !Workspace.Current.InLoading))
 			{
 				this._create_caption_controls_timer.Stop();
 				this._create_caption_controls_timer.Interval = 10;
