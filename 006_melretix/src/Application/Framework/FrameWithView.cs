@@ -133,8 +133,8 @@ namespace melretix.Application.Framework
             try
             {
                 viewScreen = CreateViewScreenCopy();
-                // View is dereferenced without a null check here, unlike the other save methods.
-                Document document = View.Document;
+                // A frame without a view has no document to save.
+                Document document = (View != null) ? View.Document : null;
                 if (document != null)
                 {
                     try
@@ -278,8 +278,9 @@ namespace melretix.Application.Framework
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             base.OnClosing(e);
-            // Cancellation from the base handler is discarded; only the questions below decide.
-            e.Cancel = false;
+            // Cancellation from the base handler is kept; the questions below are then skipped.
+            if (e.Cancel)
+                return;
             if (View != null && View.Document != null && !Workspace.SuppressDocumentSaving)
             {
                 Document document = View.Document;
