@@ -46,8 +46,8 @@ namespace melretix.Application.Framework
 				Name = serializer.ElementAttribute("Name", mainForm.Name);
 				Left = serializer.ElementAttribute("Left", location.X);
 				Top = serializer.ElementAttribute("Top", location.Y);
-				Width = serializer.ElementAttribute("Width", mainForm.Width);
-				Height = serializer.ElementAttribute("Height", mainForm.Height);
+				Width = serializer.ElementAttribute("Width", size.Width);
+				Height = serializer.ElementAttribute("Height", size.Height);
 				IsMdiContainer = serializer.ElementAttribute("IsMdiContainer",
 					mainForm.IsMdiContainer);
 				WindowState = (FormWindowState)serializer.ElementAttribute("State",
