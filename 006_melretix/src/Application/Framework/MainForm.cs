@@ -2145,8 +2145,10 @@ namespace melretix.Application.Framework
                     }
                 }
             } 
-            catch 
+            catch (Exception ex)
             {
+                ExceptionLogger.Default.OnException(ex, true);
+                return false;
             } 
             finally 
             {
