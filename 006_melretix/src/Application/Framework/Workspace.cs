@@ -371,7 +371,8 @@ namespace melretix.Application.Framework
 		{
 			// The workspace is made current first so its windows are shown and torn down from a
 			// known state. When it is the only workspace, a fresh untitled one is created and
-			// becomes current. Otherwise the one second from the end of the list becomes current.
+			// becomes current. Otherwise the one second from the end of the list becomes current,
+			// or the last one when the removed workspace is second from the end.
 			Workspace.Current = workspace;
 
 			Workspace new_workspace;
@@ -382,6 +383,8 @@ namespace melretix.Application.Framework
 			else // take previous one
 			{
 				new_workspace = (Workspace)Workspace.Workspaces[Workspace.Workspaces.Count - 2];
+				if (new_workspace == workspace)
+					new_workspace = (Workspace)Workspace.Workspaces[Workspace.Workspaces.Count - 1];
 			}
 
 			Workspace.Current = new_workspace;
@@ -930,9 +933,9 @@ namespace melretix.Application.Framework
 					document = serialize_document(serializer, document);
 					if (serializer.Loading && document != null)
 					{
-						form = tabbed_frame = (FrameWithTabbedViews)DocumentViewFrameManager.ConstructFrameFromDocumentType(document.GetType());
 						if (first)
 						{
+							form = tabbed_frame = (FrameWithTabbedViews)DocumentViewFrameManager.ConstructFrameFromDocumentType(document.GetType());
 							child_forms.Add(tabbed_frame);
 							tabbed_frame.InLoading = true;
 							if (state == FormWindowState.Minimized)
