@@ -259,6 +259,7 @@ namespace melretix.Application.Settings {
 				// Other entries are encoded again here; already encoded entries are not affected,
 				// since they contain no literal commas.
 				settingsElement.SetAttribute("value", string.Join(",", _encodeCommas(values)));
+				dirty = true;
 			} else {
 				throw new ApplicationException("The value " + v.Trim() + " does not exist in the configuration setting with the key " + aKey + ".");
 			}
@@ -340,8 +341,7 @@ namespace melretix.Application.Settings {
 		}
 
 		/// <summary>
-		/// Reloads the file but leaves appSettingsElement pointing into the old document, so later
-		/// edits go to the discarded copy.
+		/// Reloads the file and points appSettingsElement into the newly loaded document.
 		/// </summary>
 		public void AbandonChanges() {
 			XmlDocument tmpXml = new XmlDocument();
@@ -351,6 +351,11 @@ namespace melretix.Application.Settings {
 				throw ex;
 			}
 			this.xml = tmpXml;
+			appSettingsElement = xml.SelectSingleNode("//configuration/appSettings") as XmlElement;
+			if (appSettingsElement == null) {
+				appSettingsElement = xml.CreateElement("appSettings");
+				xml.DocumentElement.AppendChild(appSettingsElement);
+			}
 			dirty = false;
 		}
 
