@@ -33,7 +33,7 @@ namespace melretix.Collections.Generic {
         }
 
         private IList<T> List {
-            get { return InnerList; }
+            get { return this; }
         }
 
         // !!! Count Property - IList Interface !!!        
@@ -94,7 +94,7 @@ namespace melretix.Collections.Generic {
         /// This is false, because the inner list is a plain List&lt;T&gt;.
         /// </summary>
         bool ICollection<T>.IsReadOnly {
-            get { return List.IsReadOnly; }
+            get { return ((ICollection<T>)InnerList).IsReadOnly; }
         }
 
 
@@ -208,9 +208,9 @@ namespace melretix.Collections.Generic {
 
             // Check for value 
             int index = InnerList.IndexOf(value);
-            // A missing value throws instead of returning false, so callers only ever see true.
+            // A missing value returns false.
             if (index < 0) {
-                throw new ArgumentException("Index is out of range");
+                return false;
             }
 
             // Only the first match by IndexOf is removed. Later duplicates stay.
