@@ -138,11 +138,11 @@ namespace melretix.Collections.Generic
         /// <returns>True if the item was removed or false otherwise.</returns>
         public virtual bool Remove(T value)
         {
-            // A missing item throws an exception instead of returning false.
+            // A missing item returns false.
             OnValidate(value);
             int index = InnerList.IndexOf(value);
             if (index < 0)
-                throw (new System.ArgumentException("Index is out of range"));
+                return false;
 
             OnRemove(index, value);
             InnerList.RemoveAt(index);
