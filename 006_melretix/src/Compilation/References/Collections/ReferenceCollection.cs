@@ -142,6 +142,7 @@ namespace melretix.Compilation.References.Collections {
 					Add( serializer.DataElement<Reference>("Reference", null) );
 				}
 			}
+			serializer.EndElement();
 		}
 		#endregion Serialization
 		
