@@ -158,7 +158,7 @@ namespace melretix.Drawing.Charts.Axes
 				// one, which is unbounded.
 				while (i == dividers.Length - 1 || multiplier * divisions[j] * dividers[i] <= dividers[i + 1])
 				{
-					if (labelSize * Math.Ceiling ((max-min) / (multiplier * dividers[i])) <= axisLength)
+					if (labelSize * Math.Ceiling ((max-min) / (multiplier * divisions[j] * dividers[i])) <= axisLength)
 					{
 						label_type = i;
 						return multiplier * dividers[i] * divisions[j];
