@@ -30,11 +30,11 @@ namespace melretix.Drawing.Charts.Axes
 			const double deltaError = double.Epsilon;
 
 			// This is an integer ratio. An axis less than three labels long gets a single step of
-			// |max| - |min|, with the ends rounded to it.
+			// max - min, with the ends rounded to it.
 			if(axisLength / labelSize <= 2)
 			{
 				//Only two divisions 
-				division = Math.Abs(max) - Math.Abs(min);
+				division = max - min;
 				if(division != 0)
 				{
 					if (Math.Abs(Math.IEEERemainder(max, division) - division) > deltaError)
@@ -54,7 +54,7 @@ namespace melretix.Drawing.Charts.Axes
 					}
 				}
 				//New position after recalculating pos1 and pos2
-				division = Math.Abs(max) - Math.Abs(min);
+				division = max - min;
 				scale = axisLength / (max - min);
 				return;
 			}
