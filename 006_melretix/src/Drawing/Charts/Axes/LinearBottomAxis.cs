@@ -41,9 +41,12 @@ namespace melretix.Drawing.Charts.Axes
             // with the scale.
             if (context != null && Scales.XScale != 0)
             {
+                int step_index = 0;
                 double step_x = context.MinX;
-                while (step_x <= context.MaxX)
+                while (step_x <= context.MaxX + Division * 1e-9)
                 {
+                    if (Math.Abs(step_x - context.MaxX) <= Division * 1e-9)
+                        step_x = context.MaxX;
                     //get x of the visual point (based on current and min value of x)
                     double drawing_x = context.DrawRect.Left +
                         step_x * Scales.XScale - context.MinX * Scales.XScale;
@@ -56,7 +59,7 @@ namespace melretix.Drawing.Charts.Axes
                     //draw the transformed marker
                     g.DrawLine(new Pen(Color.Black, 1), (float)drawing_x, (float)axis_rect.Top, (float)drawing_x, (float)(axis_rect.Top + 4));
 
-                    string s = String.Format("{0}", step_x);
+                    string s = String.Format("{0:G15}", step_x);
                     Font font = new Font("Arial", 16);
                     SolidBrush brush = new SolidBrush(Color.Black);
                     SizeF size = g.MeasureString(s, font);
@@ -68,7 +71,8 @@ namespace melretix.Drawing.Charts.Axes
                                         (float)(axis_rect.Top + 4 + 4 + size.Height));
                     g.DrawString(s, font, brush, rct.Left, rct.Top);
 
-                    step_x += Division;
+                    step_index++;
+                    step_x = context.MinX + step_index * Division;
                 }
             }
         }
