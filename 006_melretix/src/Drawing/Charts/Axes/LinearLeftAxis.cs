@@ -66,13 +66,16 @@ namespace melretix.Drawing.Charts.Axes
 					{
 						j = c.DrawRect.Top;
 					}
-					g.DrawLine(new Pen(Color.Black, 1), rect.Right - 4, (float)j, rect.Right, (float)j);
+					using (Pen tickPen = new Pen(Color.Black, 1))
+						g.DrawLine(tickPen, rect.Right - 4, (float)j, rect.Right, (float)j);
 					string val = String.Format("{0}", i);
-					Font fnt = new Font("Arial", 16);
-					SolidBrush strBrush = new SolidBrush(Color.Black);
-					SizeF size = g.MeasureString(val, fnt);
-					RectangleF strRect = new RectangleF(rect.Right - 4 - 4 - size.Width, (float)(j - size.Height / 2), rect.Right - 4 - 4, (float)(j + size.Height / 2));
-					g.DrawString(val, fnt, strBrush, strRect.Left, strRect.Top);
+					using (Font fnt = new Font("Arial", 16))
+					using (SolidBrush strBrush = new SolidBrush(Color.Black))
+					{
+						SizeF size = g.MeasureString(val, fnt);
+						RectangleF strRect = new RectangleF(rect.Right - 4 - 4 - size.Width, (float)(j - size.Height / 2), rect.Right - 4 - 4, (float)(j + size.Height / 2));
+						g.DrawString(val, fnt, strBrush, strRect.Left, strRect.Top);
+					}
 				}
 			}
 		}
