@@ -36,7 +36,7 @@ namespace melretix.Drawing.Charts.Axes
 				g.DrawLine(new Pen(Color.Black, 1), compRect.Left, context.DrawRect.Top, compRect.Left, context.DrawRect.Bottom);
 			// Division must be above zero, or this loop never ends. Ticks are MinY-relative, for
 			// example MinY 10 with YScale 2 puts y=15 at 10 pixels above the bottom.
-			if(context != null && Scales.YScale != 0)
+			if(context != null && Scales.YScale != 0 && Division > 0)
 			{
 				for(double y = context.MinY ; y <= context.MaxY ; y += Division)
 				{
@@ -45,13 +45,16 @@ namespace melretix.Drawing.Charts.Axes
 					// pixel.
 					if(y == context.MaxY)
 						lineCoord = context.DrawRect.Top;
-					g.DrawLine(new Pen(Color.Black, 1), compRect.Left , lineCoord, compRect.Left+4, lineCoord);
+					using(Pen pen = new Pen(Color.Black, 1))
+						g.DrawLine(pen, compRect.Left , lineCoord, compRect.Left+4, lineCoord);
 					string s = string.Format("{0}", y);
-					Font font = new Font("Arial", 16);
-					SolidBrush brush = new SolidBrush(Color.Black);
-					SizeF size = g.MeasureString(s,font);
-					RectangleF textRect = new RectangleF(compRect.Left+4+4, (float)(lineCoord-size.Height/2), compRect.Left+4+4+size.Width, (float)(lineCoord+size.Height/2));
-					g.DrawString(s,font,brush,textRect.Left, textRect.Top);
+					using(Font font = new Font("Arial", 16))
+					using(SolidBrush brush = new SolidBrush(Color.Black))
+					{
+						SizeF size = g.MeasureString(s,font);
+						RectangleF textRect = new RectangleF(compRect.Left+4+4, (float)(lineCoord-size.Height/2), compRect.Left+4+4+size.Width, (float)(lineCoord+size.Height/2));
+						g.DrawString(s,font,brush,textRect.Left, textRect.Top);
+					}
 				}
 			}
 		}
