@@ -195,7 +195,7 @@ namespace melretix.Drawing.Charts.Axes
 							DateTime m = new DateTime( year, month, 1, 0, 0, 0, 0 );
 							// January is skipped because the year label is drawn on that same
 							// tick.
-							if( m <= max_date && month != 1 )
+							if( m <= max_date && m >= min_date && month != 1 )
 							{
 								draw_label( g,
 									m.Ticks / TimeSpan.TicksPerMillisecond,
@@ -209,7 +209,7 @@ namespace melretix.Drawing.Charts.Axes
 					
 					//Draw 'year' label
 					DateTime y = new DateTime( year, 1, 1, 0, 0, 0, 0 );
-					if( y <= max_date )
+					if( y <= max_date && y >= min_date )
 					{
 						draw_label( g, y.Ticks / TimeSpan.TicksPerMillisecond, axis_rect, 
 							axis_context, axis_line_pen, "yy" );
