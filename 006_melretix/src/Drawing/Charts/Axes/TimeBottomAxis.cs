@@ -50,6 +50,8 @@ namespace melretix.Drawing.Charts.Axes
 		{
 			Rectangle axis_rect = ComponentRectangle;			
 			GraphComponentContext axis_context = ComponentContext;
+			if( axis_context == null )
+				return;
 
             // Рисуем ось
 			g.DrawLine( new Pen( Color.Black, 1.0f ),
