@@ -354,7 +354,7 @@ namespace melretix.Drawing.Charts
 								// 5x5 area.
 								int dist = Math.Max (Math.Abs(i), Math.Abs(j));
 									
-								if (dist <= MinDistance && bitmap.GetPixel (pt.X + i, pt.Y + j) != this.BackColor)
+								if (dist < MinDistance && bitmap.GetPixel (pt.X + i, pt.Y + j) != this.BackColor)
 								{
 									graphComponent = grc;
 									MinDistance = dist;
