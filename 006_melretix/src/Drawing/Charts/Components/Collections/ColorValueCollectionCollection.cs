@@ -29,13 +29,13 @@ namespace melretix.Drawing.Charts.Components.Collections
       public virtual void AddRange(ColorValueCollection[] items)
       {
 	      foreach (ColorValueCollection item in items)
-            base.Add(item);
+            Add(item);
       }
 
       public virtual void AddRange(ColorValueCollectionCollection items)
       {
 	      foreach (ColorValueCollection item in items)
-		      base.Add(item);
+		      Add(item);
       }
 
       public override void Add(ColorValueCollection value)
