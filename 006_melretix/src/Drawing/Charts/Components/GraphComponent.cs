@@ -106,7 +106,7 @@ namespace melretix.Drawing.Charts.Components
         {
             get
             {
-                return MinX - GetNearestRightX(MinX)/_x_scale;
+                return MinX - (GetNearestRightX(MinX) - DrawRect.Left)/_x_scale;
             }
         }
         public virtual double BottomY
@@ -344,7 +344,7 @@ namespace melretix.Drawing.Charts.Components
 
         public override double GetValueFromY(double y)
         {
-            return AggregatedContext.GetValueFromY(y - OverlayYDisplace);
+            return AggregatedContext.GetValueFromY(y) - OverlayYDisplace;
         }
 
         public override double MinY
