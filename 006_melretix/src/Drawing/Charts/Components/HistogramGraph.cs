@@ -216,7 +216,7 @@ namespace melretix.Drawing.Charts.Components
 						y = context.GetY(DataPoints[i + displace].Y);
 
 						// Positive when the value lies above the baseline; for values below zero h
-						// is negative and the rectangle height goes below zero.
+						// is negative and the rectangle extends from the baseline downwards.
 						int h = (int)(y0 - y);
 			
 						if (histogram_width > 1)
@@ -227,8 +227,8 @@ namespace melretix.Drawing.Charts.Components
 									if (have_gdi_optimizations == false)
 									{
 										if (histogram_fill == YesNoEnum.Yes)
-											g.FillRectangle(cur_brush, (int)(x - histogram_width / 2), (int)y, histogram_width, h);
-										g.DrawRectangle(hist_pen, (int)x - histogram_width / 2, (int)y, histogram_width - 1, h);
+											g.FillRectangle(cur_brush, (int)(x - histogram_width / 2), (int)Math.Min(y, y0), histogram_width, Math.Abs(h));
+										g.DrawRectangle(hist_pen, (int)x - histogram_width / 2, (int)Math.Min(y, y0), histogram_width - 1, Math.Abs(h));
 									}
 									else
 										gdi_graphics.DrawRectangle((int)Math.Ceiling(x - (float)histogram_width / 2), (int)y,
