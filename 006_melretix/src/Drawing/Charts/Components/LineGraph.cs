@@ -589,7 +589,7 @@ namespace melretix.Drawing.Charts.Components
           // Stops after the first point left of the draw rectangle, so the segment that crosses
           // the left edge is drawn. Points whose X maps to NaN are skipped, and the line bridges
           // across them.
-          while ((j + displace >= 0) && (new_x >= rect.Left && j >= 0))
+          while ((j + displace >= 0) && ((double.IsNaN(new_x) || new_x >= rect.Left) && j >= 0))
           {
             DataPoint point = DataPoints[j];
             new_x = context.GetX(point.X);
