@@ -267,12 +267,13 @@ namespace melretix.Drawing.Charts.Components
 
                                     if (!draw_fast)
                                     {
-                                        // The cached pen is compared against the point's own
-                                        // colour and width, not the resolved ones, so a point that
-                                        // falls back to the plot colour or width builds a new pen
-                                        // each time.
-                                        if (pen == null || pen.Color != cv.Color || pen.Width != cv.Width || prev_dash_style != dash_style)
+                                        // The cached pen is compared against the resolved colour,
+                                        // width and dash style, so a new pen is built only when
+                                        // one of them changes.
+                                        if (pen == null || prev_color != color || prev_width != width || prev_dash_style != dash_style)
                                         {
+                                            if (pen != null)
+                                                pen.Dispose();
                                             pen = new Pen(color, (float)width);
                                             // Wide lines get round start caps so consecutive
                                             // segments join without visible notches.
@@ -368,6 +369,8 @@ namespace melretix.Drawing.Charts.Components
                     // device context is not left locked.
                     if (draw_fast)
                         gdiGraphics.Dispose();
+                    if (pen != null)
+                        pen.Dispose();
                 }
             }
         }
