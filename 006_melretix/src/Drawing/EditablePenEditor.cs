@@ -47,9 +47,9 @@ namespace melretix.Drawing {
 				Pen pen = new Pen(color, width);
 				pen.DashStyle = dashStyle;
 				// A custom dash pattern cannot be carried in the text form, so this style yields
-				// null rather than a pen.
+				// a pen with the default custom pattern.
 				if (dashStyle == DashStyle.Custom) {
-					return null; // make sense to do nothing?
+					return new EditablePen(pen);
 				} else {
 					return new EditablePen(pen);
 				}
