@@ -137,7 +137,8 @@ namespace melretix.Drawing.Imaging {
     }
   }
   class MitchellFilter : ResamplingFilter {
-    const double C = 0.0 ;
+    const double B = 1.0 / 3.0 ;
+    const double C = 1.0 / 3.0 ;
     private double temp;
     public MitchellFilter() {
       this.defaultFilterRadius = 2.0;
@@ -147,10 +148,10 @@ namespace melretix.Drawing.Imaging {
         x = -x;
       temp = x * x;
       if( x < 1.0 ) {
-        x = (12.0 * (x*temp))  + ( -18.0*temp ) + 6;
+        x = ((12.0 - 9.0*B - 6.0*C) * (x*temp))  + ( (-18.0 + 12.0*B + 6.0*C)*temp ) + (6.0 - 2.0*B);
         return x / 6.0;             
       } else if( x < 2.0 ) {
-        x = 0*(x*temp) - 0 * temp - 0 * x + 0;
+        x = ((-B - 6.0*C)*(x*temp)) + ((6.0*B + 30.0*C) * temp) + ((-12.0*B - 48.0*C) * x) + (8.0*B + 24.0*C);
         return x / 6.0;             
       }
       return 0.0;
