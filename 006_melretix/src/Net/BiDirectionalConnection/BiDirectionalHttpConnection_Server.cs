@@ -89,10 +89,11 @@ namespace melretix.Net.BiDirectionalConnection
 		{
 			// A fresh GUID per request lets the receive loop match the reply to it.
 			request.CorrelationID = Guid.NewGuid().ToString();
-			request.Send(_stream);
 
 			IAsyncResult async = new HttpAsyncResult();
 			_table[request.CorrelationID] = async;
+			lock (_stream)
+				request.Send(_stream);
 			return async;
 		}
 
@@ -134,7 +135,8 @@ namespace melretix.Net.BiDirectionalConnection
 					HttpMessage response = DelegateRequest(request);
 					// The reply carries the request's ID so the sender can match it.
 					response.CorrelationID = request.CorrelationID;
-					response.Send(_stream);
+					lock (_stream)
+						response.Send(_stream);
 				}
 			}catch(Exception x){Console.Error.WriteLine(x.Message);}
 		}
@@ -166,7 +168,8 @@ namespace melretix.Net.BiDirectionalConnection
 					Console.Error.WriteLine(mess.Message);
 					// A malformed message is answered with the error message carried by the
 					// exception, and the loop keeps reading.
-					mess.Error.Send(_stream);
+					lock (_stream)
+						mess.Error.Send(_stream);
 				}
 				catch (System.IO.IOException x)
 				{
