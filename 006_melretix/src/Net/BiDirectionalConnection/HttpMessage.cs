@@ -158,7 +158,7 @@ namespace melretix.Net.BiDirectionalConnection
 				read = stream.ReadByte();
 				headerBuffer.WriteByte((byte)read);
 
-			} while (stream.DataAvailable);
+			} while (true);
 
             if (!hasEOL)
                 ThrowBadRequest();
