@@ -139,7 +139,7 @@ namespace melretix.Windows.Forms {
 			set {
 				m_displaySizeColumn = value;
 
-				// The insert index falls back to the end when fewer columns remain, so the
+				// The insert index follows the name column when it is shown, so the
 				// position depends on which other columns are currently shown.
 				if(!m_displaySizeColumn)
 				{
@@ -151,9 +151,9 @@ namespace melretix.Windows.Forms {
 					// Make sure the size column is in the list of displayed columns.
 					if(!Columns.Contains(columnHeaderSize))
 					{
-						// Size column goes at index 2 if possible, otherwise last.
-						if(Columns.Count > 2)
-							Columns.Insert(2, columnHeaderSize);
+						// Size column goes right after the name column, otherwise first.
+						if(Columns.Count > 0)
+							Columns.Insert(Columns.Contains(columnHeaderName) ? 1 : 0, columnHeaderSize);
 						else
 							Columns.Add(columnHeaderSize);
 					}
@@ -182,9 +182,9 @@ namespace melretix.Windows.Forms {
 					// Make sure the type column is in the list of displayed columns.
 					if(!Columns.Contains(columnHeaderType))
 					{
-						// Type column goes at index 1 if possible, otherwise last.
-						if(Columns.Count > 1)
-							Columns.Insert(1, columnHeaderType);
+						// Type column goes right before the date column if shown, otherwise last.
+						if(Columns.Contains(columnHeaderDateModified))
+							Columns.Insert(Columns.IndexOf(columnHeaderDateModified), columnHeaderType);
 						else
 							Columns.Add(columnHeaderType);
 					}
