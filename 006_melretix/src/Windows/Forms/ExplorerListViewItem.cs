@@ -32,9 +32,12 @@ namespace melretix.Windows.Forms
 			{
 				_itemType = ShellItemType.SpecialFolder;
 			}
-			else if ((folderItem.IsFolder == true) && (folderItem.IsFileSystem == true) && folderItem.ModifyDate.Year != 1899)
+			else if ((folderItem.IsFolder == true) && (folderItem.IsFileSystem == true))
 			{
-				SubItemModifiedDate = folderItem.ModifyDate.ToShortDateString()+" "+folderItem.ModifyDate.ToLongTimeString();
+				if (folderItem.ModifyDate.Year != 1899)
+				{
+					SubItemModifiedDate = folderItem.ModifyDate.ToShortDateString()+" "+folderItem.ModifyDate.ToLongTimeString();
+				}
 				_itemType = ShellItemType.FileSystemFolder;
 			}
 			else
