@@ -231,7 +231,7 @@ namespace melretix.Windows.Forms
 					
 					// Relabels the row just added as the parent entry. A parent titled "Docs"
 					// shows as ".. (Docs)" and has empty date and size.
-					if(this.AllowParentFolderSelection)
+					if(this.AllowParentFolderSelection && this.Items.Count > 0)
 					{
 						((ExplorerListViewItem)this.Items[this.Items.Count-1]).SubItemName = ".. (" + foldertitle + ")";
 						((ExplorerListViewItem)this.Items[this.Items.Count-1]).SubItemTypeName = ResourceFactory.GetLabel("FileSystemListView_ParentFolderTypename");
@@ -459,6 +459,13 @@ namespace melretix.Windows.Forms
 			//calculate the special path.
 			Shell32.Shell shell = new Shell32.ShellClass();
 			Folder folder = shell.NameSpace(spath);
+			if(folder == null)
+				return;
+			// Remembered so that CurrentFolder and RefreshView use the displayed folder.
+			if(folder.ParentFolder != null)
+				foreach(FolderItem item in folder.ParentFolder.Items())
+					if(item.Name == folder.Title)
+						_parentListViewItem = new FolderListViewItem(item);
 			// reset visit folder list
 			_floders_visit_list.Clear();
 
