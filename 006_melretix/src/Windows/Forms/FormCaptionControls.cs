@@ -28,6 +28,7 @@ namespace melretix.Windows.Forms
 		private System.ComponentModel.IContainer components;
 
 		private Form parent;
+		private MdiClient mdi_client;
 		private GenericListCollectionBaseWithEvents<Control> items;
 
 		/// <summary>
@@ -68,10 +69,11 @@ namespace melretix.Windows.Forms
 				form.Move-=new EventHandler(ccb.parent_Refresh);
 				form.Disposed-=new EventHandler(ccb.Parent_Disposed);
 
-				if (form.IsMdiChild)
+				if (ccb.mdi_client != null)
 				{
-					MdiClient client_area = (MdiClient)form.Parent;
-					if (client_area != null)
+					MdiClient client_area = ccb.mdi_client;
+					// The MDI parent is gone when it is itself being disposed.
+					if (client_area.Parent != null)
 					{
 						((Form)client_area.Parent).MdiChildActivate-= new EventHandler(ccb.parent_Refresh);
 						client_area.VisibleChanged-= new EventHandler(ccb.parent_Refresh);
@@ -123,6 +125,7 @@ namespace melretix.Windows.Forms
 				MdiClient client_area = (MdiClient)form.Parent;
 				if (client_area.Parent != null)
 				{
+					mdi_client = client_area;
 					((Form)client_area.Parent).MdiChildActivate+= new EventHandler(parent_Refresh);
 					client_area.VisibleChanged+= new EventHandler(parent_Refresh);
 					client_area.SizeChanged+= new EventHandler(parent_Refresh);
@@ -327,7 +330,7 @@ namespace melretix.Windows.Forms
 
 							for(int i=this.Controls.Count-1;i>=0;i--)
 							{
-								this.Controls[i].Visible=visible_items[i];
+								this.Controls[i].Visible=visible_items[this.Controls.Count-1-i];
 								this.Controls[i].BackColor=parent.WindowState==FormWindowState.Maximized?create_different_but_close_color(desiredColor):Color.Empty;
 							}
 
