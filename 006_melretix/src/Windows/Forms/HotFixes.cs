@@ -45,7 +45,7 @@ namespace melretix.Windows.Forms
 		{
 			try
 			{
-				for(int i = 0; i < control.Controls.Count; i++)
+				for(int i = control.Controls.Count - 1; i >= 0; i--)
 				{
 					Control cChild = control.Controls[i];
 					ForceDisposeChildren(cChild);
