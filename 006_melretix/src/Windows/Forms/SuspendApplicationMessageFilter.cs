@@ -17,9 +17,9 @@ namespace melretix.Windows.Forms
         //--------------------------------------------------------------------------
         public bool PreFilterMessage(ref Message m)
         {
-            // Returning true discards mouse-button (0x0203–0x0208) and WM_KEYDOWN/WM_KEYUP
+            // Returning true discards mouse-button (0x0201–0x0208) and WM_KEYDOWN/WM_KEYUP
             // messages before any window receives them.
-            if (((m.Msg >= 0x0203) && (m.Msg <= 0x0208)) || ((m.Msg >= 0x100) && (m.Msg <= 0x101)))
+            if (((m.Msg >= 0x0201) && (m.Msg <= 0x0208)) || ((m.Msg >= 0x100) && (m.Msg <= 0x101)))
             {
                 return true;
             };
