@@ -198,7 +198,7 @@ namespace melretix.Windows.Forms
 			ConfigurableToolBarButton menuButton = new ConfigurableToolBarButton(text)[image];
 			menuButton.Style = ToolBarButtonStyle.DropDownButton;
 			menuButton.DropDownMenu = new ContextMenu();
-			CurrentToolBar.Buttons.Add(menuButton);
+			Add(menuButton);
 			
 			return menuButton.DropDownMenu;
 
