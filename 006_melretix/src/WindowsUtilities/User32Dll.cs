@@ -32,11 +32,19 @@ namespace WindowsUtilities
 		public static extern bool GetMessage(ref Message msg, int hWnd, uint wFilterMin, uint wFilterMax);
 
 		/// <summary>
-		/// GetWindowLong is bound to a pointer-sized IntPtr return, but this entry point returns
-		/// only 32 bits on 64-bit Windows.
+		/// GetWindowLongPtr returns a pointer-sized IntPtr, using the GetWindowLongPtr entry point
+		/// on 64-bit Windows and GetWindowLong on 32-bit Windows.
 		/// </summary>
 		[DllImport("User32.dll", EntryPoint = "GetWindowLong", CharSet = CharSet.Auto)]
-		public static extern IntPtr GetWindowLongPtr(IntPtr hWnd, int nIndex);
+		private static extern IntPtr GetWindowLong32(IntPtr hWnd, int nIndex);
+
+		[DllImport("User32.dll", EntryPoint = "GetWindowLongPtr", CharSet = CharSet.Auto)]
+		private static extern IntPtr GetWindowLongPtr64(IntPtr hWnd, int nIndex);
+
+		public static IntPtr GetWindowLongPtr(IntPtr hWnd, int nIndex)
+		{
+			return IntPtr.Size == 8 ? GetWindowLongPtr64(hWnd, nIndex) : GetWindowLong32(hWnd, nIndex);
+		}
 
 		[DllImport("User32.dll", EntryPoint = "GetWindowRect", CharSet = CharSet.Auto)]
 		public static extern bool GetWindowRect(IntPtr hWnd, ref RECT lpRect);
@@ -98,11 +106,19 @@ namespace WindowsUtilities
 		public static extern bool SendNotifyMessage(IntPtr hWnd, uint Msg, UIntPtr wParam, IntPtr lParam);
 
 		/// <summary>
-		/// SetWindowLong, like GetWindowLong, is 32-bit on 64-bit Windows even though it is given
-		/// IntPtr values.
+		/// SetWindowLongPtr, like GetWindowLongPtr, picks the pointer-sized entry point on 64-bit
+		/// Windows and SetWindowLong on 32-bit Windows.
 		/// </summary>
 		[DllImport("User32.dll", EntryPoint = "SetWindowLong", CharSet = CharSet.Auto)]
-		public static extern IntPtr SetWindowLongPtr(IntPtr hWnd, int nIndex, IntPtr dwNewLong);
+		private static extern IntPtr SetWindowLong32(IntPtr hWnd, int nIndex, IntPtr dwNewLong);
+
+		[DllImport("User32.dll", EntryPoint = "SetWindowLongPtr", CharSet = CharSet.Auto)]
+		private static extern IntPtr SetWindowLongPtr64(IntPtr hWnd, int nIndex, IntPtr dwNewLong);
+
+		public static IntPtr SetWindowLongPtr(IntPtr hWnd, int nIndex, IntPtr dwNewLong)
+		{
+			return IntPtr.Size == 8 ? SetWindowLongPtr64(hWnd, nIndex, dwNewLong) : SetWindowLong32(hWnd, nIndex, dwNewLong);
+		}
 
 		[DllImport("User32.dll", EntryPoint = "SetWindowPos", CharSet = CharSet.Auto)]
 		public static extern bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
