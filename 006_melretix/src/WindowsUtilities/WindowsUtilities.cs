@@ -97,7 +97,7 @@ namespace WindowsUtilities
 	public struct NMHDR
 	{
 		public IntPtr hwndFrom;
-		public uint idFrom;
+		public UIntPtr idFrom;
 		public int code;
 	}
 
