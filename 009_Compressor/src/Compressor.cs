@@ -64,10 +64,10 @@ namespace Compressor
                 }
 
                 System.CodeDom.Compiler.TempFileCollection temp_creator = new System.CodeDom.Compiler.TempFileCollection();
-                // The archive is built under a unique temporary name in the working directory and
+                // The archive is built under a unique temporary name in the system temp directory and
                 // moved into place only after CreateZip succeeds, so a failed run leaves no
                 // partial target.
-                string temp_zip = Guid.NewGuid().ToString() + ".tmp";
+                string temp_zip = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".tmp");
                 // Registering the file with keepFile false lets Delete remove it, which covers a
                 // leftover temp file if an earlier step did not finish.
                 temp_creator.AddFile(temp_zip, false);
