@@ -123,6 +123,7 @@ namespace DataProviders.BarChart
             // it do not work for regular users
             try
             {
+                _lookup_request_ended_event.Reset();
                 _lookup_client = new Client();
                 _lookup_client.Error += LookupClient_Error;
                 _lookup_client.Filter = Filter.None;
