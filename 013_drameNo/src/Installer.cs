@@ -163,7 +163,14 @@ namespace drameNo
                     System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(array, null);
                     lock (_loaded_assemblies_lock)
                     {
-                        _loaded_assemblies.Add(name, assembly);
+                        if (_loaded_assemblies.TryGetValue(name, out System.Reflection.Assembly existingAssembly))
+                        {
+                            assembly = existingAssembly;
+                        }
+                        else
+                        {
+                            _loaded_assemblies.Add(name, assembly);
+                        }
                     }
                     result = assembly;
                 }
