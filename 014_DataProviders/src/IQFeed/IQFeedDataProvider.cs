@@ -223,6 +223,7 @@ namespace DataProviders.IQFeed {
 
 				if (InstrumentLookupRequest.Exchange != null &&
 					InstrumentLookupRequest.Exchange.Abbreviation != exchangeAbbreviation){
+					reRequestInstrumentInfo = false;
 					return false;
 				}
 
@@ -658,7 +659,7 @@ namespace DataProviders.IQFeed {
 					}
 				} finally {
 					// Removing instruments from subscriber list
-					if (lookupSocket != null && lookupSocket.Connected) {
+					if (lookupSocket != null && lookupSocket.Connected && informationSocket != null && informationSocket.Connected) {
 						// Any symbols still watched are unwatched on the information socket before
 						// it closes.
 						foreach (string symbol in lookupInstruments.Keys) {
@@ -886,7 +887,7 @@ namespace DataProviders.IQFeed {
 								// are read and shorter messages are skipped whole.
 								if(summaryOrFundamentalinfo.Length >= 66) {
 
-									string tradeTimestring = summaryOrFundamentalinfo[17].Substring(0, summaryOrFundamentalinfo[17].Length - 1);
+									string tradeTimestring = summaryOrFundamentalinfo[17] != string.Empty ? summaryOrFundamentalinfo[17].Substring(0, summaryOrFundamentalinfo[17].Length - 1) : "";
 									bool tradeTimestringIsFull = tradeTimestring.Length >= "HH:mm:ss".Length;
 
 									DateTime tradeDate;
@@ -894,7 +895,7 @@ namespace DataProviders.IQFeed {
 											"MM/dd/yyyy",
 											_culture.DateTimeFormat,
 											DateTimeStyles.None,
-											out tradeDate)) {
+											out tradeDate) && tradeTimestring != string.Empty) {
 
 										DateTime tradeTimeInEasternTimeZone = EasternTimeZone.ToUniversalTime(DateTime.ParseExact(tradeTimestring,
 											tradeTimestringIsFull ? "HH:mm:ss" : "HH:mm",
