@@ -62,9 +62,12 @@ namespace drameNoStartup
 				System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(array);
 				lock (CCocoonHost._loaded_assemblies_lock)
 				{
-					// Add throws if another thread loaded the same name after the first lookup,
-					// and the catch then returns null for that request.
-					CCocoonHost._loaded_assemblies.Add(text, assembly);
+					// A name another thread loaded after the first lookup keeps that thread's
+					// assembly, so both requests get the same one.
+					if (CCocoonHost._loaded_assemblies.TryGetValue(text, out value))
+						assembly = value;
+					else
+						CCocoonHost._loaded_assemblies.Add(text, assembly);
 				}
 				result = assembly;
 			}
