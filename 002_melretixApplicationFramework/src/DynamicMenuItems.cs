@@ -23,7 +23,7 @@ namespace melretix.Application.Framework {
     First,
     /// <summary>After the fixed items.</summary>
     Last,
-    /// <summary>At the index of DynamicMenuItemsRelativePosition.</summary>
+    /// <summary>Right after DynamicMenuItemsRelativePosition.</summary>
     Relative
   }
 
