@@ -44,6 +44,29 @@ namespace Tests
                     System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OrderBy(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>(archive), e => e.Name), n => n)));
         }
 
+        // Zipping the folder the tool is started in: the archive being built is not one of its files.
+        [Fact]
+        public void WorkingFolderCompressesToItsOwnFiles()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "zip-" + Guid.NewGuid().ToString("N"));
+            string source = Path.Combine(folder, "in");
+            Directory.CreateDirectory(source);
+            File.WriteAllText(Path.Combine(source, "a.txt"), "alpha");
+            string zip = Path.Combine(folder, "out.zip");
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Compressor.exe") + "\" /c \"" + zip + "\" \"" + source + "\"")
+                { WorkingDirectory = source, UseShellExecute = false };
+            using (Process process = Process.Start(start))
+            {
+                if (!process.WaitForExit(60000)) { process.Kill(); Assert.Fail("Compressor.exe did not end"); }
+                Assert.Equal(0, process.ExitCode);
+            }
+
+            using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip))
+                Assert.Equal(new[] { "a.txt" },
+                    System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>(archive), e => e.Name)));
+            Assert.Equal(new[] { Path.Combine(source, "a.txt") }, Directory.GetFiles(source));
+        }
+
         [Fact]
         public void WrongArgumentsAndFailuresGiveTheirExitCodes()
         {
