@@ -216,9 +216,9 @@ namespace talmeZa.Analysis.ValueSeries
 
             public override int RealCount
             {
-                // RealCount is passed through unshifted, so Offset calls on a limiter still check
-                // against the source's full history.
-                get { return Series.RealCount; }
+                // RealCount is shifted like Count, so Offset calls on a limiter check against the
+                // history still visible through it.
+                get { return Series.RealCount - Limiter; }
             }
         }
 

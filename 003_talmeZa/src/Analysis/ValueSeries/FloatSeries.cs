@@ -205,8 +205,8 @@ namespace talmeZa.Analysis.ValueSeries
 			{
 				get
 				{
-					// Reports the source's RealCount unchanged, not reduced by Limiter.
-					return Series.RealCount;
+					// Reduced by Limiter like Count, so an Offset of this view checks what it still shows.
+					return Series.RealCount - Limiter;
 				}
 			}
 		}
