@@ -31,7 +31,7 @@ namespace talmeZa.Analysis.Indicators
             // This element order mirrors the layout of a normal technique, so a saved file
             // survives a load and save through the placeholder.
             AnalysisClusterGuid = serializer.DataElement( "AnalysisClusterGuid", AnalysisClusterGuid );
-            InvalidAnalysisTehcnique = serializer.DataElement("InvalidAnalysisTehcnique", InvalidAnalysisTehcnique);
+            base.InvalidAnalysisTehcnique = serializer.DataElement("InvalidAnalysisTehcnique", base.InvalidAnalysisTehcnique);
             Enabled = serializer.DataElement("Enabled", Enabled);
 
             // This table is the one that was read; the copy shown to the user is built from it

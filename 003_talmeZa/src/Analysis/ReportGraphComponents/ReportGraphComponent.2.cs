@@ -122,7 +122,7 @@ namespace talmeZa.Analysis.ReportGraphComponents
 				// These data elements must stay in this order and nesting, since loading reads
 				// them back positionally from the saved document.
 				AnalysisClusterGuid = serializer.DataElement("AnalysisClusterGuid", AnalysisClusterGuid);
-				InvalidAnalysisTehcnique = serializer.DataElement("InvalidAnalysisTehcnique", InvalidAnalysisTehcnique);
+				base.InvalidAnalysisTehcnique = serializer.DataElement("InvalidAnalysisTehcnique", base.InvalidAnalysisTehcnique);
 				Enabled = serializer.DataElement("Enabled", Enabled);
 				_loaded_properties = serializer.DataElement<melretix.Windows.Forms.PropertyTable>("Properties", _loaded_properties);
 				

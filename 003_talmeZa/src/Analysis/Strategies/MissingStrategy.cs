@@ -97,7 +97,7 @@ namespace talmeZa.Analysis.Strategies
 			serializer.EndElement();
 
 			this.AnalysisClusterGuid = serializer.DataElement("AnalysisClusterGuid", this.AnalysisClusterGuid);
-			this.InvalidAnalysisTehcnique = serializer.DataElement("InvalidAnalysisTehcnique", this.InvalidAnalysisTehcnique);
+			base.InvalidAnalysisTehcnique = serializer.DataElement("InvalidAnalysisTehcnique", base.InvalidAnalysisTehcnique);
 			this.Enabled = serializer.DataElement("Enabled", this.Enabled);
 
 			this._loaded_properties = serializer.DataElement<PropertyTable>("Properties", this._loaded_properties);
