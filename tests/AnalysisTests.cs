@@ -165,6 +165,40 @@ namespace Tests
             Assert.Equal(new double[] { 10, 11, 12, 13, 11, 9, 7, 9, 11 }, Values(line));
         }
 
+        // A tool whose plug-in is gone is saved back as it was stored, its "turned off" flag included.
+        [Fact]
+        public void ADrawingToolOfAnUnknownTypeIsSavedBackAsStored()
+        {
+            Func<DrawingToolCollection, string> save = tools =>
+            {
+                var stream = new MemoryStream();
+                var writer = new XmlTextSerializer(stream, "Company", "Test Application", "Tools", 3, 1, true);
+                tools.Serialize(writer);
+                writer.Close();
+                return Encoding.UTF8.GetString(stream.ToArray());
+            };
+            var stored = new DrawingToolCollection();
+            stored.Add(new Mark());
+            string text = save(stored).Replace("{6A1F0C2E-8B3D-4E5A-9C7B-2D4E6F8A0B01}", "{6A1F0C2E-8B3D-4E5A-9C7B-2D4E6F8A0B99}");
+
+            var reader = new XmlTextSerializer(new MemoryStream(Encoding.UTF8.GetBytes(text)), "Company", "Test Application", "Tools", 3, 1, false);
+            var loaded = new DrawingToolCollection(reader);
+            reader.Close();
+
+            Assert.Equal(text, save(loaded));
+        }
+
+        // An offset of an offset series reaches back the sum of both: 2 + 3 of 5 values fits, 2 + 4 does not.
+        [Fact]
+        public void AnOffsetOfAnOffsetSeriesNeedsTheWholeShiftInHistory()
+        {
+            var times = new talmeZa.Analysis.ValueSeries.ConvertibleTimeSeries();
+            times.SetRealBar(5);
+
+            Assert.Equal(0, times.Offset(2).Offset(3).Count);
+            Assert.Throws<NotEnoughDataException>(() => times.Offset(2).Offset(4));
+        }
+
         static double[] Values(TimeSeries series)
         {
             var values = new double[series.Count];
