@@ -1903,7 +1903,7 @@ namespace talmeZa.Data.Collections
             if (bar2.Low < bar1.Low)
                 ((IBarModifier)bar1).Low = bar2.Low;
             ((IBarModifier)bar1).Volume += bar2.Volume;
-            ((IBarModifier)bar1).OpenInterest += bar2.OpenInterest;
+            ((IBarModifier)bar1).OpenInterest = bar2.OpenInterest;
         }
 
         public virtual BarCollection Join(int joinFactor)
@@ -1960,15 +1960,14 @@ namespace talmeZa.Data.Collections
                             bc.Count));
                     else
                     {
-                        // Extends the current joined bar: High and Low widen, Close and the last
-                        // tick time follow the latest source bar, and Volume and OpenInterest are
-                        // summed.
+                        // Extends the current joined bar: High and Low widen, Close, OpenInterest and
+                        // the last tick time follow the latest source bar, and Volume is summed.
                         b2 = bc[bc.Count - 1];
                         if (b1.High > b2.High) ((IBarModifier)b2).High = b1.High;
                         if (b1.Low < b2.Low) ((IBarModifier)b2).Low = b1.Low;
                         ((IBarModifier)b2).Close = b1.Close;
                         ((IBarModifier)b2).Volume += b1.Volume;
-                        ((IBarModifier)b2).OpenInterest += b1.OpenInterest;
+                        ((IBarModifier)b2).OpenInterest = b1.OpenInterest;
                         ((IBarModifier)b2).SetLastTickTime(b1.UniversalEndTime, Instrument);
                     }
 

@@ -249,7 +249,7 @@ namespace talmeZa.Data.Collections
 
 						((IBarModifier)lastBar).Close = bar.Close;
 						((IBarModifier)lastBar).Volume += bar.Volume;
-						((IBarModifier)lastBar).OpenInterest += bar.OpenInterest;
+						((IBarModifier)lastBar).OpenInterest = bar.OpenInterest;
 						((IBarModifier)lastBar).SetLastTickTime( bar.UniversalLastTickTime, Instrument );
 						((TickBar)lastBar).Ticks += ((TickBar)bar).Ticks;
 					}
