@@ -122,8 +122,7 @@ namespace talmeZa.Data
             end_time = start_time + _time_interval;
             universal_end_time = instrument.TimeZone.ToUniversalTime(end_time);
 
-            // Only end_time is clipped here; universal_end_time keeps the unclipped value computed
-            // above.
+            // A bar that runs past the close has both end times cut at the closing time.
             if (current_valid_session != null && !current_valid_session.IsInTradingSession(universal_end_time))
             {
                 end_time = new DateTime(start_time.Year, start_time.Month, start_time.Day,
@@ -135,6 +134,8 @@ namespace talmeZa.Data
                     // minute. For a 16:00 close this gives 16:00:59.999.
                     end_time += new TimeSpan(0, 0, 1, 0, -1);
                 }
+
+                universal_end_time = instrument.TimeZone.ToUniversalTime(end_time);
             }
         }
         #endregion
