@@ -64,6 +64,14 @@ namespace Tests
                 Assert.Equal(new DateTime(2024, 3, 4, 9, 32, 0), bars[2].StartTime);
                 Assert.Equal(new DateTime(2024, 3, 4, 9, 33, 0), bars[2].EndTime);
 
+                // A comma and a space between fields reads the same.
+                File.WriteAllText(file, string.Format(rows, "11.5").Replace(",", ", "));
+                using (var reader = new StreamReader(file))
+                    bars = loader.GetBars(reader, stock, BarType.Intraday, 1, 1, 1, 2, InstrumentTimeZoneType.Exchange);
+                Assert.Equal(4, bars.Count);
+                AssertBar(bars[2], 11, 11.5, 10.5, 11.2, 300);
+                Assert.Equal(new DateTime(2024, 3, 4, 9, 33, 0), bars[2].EndTime);
+
                 File.WriteAllText(file, string.Format(rows, "x11.5"));
                 using (var reader = new StreamReader(file))
                 {
@@ -75,6 +83,21 @@ namespace Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void WeeklyBarsWithOnlyTheirStartLoadEndingAWeekLater()
+        {
+            var loader = new CSVBarsLoader();
+            loader.FieldBindings = new[] { new FieldBinding(BarDataType.StartDateTime, "yyyy-MM-dd"),
+                new FieldBinding(BarDataType.Open), new FieldBinding(BarDataType.High), new FieldBinding(BarDataType.Low),
+                new FieldBinding(BarDataType.Close), new FieldBinding(BarDataType.Volume) };
+            var bars = loader.GetBars(new StringReader("Date,Open,High,Low,Close,Volume\n2024-03-04,10,11,9,10.5,100\n2024-03-11,10.5,12,10,11,200\n"),
+                MakeStock(), BarType.Weekly, 1, 1, 1, 2, InstrumentTimeZoneType.Exchange);
+            Assert.Equal(2, bars.Count);
+            AssertBar(bars[1], 10.5, 12, 10, 11, 200);
+            Assert.Equal(new DateTime(2024, 3, 11), bars[1].StartTime.Date);
+            Assert.Equal(new DateTime(2024, 3, 17), bars[1].EndTime.Date);
         }
 
         [Fact]
@@ -100,6 +123,14 @@ namespace Tests
             Assert.Equal(6, volume.Count);
             AssertBar(volume[0], 10.25, 13.25, 10.25, 13.25, 1000);
             AssertBar(volume[5], 19.25, 19.25, 19.25, 19.25, 500);
+            // A minute still forming is reported again with its growing total; only what it
+            // gained counts.
+            var forming = BarFactory.CreateBarCollection(stock, BarType.Volume, 1000, false);
+            foreach (long total in new long[] { 100, 250, 400 })
+                ((IBarCollectionModifier)forming).OnLastBarChanged(BarFactory.CreateBar(stock, BarType.Intraday, 1,
+                    new DateTime(2024, 3, 4, 9, 30, 0), new DateTime(2024, 3, 4, 9, 31, 0), 10, 10, 10, 10, -1, total, 0));
+            Assert.Equal(1, forming.Count);
+            Assert.Equal(400, forming[0].Volume);
             // A price beyond the range closes the bar at its limit; the next opens one step above.
             Assert.Equal(5, range.Count);
             AssertBar(range[0], 10.25, 12.25, 10.25, 12.25, 600);
