@@ -148,6 +148,15 @@ namespace Tests
             Until(() => cancelled.Status == BrokerTradeOrderStatus.Cancelled);
             Assert.DoesNotContain(cancelled, broker.ManagedTradeOrders.Cast<BrokerTradeOrder>());
 
+            // an order the caller registered first is still managed once placed
+            var registered = broker.CreateBrokerTradeOrder(stock, TradeOrderAction.Buy, 5, 10, BrokerTradeOrderType.Limit);
+            broker.AddTradeOrder(registered);
+            broker.PlaceOrder(registered);
+            Until(() => registered.Status == BrokerTradeOrderStatus.Submitted);
+            Assert.Contains(registered, broker.ManagedTradeOrders.Cast<BrokerTradeOrder>());
+            broker.CancelOrder(registered);
+            Until(() => registered.Status == BrokerTradeOrderStatus.Cancelled);
+
             broker.PlaceOrder(broker.CreateBrokerTradeOrder(stock, TradeOrderAction.Sell, 110));
             Until(() => broker.CurrentPosition == 0);
         }
