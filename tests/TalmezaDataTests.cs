@@ -238,5 +238,16 @@ namespace Tests
                 list.Add(new TaggedMessage(text, null));
             Assert.Equal("e f g", string.Join(" ", list.ConvertAll(m => m.Text)));
         }
+
+        [Fact]
+        public void CalendarHolidaysAreNoBusinessDaysInAnyYear()
+        {
+            var calendar = MakeStock().Calendar;
+            calendar.AddHoliday(new Holiday(12, 25, "Christmas"));
+            calendar.AddHoliday(new Holiday(1, 1, "New Year"));
+            Assert.False(calendar.IsBusinessDay(new DateTime(2024, 12, 25)));
+            Assert.False(calendar.IsBusinessDay(new DateTime(2025, 1, 1)));
+            Assert.True(calendar.IsBusinessDay(new DateTime(2024, 12, 24)));
+        }
     }
 }
