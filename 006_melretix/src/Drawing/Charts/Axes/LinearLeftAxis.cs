@@ -55,8 +55,9 @@ namespace melretix.Drawing.Charts.Axes
 
 			if ((c != null) && (Scales.YScale != 0) && (Division > 0))
 			{
-				for (double i = c.MinY; i <= c.MaxY; i += Division)
+				for (int n = 0; c.MinY + n * Division <= c.MaxY + Division * 1e-9; n++)
 				{
+					double i = Math.Abs(c.MinY + n * Division - c.MaxY) <= Division * 1e-9 ? c.MaxY : c.MinY + n * Division;
 					// Converts a value to a pixel row measured up from the bottom. For example
 					// MinY 0, YScale 2 and value 10 give Bottom - 20.
 					double j = c.DrawRect.Bottom - (i * Scales.YScale - c.MinY * Scales.YScale);

@@ -38,8 +38,9 @@ namespace melretix.Drawing.Charts.Axes
 			// example MinY 10 with YScale 2 puts y=15 at 10 pixels above the bottom.
 			if(context != null && Scales.YScale != 0 && Division > 0)
 			{
-				for(double y = context.MinY ; y <= context.MaxY ; y += Division)
+				for(int n = 0 ; context.MinY + n * Division <= context.MaxY + Division * 1e-9 ; n++)
 				{
+					double y = Math.Abs(context.MinY + n * Division - context.MaxY) <= Division * 1e-9 ? context.MaxY : context.MinY + n * Division;
 					int lineCoord = (int)(context.DrawRect.Bottom - (y * Scales.YScale - context.MinY * Scales.YScale));
 					// The top tick is pinned to DrawRect.Top so rounding cannot leave it off by a
 					// pixel.
