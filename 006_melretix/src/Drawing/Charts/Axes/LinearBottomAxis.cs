@@ -35,6 +35,8 @@ namespace melretix.Drawing.Charts.Axes
         {
             Rectangle axis_rect = ComponentRectangle;
             GraphComponentContext context = ComponentContext;
+            if (context == null)
+                return;
             g.DrawLine(new Pen(Color.Black, 1), context.DrawRect.Left, axis_rect.Top, context.DrawRect.Right, axis_rect.Top);
 
             // The step loop needs a non-zero XScale, because AdjustXRanges sets Division together
