@@ -796,7 +796,7 @@ namespace melretix.Drawing.Charts.Components
               --j;
 
             double x = double.MaxValue;
-            while (j + displace >= 0 && (x > 0 && j >= 0))
+            while (j + displace >= 0 && ((double.IsNaN(x) || x > 0) && j >= 0))
             {
               x = context.GetX(DataPoints[j].X);
               if (!double.IsNaN(x))

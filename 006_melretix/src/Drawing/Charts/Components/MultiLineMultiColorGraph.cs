@@ -234,7 +234,7 @@ namespace melretix.Drawing.Charts.Components
                             // Walks from right to left and stops once the previous x has passed
                             // the left edge of the draw rectangle, so the segment crossing the
                             // edge is still drawn.
-                            while (j + displace >= 0 && x >= rect.Left && j >= 0)
+                            while (j + displace >= 0 && (Double.IsNaN(x) || x >= rect.Left) && j >= 0)
                             {
                                 x = context.GetX(DataPoints[j].X);
                                 if (!Double.IsNaN(x))
@@ -517,7 +517,7 @@ namespace melretix.Drawing.Charts.Components
 
                     double propValue,
                         screenX = Double.MaxValue;
-                    while (i + displace >= 0 && screenX > 0 && i >= 0)
+                    while (i + displace >= 0 && (Double.IsNaN(screenX) || screenX > 0) && i >= 0)
                     {
                         screenX = context.GetX(DataPoints[i].X);
                         if (Double.IsNaN(screenX))
