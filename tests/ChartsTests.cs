@@ -68,6 +68,47 @@ namespace Tests
             Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(340, 100).ToArgb());
         }
 
+        [Fact]
+        public void HistogramColumnsBelowZeroHangFromTheBaseline()
+        {
+            Chart chart = new Chart();
+            ChartBuilder builder = new ChartBuilder(chart);
+            GraphComponentContext context = new GraphComponentContext { BackColor = chart.BackColor };
+            builder.Start(context, new StyledLinearBottomAxis(), new StyledLinearRightAxis());
+            HistogramGraph bars = new HistogramGraph { DataPoints = new DataPointCollection() };
+            double[] values = { 3, -4, 5, -2, 4, -3 };
+            for (int i = 0; i < values.Length; i++)
+                bars.DataPoints.Add(new DataPoint(i, values[i]));
+            builder.Add(bars);
+            bars.HistogramStyle = HistogramGraph.HistogramStyles.Column;
+            bars.HistogramWidth = 10;
+            bars.HistogramFillColor = bars.HistogramBorderColor = Color.Green;
+            bars.ScaleType = ScaleTypes.Shared;
+            builder.End();
+
+            Bitmap bitmap = new Bitmap(400, 300);
+            using (Graphics g = Graphics.FromImage(bitmap))
+                chart.Draw(g, new Rectangle(0, 0, 400, 300));
+
+            int zero = (int)context.GetY(0);
+            for (int i = 1; i < values.Length - 1; i++)
+            {
+                int x = (int)context.GetX(i);
+                int middle = (zero + (int)context.GetY(values[i])) / 2;
+                Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(x + 3, middle).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void OverlayContextGivesBackTheValueOfThePixelItMappedTo()
+        {
+            GraphComponentContext context = new GraphComponentContext { DrawRect = new Rectangle(0, 0, 100, 100), MaxY = 100 };
+            context.CalculateYScale();
+            OverlayYScaleGraphComponentContextDecorator overlay = new OverlayYScaleGraphComponentContextDecorator(context) { OverlayYDisplace = 20 };
+            Assert.Equal(50, overlay.GetYUnrounded(30));
+            Assert.Equal(30, overlay.GetValueFromY(50));
+        }
+
         static PropertySpec Spec(PropertyTable table, string name)
         {
             return table.Properties[name];
