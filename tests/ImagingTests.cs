@@ -23,5 +23,19 @@ namespace Tests
                 Assert.Equal(Color.White.ToArgb(), thumbnail.GetPixel(32, 56).ToArgb());
             }
         }
+
+        [Fact]
+        public void MitchellFilterSpreadsAPointOntoItsNeighbours()
+        {
+            ushort[][,] image = { new ushort[5, 5] };
+            image[0][2, 2] = 900;
+            ResamplingService service = new ResamplingService { Filter = ResamplingFilters.Mitchell };
+            ushort[][,] output = service.Resample(image, 5, 5);
+            // B = C = 1/3: weight 8/9 at the pixel itself and 1/18 one pixel away, so 900 * 8/9 * 8/9
+            // in the middle and 900 * 1/18 * 8/9 = 44.4 beside it, each pass truncating
+            Assert.Equal(711, output[0][2, 2]);
+            Assert.InRange(output[0][1, 2], 43, 44);
+            Assert.InRange(output[0][2, 3], 43, 44);
+        }
     }
 }
