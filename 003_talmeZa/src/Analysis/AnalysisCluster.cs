@@ -471,7 +471,6 @@ namespace talmeZa.Analysis
 						// the profit of the part still open.
 						double profit = this.AnalysisContext.CalculateProfit(currentPrice) - (double)this.AnalysisContext.FixedProfit;
 						int quantity = this.AnalysisContext.CurrentMarketPositionValue;
-						int abs_quantity = Math.Abs(quantity);
 						bool stop_loss_works = false;
 						bool profit_target_works = false;
 						// When both thresholds are met, the stop loss wins.
@@ -504,7 +503,7 @@ namespace talmeZa.Analysis
 									}
 									else
 									{
-										closePrice = this.AnalysisContext.AverageEntryPrice + profit_target / abs_quantity;
+										closePrice = this.AnalysisContext.AverageEntryPrice + profit_target / quantity;
 									}
 									closePrice = TradeOrder.CorrectPrice(closePrice, currentBar, this.AnalysisContext);
 								}
@@ -554,7 +553,7 @@ namespace talmeZa.Analysis
 										}
 										else
 										{
-											closePrice = order.Price + profit_target;
+											closePrice = order.IsLong ? order.Price + profit_target : order.Price - profit_target;
 										}
 										closePrice = TradeOrder.CorrectPrice(closePrice, currentBar, this.AnalysisContext);
 									}
