@@ -342,5 +342,70 @@ namespace Tests
             MissingDrawingTool missing = Assert.IsType<MissingDrawingTool>(loaded[0]);
             Assert.Equal(new object[] { 1, "Mark", 1 }, new object[] { loaded.Count, missing.Name, missing.EditGripsCount });
         }
+
+        // A strategy run on every price of a bar: sells short 100 at the open of bar 3 (11) with a
+        // stop loss (or a profit target) of 0.5 a share, set per share or as 50 for the whole
+        // position; bar 3 trades from 10 to 12, so the stop covers at 11.5 and the target at 10.5.
+        class ShortWithStop : RealTimeStrategy
+        {
+            public bool PerPosition, Target;
+            public override string Name { get { return "Short with stop"; } }
+            public override string Category { get { return "Strategy"; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { Context = new ShortWithStopContext(this, context); }
+
+            protected override void Calculate(AnalysisTechniqueContext context)
+            {
+                SetStopPerPosition(PerPosition);
+                if (Target)
+                    SetProfitTarget(PerPosition ? 50 : 0.5);
+                else
+                    SetStopLoss(PerPosition ? 50 : 0.5);
+                if (context.Bars.Count == 4 && BackTestPrice == BackTestPriceType.Open)
+                    SellShortAtMarket(100);
+            }
+
+            class ShortWithStopContext : RealTimeStrategyContext
+            {
+                public ShortWithStopContext(AnalysisTechnique technique, AnalysisContext context) : base(technique, context) { }
+            }
+        }
+
+        [Theory]
+        [InlineData(true, false, 11.5)]
+        [InlineData(false, false, 11.5)]
+        [InlineData(true, true, 10.5)]
+        [InlineData(false, true, 10.5)]
+        public void BackTestStopCoversAShortOnItsSideOfTheEntry(bool perPosition, bool target, double cover)
+        {
+            var bars = DailyBars(10, 11, 9, 10, 10, 11, 9, 10, 10, 11, 9, 10.5, 11, 12, 10, 11.5, 12, 13, 11, 12);
+            Assert.Equal("SellShort 100@11 bar 3, BuyToCover 100@" + cover + " bar 3", Trades(Run(bars, new ShortWithStop { PerPosition = perPosition, Target = target })));
+        }
+
+        // A target function built with a context, as each optimization worker builds its own: the
+        // last close.
+        class LastClose : talmeZa.Analysis.TargetFunctions.TargetFunction
+        {
+            public LastClose(AnalysisContext context) : base(context) { }
+            public override string Name { get { return "Last close"; } }
+            public override string Category { get { return "Target function"; } }
+            public override bool MaximizeTargetFunction { get { return true; } }
+            public override void CreateAnalysisTechniqueContext(AnalysisContext context) { Context = new LastCloseContext(this, context); }
+            public override void UpdateCachedParameters() { }
+            protected override void Calculate(AnalysisTechniqueContext context) { Value = context.Bars[0].Close; }
+
+            class LastCloseContext : talmeZa.Analysis.TargetFunctions.TargetFunctionContext
+            {
+                public LastCloseContext(AnalysisTechnique technique, AnalysisContext context) : base(technique, context) { }
+            }
+        }
+
+        [Fact]
+        public void ATargetFunctionBuiltWithAContextCalculatesItsValue()
+        {
+            AnalysisCluster cluster = Run(DailyBars(10, 11, 9, 10, 10, 11, 9, 10.5));
+            var function = new LastClose(cluster.AnalysisContext);
+            function.Calculate();
+            Assert.Equal(10.5, function.Value);
+        }
     }
 }
