@@ -65,5 +65,35 @@ namespace Tests
             Assert.True(clientThread.Join(5000));
             Assert.True(serverThread.Join(5000));
         }
+
+        [Fact]
+        public void ARequestWhoseHeadersArriveInPiecesIsAnswered()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Socket clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            clientSocket.Connect((IPEndPoint)listener.LocalEndpoint);
+            Socket serverSocket = listener.AcceptSocket();
+            listener.Stop();
+
+            Connection server = new Connection(serverSocket, r => Answer("server: ", r));
+            Thread serverThread = Listen(server);
+
+            // the request line first, the rest of the headers and the body a moment later
+            NetworkStream stream = new NetworkStream(clientSocket, true);
+            byte[] first = Encoding.ASCII.GetBytes("POST /orders HTTP/1.1\r\n");
+            stream.Write(first, 0, first.Length);
+            Thread.Sleep(300);
+            byte[] rest = Encoding.ASCII.GetBytes("Correlation-Id: 1\r\nContent-Length: 6\r\n\r\nbuy 10");
+            stream.Write(rest, 0, rest.Length);
+
+            HttpMessage answer = new HttpMessage();
+            answer.Receive(stream);
+            Assert.Equal("200", answer.Status);
+            Assert.Equal("server: POST /orders buy 10", Encoding.UTF8.GetString(answer.Body));
+
+            stream.Close();
+            Assert.True(serverThread.Join(5000));
+        }
     }
 }
