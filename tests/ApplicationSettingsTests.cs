@@ -14,14 +14,21 @@ namespace Tests
             AppDomain.CurrentDomain.SetData("read", settings.LoadLastDesktopAtStartup + "|" + settings.SimplifiedDesktopSupport + "|" + settings.LastDesktopFileName);
         }
 
+        static void ReplaceAndSave()
+        {
+            AppSettingsManager.ConfigFileName = (string)AppDomain.CurrentDomain.GetData("file");
+            AppSettingsManager.AppSettings.Replace("LastDesktopFileName", "my.desktop", "other.desktop");
+            AppSettingsManager.AppSettings.Save();
+        }
+
         // the settings are static, so each start gets its own domain
-        static string Start(string file)
+        static string Start(string file, CrossAppDomainDelegate call = null)
         {
             AppDomain domain = AppDomain.CreateDomain("settings", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
                 domain.SetData("file", file);
-                domain.DoCallBack(Read);
+                domain.DoCallBack(call ?? Read);
                 return (string)domain.GetData("read");
             }
             finally { AppDomain.Unload(domain); }
@@ -39,6 +46,12 @@ namespace Tests
             File.WriteAllText(file, "<configuration><appSettings><add key=\"SimplifiedDesktopSupport\" value=\"False\" />"
                 + "<add key=\"LastDesktopFileName\" value=\"my.desktop\" /></appSettings></configuration>");
             Assert.Equal("True|False|my.desktop", Start(file));
+
+            // a value replaced in a key is written by Save
+            File.WriteAllText(file, "<configuration><appSettings><add key=\"LoadLastDesktopAtStartup\" value=\"True\" />"
+                + "<add key=\"SimplifiedDesktopSupport\" value=\"False\" /><add key=\"LastDesktopFileName\" value=\"my.desktop\" /></appSettings></configuration>");
+            Start(file, ReplaceAndSave);
+            Assert.Equal("True|False|other.desktop", Start(file));
         }
     }
 }
