@@ -1,7 +1,7 @@
 namespace talmeZa.Data.Providers
 {
 	/// <summary>
-	/// Raised with each new server timestamp.
+	/// Signature for handlers of NewServerTimeStampEventArgs events.
 	/// </summary>
-	public delegate void NewServerTimeStampHandler( object sender, NewServerTimeStampEventArgs e );
+	public delegate void NewServerTimeStampEventHandler(object sender, NewServerTimeStampEventArgs e);
 }
