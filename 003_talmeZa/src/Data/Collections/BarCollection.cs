@@ -611,6 +611,23 @@ namespace talmeZa.Data.Collections
 
         protected abstract void OnLastBarChanged(Bar updatedBar);
 
+        private DateTime _last_source_start;
+        private long _last_source_volume;
+
+        /// <summary>
+        /// The volume a source bar gained since it was last reported; a bar with a new start time
+        /// counts whole. A forming bar is reported again with its growing total each time.
+        /// </summary>
+        protected long VolumeSinceLastReport(Bar sourceBar)
+        {
+            long size = sourceBar.Volume;
+            if (sourceBar.UniversalStartTime == _last_source_start)
+                size -= _last_source_volume;
+            _last_source_start = sourceBar.UniversalStartTime;
+            _last_source_volume = sourceBar.Volume;
+            return size;
+        }
+
         /// <summary>
         /// The stored last bar takes value's data, the recalculated times and X; BarNumber is set
         /// on value itself, and the Y range widens to value's prices.

@@ -175,19 +175,11 @@ namespace talmeZa.Data.Collections
         }
 
 
-        private DateTime _last_source_start;
-        private long _last_source_volume;
-
         private void update_last_bar(Bar newLastBar)
         {
             // Replays only the close, the volume gained since the bar was last seen and the end
             // time of the given bar, so its open, high and low are not carried over.
-            long size = newLastBar.Volume;
-            if (newLastBar.UniversalStartTime == _last_source_start)
-                size -= _last_source_volume;
-            _last_source_start = newLastBar.UniversalStartTime;
-            _last_source_volume = newLastBar.Volume;
-            update_last_bar(newLastBar.Close, size, newLastBar.UniversalEndTime);
+            update_last_bar(newLastBar.Close, VolumeSinceLastReport(newLastBar), newLastBar.UniversalEndTime);
         }
 
         #endregion

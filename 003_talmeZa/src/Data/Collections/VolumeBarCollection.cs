@@ -129,19 +129,11 @@ namespace talmeZa.Data.Collections
 			return;
 		}
 
-		private DateTime _last_source_start;
-		private long _last_source_volume;
-
 		private void update_last_bar(Bar newLastBar)
 		{
 			// The volume the bar gained since it was last seen is replayed as a single tick at its
 			// close and end time, so its own high and low are not carried over.
-			long size = newLastBar.Volume;
-			if (newLastBar.UniversalStartTime == _last_source_start)
-				size -= _last_source_volume;
-			_last_source_start = newLastBar.UniversalStartTime;
-			_last_source_volume = newLastBar.Volume;
-			update_last_bar(newLastBar.Close, size, newLastBar.UniversalEndTime);
+			update_last_bar(newLastBar.Close, VolumeSinceLastReport(newLastBar), newLastBar.UniversalEndTime);
 		}
 
 		protected override void OnNewQuoteEvent(Quote quote)
