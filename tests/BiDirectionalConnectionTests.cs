@@ -37,15 +37,21 @@ namespace Tests
             return thread;
         }
 
-        [Fact]
-        public void EachEndSendsARequestAndGetsItsAnswer()
+        static void ConnectedPair(out Socket clientSocket, out Socket serverSocket)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Socket clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             clientSocket.Connect((IPEndPoint)listener.LocalEndpoint);
-            Socket serverSocket = listener.AcceptSocket();
+            serverSocket = listener.AcceptSocket();
             listener.Stop();
+        }
+
+        [Fact]
+        public void EachEndSendsARequestAndGetsItsAnswer()
+        {
+            Socket clientSocket, serverSocket;
+            ConnectedPair(out clientSocket, out serverSocket);
 
             Connection client = new Connection(clientSocket, r => Answer("client: ", r));
             Connection server = new Connection(serverSocket, r => Answer("server: ", r));
@@ -69,12 +75,8 @@ namespace Tests
         [Fact]
         public void ARequestWhoseHeadersArriveInPiecesIsAnswered()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Socket clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            clientSocket.Connect((IPEndPoint)listener.LocalEndpoint);
-            Socket serverSocket = listener.AcceptSocket();
-            listener.Stop();
+            Socket clientSocket, serverSocket;
+            ConnectedPair(out clientSocket, out serverSocket);
 
             Connection server = new Connection(serverSocket, r => Answer("server: ", r));
             Thread serverThread = Listen(server);
