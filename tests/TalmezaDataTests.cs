@@ -249,5 +249,15 @@ namespace Tests
             Assert.False(calendar.IsBusinessDay(new DateTime(2025, 1, 1)));
             Assert.True(calendar.IsBusinessDay(new DateTime(2024, 12, 24)));
         }
+
+        [Fact]
+        public void ACopiedSessionCollectionFindsSessionsByDayAndTime()
+        {
+            var sessions = new TradingSessionCollection(new[] { new TradingSession(Utc, DayOfWeek.Monday, 9, 30, DayOfWeek.Friday, 16, 0) });
+            var copy = new TradingSessionCollection(sessions);
+            Assert.Equal(1, copy.GetTradingSessionsByDayOfWeek(DayOfWeek.Wednesday).Count);
+            Assert.Same(sessions[0], copy[new DateTime(2024, 3, 6, 10, 0, 0)]);
+            Assert.True(new Calendar(copy, Utc).IsBusinessDay(new DateTime(2024, 3, 6)));
+        }
     }
 }

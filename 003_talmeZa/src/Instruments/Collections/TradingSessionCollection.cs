@@ -47,7 +47,7 @@ namespace talmeZa.Instruments.Collections
 		/// Initializes a new instance of the <see cref="TradingSessionCollection"/> class.
 		/// </summary>
 		/// <param name="items">The items.</param>
-		public TradingSessionCollection(TradingSessionCollection items)
+		public TradingSessionCollection(TradingSessionCollection items) : this(true)
 		{
 			AddRange(items);
 		}
