@@ -250,6 +250,18 @@ namespace Tests
             Assert.True(calendar.IsBusinessDay(new DateTime(2024, 12, 24)));
         }
 
+        // 25 December 2024 is a Wednesday, a day with sessions.
+        [Fact]
+        public void CalendarDayOfAStoredHolidayIsThatHoliday()
+        {
+            var calendar = MakeStock().Calendar;
+            calendar.AddHoliday(new Holiday(12, 25, "Christmas"));
+            Day day = calendar[new DateTime(2024, 12, 25)];
+            Assert.True(day.IsHoliday);
+            Assert.Equal("Christmas", ((Holiday)day).Name);
+            Assert.False(calendar[new DateTime(2024, 12, 24)].IsHoliday);
+        }
+
         [Fact]
         public void ACopiedSessionCollectionFindsSessionsByDayAndTime()
         {

@@ -183,6 +183,9 @@ namespace talmeZa.Instruments
 		{
 			get
 			{
+				if( IsHoliday( date ) )
+					return new Holiday( date.Month, date.Day, _holidays[new MonthAndDay( date.Month, date.Day )] );
+
 				TradingSessionCollection sessions = GetTradingSessions( date );
 
 				if( sessions != null && sessions.Count > 0 )
