@@ -594,10 +594,11 @@ namespace talmeZa.Analysis
 
         public virtual object Clone()
 		{
-			// MemberwiseClone copies every field first. Only the order collections and market
-			// entries are then replaced. profit_loss is not replaced, so the clone and this
-			// context share it.
+			// MemberwiseClone copies every field first. The order collections, market entries and
+			// profit_loss are then replaced, so orders added to the clone leave this context as it is.
 			AnalysisContext clone = (AnalysisContext) this.MemberwiseClone();
+
+			clone.profit_loss				= (ProfitLoss) this.profit_loss.Clone();
 
 			clone.trade_orders				= (TradeOrderCollection) this.trade_orders.Clone();
 
