@@ -136,18 +136,15 @@ namespace talmeZa.Analysis
                             string brokenTechniqueName = brokenTechnique.Name;
 
                             AnalysisClustersController controller = ati.AnalysisClustersController;
-                            if (controller != null)
-                            {
-                                controller.RecalculateAll();
-                            }
 
-                            // The flag is set between recalculation and stopping the thread, so
-                            // the technique stays off on the following runs.
+                            // The flag is set before the thread is stopped and the recalculation
+                            // queued, so the technique stays off on the following runs.
                             brokenTechnique.InvalidAnalysisTehcnique = true;
 
                             if (controller != null)
                             {
                                 controller.StopCalculationThread();
+                                controller.RecalculateAll();
                             }
 
                             // The message is marshalled to the main form thread because the timer
