@@ -152,6 +152,36 @@ namespace Tests
         }
 
         [Fact]
+        public void ProvidersLoadingAtTheSameTimeEachGetTheirOwnBars()
+        {
+            // Each provider asks a range of its own, so a chunk read into another's buffer shows.
+            var providers = new List<DataProviders.YahooDataProvider>();
+            var loaded = new BarCollection[12];
+            var done = new CountdownEvent(loaded.Length);
+            for (int p = 0; p < loaded.Length; p++)
+            {
+                int k = p;
+                var provider = MakeProvider("ABC");
+                provider.NewBars += (sender, e) => { loaded[k] = e.Bars; done.Signal(); };
+                provider.ConnectionError += (sender, e) => done.Signal();
+                provider.RequestHistoricalBarData(new InstrumentDataRange(Calendar, Utc, new DateTime(2024, 1, 1), new DateTime(2024, 3, 29).AddDays(-k), false, BarType.Daily), BarType.Daily, 1, BarVolumeType.TradeVolume);
+                providers.Add(provider);
+            }
+            providers.ForEach(provider => Assert.True(provider.Start()));
+            Assert.True(done.Wait(60000));
+            providers.ForEach(provider => provider.Shutdown());
+            for (int p = 0; p < loaded.Length; p++)
+            {
+                Assert.Equal(_dates.Where(d => d <= new DateTime(2024, 3, 29).AddDays(-p)), Enumerable.Range(0, loaded[p].Count).Select(i => loaded[p][i].StartTime.Date));
+                for (int i = 0; i < loaded[p].Count; i++)
+                {
+                    int row = _dates.IndexOf(loaded[p][i].StartTime.Date);
+                    AssertBar(loaded[p][i], 10 + row, 11 + row, 9 + row, 10.5 + row, 1000 * (row + 1));
+                }
+            }
+        }
+
+        [Fact]
         public void SymbolLookupReturnsTheMatchingDescriptionsOfTheRequestedType()
         {
             var provider = MakeProvider(null);

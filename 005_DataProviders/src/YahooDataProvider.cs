@@ -41,7 +41,7 @@ namespace DataProviders
 
         private bool _realtime_request_processing = false;
         private StringBuilder _request_data;
-        private static byte[] _read_buffer;
+        private byte[] _read_buffer;
         private BarCollection _loaded_bars;
 
         /// <summary>
@@ -60,8 +60,7 @@ namespace DataProviders
                 WebResponse resp = req.EndGetResponse(asynchronousResult);
                 Stream responseStream = resp.GetResponseStream();
 
-                // The buffer is static, so it is shared by every instance of this class, not just
-                // every request of this one.
+                // The buffer belongs to this instance, so other instances' downloads never touch it.
                 _read_buffer = new byte[512];
                 responseStream.BeginRead(_read_buffer, 0, 512, new AsyncCallback(ReadCallBack), responseStream);
             }
