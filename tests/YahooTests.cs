@@ -59,12 +59,12 @@ namespace Tests
         static readonly Calendar Calendar = new Calendar(new TradingSessionCollection(new[] { new TradingSession(Utc, DayOfWeek.Monday, 9, 30, DayOfWeek.Friday, 16, 0) }), Utc);
 
         // The settings are set the way a property grid sets them.
-        DataProviders.YahooDataProvider MakeProvider(string symbol)
+        DataProviders.YahooDataProvider MakeProvider(string symbol, string quotesServer = null)
         {
             var provider = new DataProviders.YahooDataProvider();
             var properties = TypeDescriptor.GetProperties(provider.GlobalProperties);
             properties["HistoricalServer"].SetValue(provider.GlobalProperties, _address);
-            properties["QuotesServer"].SetValue(provider.GlobalProperties, _address);
+            properties["QuotesServer"].SetValue(provider.GlobalProperties, quotesServer ?? _address);
             if (symbol != null)
                 provider.SetInstrument(new Stock(symbol, symbol, "test", null, null, new Exchange("X", "X", Utc, Calendar), Calendar,
                     0.01, 0.01, 1, InstrumentPriceScale.CreatePriceScale(InstrumentPriceScaleType.Scale_AsIs)), symbol);
@@ -177,6 +177,55 @@ namespace Tests
                 {
                     int row = _dates.IndexOf(loaded[p][i].StartTime.Date);
                     AssertBar(loaded[p][i], 10 + row, 11 + row, 9 + row, 10.5 + row, 1000 * (row + 1));
+                }
+            }
+        }
+
+        // A quote server on a free port of 127.0.0.1 that answers every request with the given text.
+        static HttpListener Answering(string text, out string address)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(address + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    for (var body = System.Text.Encoding.UTF8.GetBytes(text); ; )
+                        using (var response = listener.GetContext().Response)
+                            response.OutputStream.Write(body, 0, body.Length);
+                }
+                catch { }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void AQuoteOfAMissingSymbolOrAnEmptyQuoteEndsInTheProvidersConnectionError()
+        {
+            foreach (var text in new[] { "Missing Symbols List.\n", "" })
+            {
+                string address;
+                using (Answering(text, out address))
+                {
+                    var provider = MakeProvider("ABC", address);
+                    var failed = new ManualResetEvent(false);
+                    provider.ConnectionError += (sender, e) => failed.Set();
+                    provider.RequestRealTimeBarData(new InstrumentDataRange(Calendar, Utc, new DateTime(2024, 3, 29), 10, true, BarType.Daily), BarType.Daily, 1, BarVolumeType.TradeVolume, true);
+                    try
+                    {
+                        Assert.True(provider.Start());
+                        provider.SetHistoricalBars(null, true);
+                        Assert.True(failed.WaitOne(20000), "no error for the answer \"" + text + "\"");
+                    }
+                    finally
+                    {
+                        provider.Shutdown();
+                    }
                 }
             }
         }

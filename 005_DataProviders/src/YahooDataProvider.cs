@@ -117,8 +117,8 @@ namespace DataProviders
                 {
                     responseStream.Close();
 
-                    // A response of zero or one character parses nothing and sets no event, so Run
-                    // keeps waiting for shutdown, an error or a message.
+                    // A response of zero or one character parses nothing and is reported as an
+                    // error, so Run does not wait for an event that never comes.
                     if (_request_data.Length > 1)
                     {
                         string response = _request_data.ToString();
@@ -200,6 +200,11 @@ namespace DataProviders
                                         _error_event.Set();
                                     }
                                 }
+                                else
+                                {
+                                    _error_event_message = "Symbol not found on Yahoo";
+                                    _error_event.Set();
+                                }
                             }
                             catch
                             {
@@ -207,6 +212,11 @@ namespace DataProviders
                                 _error_event.Set();
                             }
                         }
+                    }
+                    else
+                    {
+                        _error_event_message = "No data returned from Yahoo";
+                        _error_event.Set();
                     }
 
                     // Cleared so a late callback cannot append to text that has already been
