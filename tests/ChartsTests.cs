@@ -2,7 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Printing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using melretix.Application;
@@ -12,6 +14,7 @@ using melretix.Drawing.Charts;
 using melretix.Drawing.Charts.Axes;
 using melretix.Drawing.Charts.Components;
 using melretix.Drawing.Charts.Components.Collections;
+using melretix.Drawing.Printing;
 using melretix.Serialization;
 using melretix.Windows.Forms;
 using Xunit;
@@ -324,6 +327,46 @@ namespace Tests
             var editor = (System.Drawing.Design.UITypeEditor)TypeDescriptor.GetEditor(typeof(EditableFont), typeof(System.Drawing.Design.UITypeEditor));
             object edited = editor.EditValue(null, new EditorService(), new EditableFont(new Font("Arial", 9)));
             Assert.Equal(14f, ((Font)Assert.IsType<EditableFont>(edited)).Size);
+        }
+
+        class Printable : IPrintable
+        {
+            public PrintDocument PrintDocument { get; } = new PrintDocument();
+            public void UpdateDefaultPageSettings(PageSettings pageSettings) { }
+            public void Print(PrintPageEventArgs e) { }
+        }
+
+        // After a page setup stored the shared printer settings, the copies chosen in the print
+        // dialog reach the document that is printed.
+        [Fact]
+        public void PrintDialogChoiceReachesTheDocumentAfterPageSetup()
+        {
+            FieldInfo shared = typeof(Printer).GetField("PrinterSettings", BindingFlags.NonPublic | BindingFlags.Static);
+            shared.SetValue(null, new PrinterSettings());
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.Modal && form.Visible)
+                    {
+                        timer.Stop();
+                        Control<NumericUpDown>(form, c => true).Value = 3;
+                        Control<Button>(form, c => c.Text == "OK").PerformClick();
+                        return;
+                    }
+            };
+            timer.Start();
+            Printable printable = new Printable();
+            try
+            {
+                new Printer().Print(printable);
+            }
+            finally
+            {
+                timer.Stop();
+                shared.SetValue(null, null);
+            }
+            Assert.Equal(3, printable.PrintDocument.PrinterSettings.Copies);
         }
     }
 }

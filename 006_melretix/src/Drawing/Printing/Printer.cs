@@ -105,7 +105,9 @@ namespace melretix.Drawing.Printing {
 				
 				lock(StaticLock) {
 					if(PrinterSettings != null) {
-						dialog.PrinterSettings = PrinterSettings;
+						// Through the document: setting dialog.PrinterSettings would detach it.
+						PrintDocument.PrinterSettings = PrinterSettings;
+						dialog.Document = PrintDocument;
 					}
 				}
 
@@ -134,7 +136,9 @@ namespace melretix.Drawing.Printing {
 				
 				lock(StaticLock) {
 					if(PrinterSettings != null) {
-						dialog.PrinterSettings = PrinterSettings;
+						// Through the document: setting dialog.PrinterSettings would detach it.
+						PrintDocument.PrinterSettings = PrinterSettings;
+						dialog.Document = PrintDocument;
 					}
 				}
 				
