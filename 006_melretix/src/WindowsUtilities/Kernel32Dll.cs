@@ -11,7 +11,7 @@ namespace WindowsUtilities
 	public class Kernel32Dll
 	{
 		[DllImport("Kernel32.Dll", EntryPoint="FormatMessage" )]
-		public static extern uint FormatMessage( uint dwFlags, IntPtr lpSource, uint dwMessageId, uint dwLanguageId, string lpBuffer, uint nSize, IntPtr Arguments);
+		public static extern uint FormatMessage( uint dwFlags, IntPtr lpSource, uint dwMessageId, uint dwLanguageId, System.Text.StringBuilder lpBuffer, uint nSize, IntPtr Arguments);
 
 		[DllImport("Kernel32.Dll", EntryPoint="GetLastError" )]
 		public static extern uint GetLastError();
