@@ -337,6 +337,32 @@ namespace Tests
             }
         }
 
+        // Symbol properties with no real-time provider of their own: the data provider goes on in
+        // real time once the history is in, until Shut Down.
+        [Fact]
+        public void WithNoRealTimeProviderOfItsOwnTheDataProviderGoesOnInRealTimeAfterTheHistory()
+        {
+            var form = Start();
+            var list = Find<ListView>(form, "ResultsListView");
+            var shutDown = Find<Button>(form, "ShutDownButton");
+            try
+            {
+                ChooseSymbol(form, Random, "DPTEST-RANDOM", BarType.Intraday, 1, true, false,
+                    dialog => Field<ComboBox>(dialog, "RealTimeComboBox").SelectedIndex = -1);
+                Find<Button>(form, "LoadBarsButton").PerformClick();
+                Assert.True(WaitFor(() => list.Items.Count == 200));
+                Assert.True(WaitFor(() => Find<TextBox>(form, "RealTimeResultsTextBox").Text.StartsWith("ST=")));
+                Assert.True(WaitFor(() => Find<StatusBar>(form, "StatusBar").Panels[1].Text == Random + ": Connected"));
+                Assert.True(shutDown.Enabled);
+                shutDown.PerformClick();
+                Assert.False(shutDown.Enabled);
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
         #endregion
 
         #region The local store

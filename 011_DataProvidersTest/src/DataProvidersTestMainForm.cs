@@ -510,7 +510,7 @@ namespace DataProvidersTest
 			IBroker b = _current_broker;
 			// When the real-time provider is the same object as the historical provider, only its
 			// real-time handlers are removed here. Its shared handlers are removed, and it is shut
-			// down and disposed, by ShutDownHistoricalDataProvider.
+			// down and disposed, by ShutDownHistoricalDataProvider, called here.
 			bool close_rt = (rtbdp!=null && !ReferenceEquals(_current_data_provider, rtbdp));
 			if (rtbdp!=null)
 			{
@@ -528,6 +528,8 @@ namespace DataProvidersTest
 				{
 					rtbdp.BeginShutdown();
 				}
+				else
+					ShutDownHistoricalDataProvider(false);
 				RunningDataProviders.UnRegister(rtbdp);
 				if (close_rt && rtbdp is IDisposable)
 					((IDisposable) rtbdp).Dispose();
@@ -698,6 +700,8 @@ namespace DataProvidersTest
 	                    CurrentDataProvider_Error(this, new ErrorEventArgs("Couldn't start data provider"));
 	                }
             	}
+            	else if (_current_real_time_data_provider!=null)
+            		_current_real_time_data_provider.RequestRealTimeBarData(idr, _current_symbol_properties.BarType, _current_symbol_properties.IntervalMultiplier, _current_symbol_properties.BarVolumeType, true);
                 
 				if (_current_broker!=null)
 				{
@@ -820,8 +824,9 @@ namespace DataProvidersTest
 		{
 			if (IsDisposed) return;
 			
-			//Shut Down Historical Data Provider
-			ShutDownHistoricalDataProvider(false);
+			//Shut Down Historical Data Provider, unless it serves the real time too
+			if (!object.ReferenceEquals(_current_data_provider, _current_real_time_data_provider))
+				ShutDownHistoricalDataProvider(false);
 			
 			lock (this) 
 			{

@@ -72,7 +72,7 @@ namespace drameNo.Data
 			}
 			Fill(HistoricalComboBox, null, DataProviders.AvailableHistoricalBarDataProviders, _historical);
 			// Real time has a provider of its own, by default one of the same kind as the data
-			// provider: the main form stops the data provider once the history is loaded.
+			// provider.
 			Fill(RealTimeComboBox, null, DataProviders.AvailableRealTimeBarDataProviders, _real_time != null ? _real_time : _historical);
 			Fill(BrokerComboBox, NoBroker, DataProviders.AvailableBrokers, _broker);
 			BarTypeComboBox.Items.AddRange(Enum.GetValues(typeof(BarType)).Cast<object>().Distinct().ToArray());
