@@ -739,9 +739,9 @@ namespace DataProvidersTest
 				_current_data_provider.SetHistoricalBars(this.InstrumentBars, isInCache);
 				OnBarsLoaded(loadedBars);
 			}
-			// The historical provider is started only when data is not cached; cached bars are
-			// delivered directly through OnBarsLoaded.
-			if (!isInCache && !this._current_data_provider.Start())
+			// The historical provider is started whenever history was requested from it; cached
+			// bars are delivered directly through OnBarsLoaded.
+			if ((!isInCache || loadedBars == null) && !this._current_data_provider.Start())
 			{
 				CurrentDataProvider_Error(this, new ErrorEventArgs("Couldn't start data provider"));
 			}
