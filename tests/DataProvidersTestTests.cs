@@ -363,6 +363,37 @@ namespace Tests
             }
         }
 
+        // A load still running when the user loads another symbol is stopped: only the new bars come.
+        [Fact]
+        public void LoadingAnotherSymbolDuringALoadShowsOnlyTheNewBars()
+        {
+            var form = Start();
+            var list = Find<ListView>(form, "ResultsListView");
+            Action<Form> slow = dialog =>
+            {
+                // two seconds a load
+                object provider = Field<object>(dialog, "_historical");
+                object properties = provider.GetType().GetProperty("GlobalProperties").GetValue(provider, null);
+                properties.GetType().GetProperty("OneBarLoadDelay").SetValue(properties, 10, null);
+            };
+            try
+            {
+                ChooseSymbol(form, Random, "DPTEST-RANDOM", BarType.Intraday, 1, false, false, slow);
+                Find<Button>(form, "LoadBarsButton").PerformClick();
+                ChooseSymbol(form, Random, "DPTEST-RANDOM2", BarType.Second, 1, false, false, slow);
+                Find<Button>(form, "LoadBarsButton").PerformClick();
+                Assert.True(WaitFor(() => list.Items.Count == 200));
+                // the time the first load's bars would take to come
+                Thread.Sleep(3000);
+                Application.DoEvents();
+                Assert.Equal("0d 0h 0m 1s", list.Items[0].SubItems[9].Text);
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
         #endregion
 
         #region The local store

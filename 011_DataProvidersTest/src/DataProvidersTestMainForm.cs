@@ -501,8 +501,8 @@ namespace DataProvidersTest
 
 
 		/// <summary>
-		/// Releases the real-time provider and the broker and disables the trading controls; fields
-		/// are cleared even when nothing was held.
+		/// Releases the data provider, the real-time provider and the broker and disables the trading
+		/// controls; fields are cleared even when nothing was held.
 		/// </summary>
 		private void ShutDownCurrentDataProviders()
 		{
@@ -528,13 +528,12 @@ namespace DataProvidersTest
 				{
 					rtbdp.BeginShutdown();
 				}
-				else
-					ShutDownHistoricalDataProvider(false);
 				RunningDataProviders.UnRegister(rtbdp);
 				if (close_rt && rtbdp is IDisposable)
 					((IDisposable) rtbdp).Dispose();
 				rtbdp=null;
 			}
+			ShutDownHistoricalDataProvider(false);
 			if (b!=null)
 			{
 				b.Error -= new ErrorEventHandler( CurrentBroker_Error );
