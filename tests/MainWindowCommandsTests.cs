@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Text;
+using melretix.Application.Framework.Documents;
+using melretix.Application.Framework.Projects;
 using Xunit;
 
 namespace Tests
@@ -77,6 +79,26 @@ namespace Tests
             Assert.Equal(new[] { "untitled:" }, program.Workspaces(true));
             program.Click("File/Desktop/Open Desktop...", Path.Combine(folder, "d.desktop"));
             Assert.Equal(saved, program.Workspaces(true));
+        }
+
+        // A stored document renamed, then moved to another folder, keeps its content in one file
+        // at its new path.
+        [Fact]
+        public void RenamedOrMovedDocumentKeepsItsFile()
+        {
+            var project = new Project();
+            DocumentManager.Save(project, Path.Combine(folder, "old.project"));
+            string content = File.ReadAllText(project.FullPath);
+
+            Assert.True(project.Rename("new.project"));
+            Assert.Equal(new[] { Path.Combine(folder, "new.project") }, Directory.GetFiles(folder));
+            Assert.Equal(content, File.ReadAllText(project.FullPath));
+
+            string other = Directory.CreateDirectory(Path.Combine(folder, "other")).FullName;
+            Assert.True(project.ModifyPath(other));
+            Assert.Empty(Directory.GetFiles(folder));
+            Assert.Equal(new[] { Path.Combine(other, "new.project") }, Directory.GetFiles(other));
+            Assert.Equal(content, File.ReadAllText(project.FullPath));
         }
 
         [Fact]

@@ -406,12 +406,11 @@ namespace melretix.Application.Framework.Documents
                     // BeginUpdate and EndUpdate to get one event.
                     this.SetName(newName);
                     this.SetFullPath(newFullPath);
-                    // No content is copied: the old file is deleted, and nothing exists at the new
-                    // path until the document is saved. A document never written to disk has no
+                    // The file moves to the new path. A document never written to disk has no
                     // old file.
                     if (File.Exists(oldFullPath))
                     {
-                        File.Delete(oldFullPath);
+                        File.Move(oldFullPath, newFullPath);
                     }
                     return true;
                 }
@@ -438,7 +437,7 @@ namespace melretix.Application.Framework.Documents
                     this.SetFullPath(newFullPath);
                     if (File.Exists(oldFullPath))
                     {
-                        File.Delete(oldFullPath);
+                        File.Move(oldFullPath, newFullPath);
                     }
                     return true;
                 }
