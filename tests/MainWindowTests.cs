@@ -216,5 +216,44 @@ namespace Tests
                 Thread.Sleep(100);
             Assert.Equal("running: -open a.workspace", running.Program.Handed);
         }
+
+        // Four starts at once, each in a domain of its own, in a process with a home (and registry)
+        // of its own: the three that lose the single-instance mutex hand their arguments to the
+        // one that won, which then ends; a start that crashed is written as its exception.
+        const string FourStarts =
+            "using System; using System.Threading; using melretix.Application.Framework;" +
+            "public class Ctx : UserApplicationContext { static int seconds; protected override void OnStartupArguments(StartupArgumentsEventArgs e) { if (!e.NewInstance && ++seconds == 3) ExitThread(); } }" +
+            "public static class Start {" +
+            "  static void Load() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(UserApplicationContext).TypeHandle); }" +
+            "  static void Go() { UserApplicationContext.Run(new string[0], typeof(Ctx)); }" +
+            "  public static void Main() {" +
+            "    string[] outcome = new string[4];" +
+            "    Barrier together = new Barrier(4);" +
+            "    for (int i = 0; i < 4; i++) {" +
+            "      int k = i; AppDomain domain = AppDomain.CreateDomain(\"start\" + k, null, AppDomain.CurrentDomain.SetupInformation);" +
+            "      domain.DoCallBack(Load);" +
+            "      new Thread(() => { try { together.SignalAndWait(); domain.DoCallBack(Go); outcome[k] = \"ran\"; } catch (Exception e) { outcome[k] = e.GetType().Name; } }).Start();" +
+            "    }" +
+            "    for (int i = 0; i < 600 && Array.Exists(outcome, o => o == null) && Array.TrueForAll(outcome, o => o == null || o == \"ran\"); i++) Thread.Sleep(100);" +
+            "    Console.WriteLine(\"outcome: \" + string.Join(\" \", outcome));" +
+            "    Environment.Exit(0);" +
+            "  }" +
+            "}";
+
+        [Fact]
+        public void StartsAtOnceMakeOneInstance()
+        {
+            var parameters = new System.CodeDom.Compiler.CompilerParameters(
+                new[] { Path.Combine(running.Folder, "melretix.dll"), "System.dll", "System.Windows.Forms.dll" }, Path.Combine(running.Folder, "FourStarts.exe")) { GenerateExecutable = true };
+            Assert.False(new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(parameters, FourStarts).Errors.HasErrors);
+            var start = new ProcessStartInfo("mono", "FourStarts.exe") { WorkingDirectory = running.Folder, UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["HOME"] = Directory.CreateDirectory(Path.Combine(running.Folder, "home")).FullName;
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                Assert.True(process.WaitForExit(120000));
+                Assert.Contains("outcome: ran ran ran ran", output);
+            }
+        }
     }
 }

@@ -204,6 +204,7 @@ namespace melretix.Application.Framework
 		}
 
 		private static Mutex SingleInstance;
+		private static Mutex Starting;
 
 		private static readonly String UniqueIdentifier;
 
@@ -236,6 +237,9 @@ namespace melretix.Application.Framework
         public static Int32 Run(String[] args, Type userApplicationType) 
 		{
 			SingleInstance = new Mutex(false,UniqueIdentifier);
+			// Held until the first instance has written its URL and can take a second one's arguments.
+			Starting = new Mutex(false, UniqueIdentifier + ".start");
+			Starting.WaitOne();
 			if( !SingleInstance.WaitOne(1, true) || RunningInstanceAnswers() )
 			{
 
@@ -244,6 +248,7 @@ namespace melretix.Application.Framework
 				{
 					SingletonCommunicatorUrl = (string)root.GetValue(SingletonCommunicatorName);
 				}
+				Starting.ReleaseMutex();
 				SingletonCommunicator comm = (SingletonCommunicator)RemotingServices.Connect(typeof(SingletonCommunicator), SingletonCommunicatorUrl);
 				comm.ProcessRun(args, userApplicationType);
 			}
@@ -324,6 +329,7 @@ namespace melretix.Application.Framework
 				IntPtr handle = comm.Control.Handle;
 				UserApplicationContext app = (UserApplicationContext)ResolvingActivator.CreateInstance(userApplicationType, true);
 				comm.Control.App = app;
+				Starting.ReleaseMutex();
 				comm.Control.App.FirstInstanceRun(args);
 			}
 			else
