@@ -107,8 +107,7 @@ namespace Tests
                     BarType.Tick, 1, BarVolumeType.TradeVolume, true);
                 Assert.True(realTime.Start());
                 realTime.SetHistoricalBars(BarFactory.CreateBarCollection(live, BarType.Tick, 1, true), true);
-                // Connected before the next provider connects: two first connections at one time
-                // can both pass the shared connection lock (ExclusiveRequestLock dequeues outside it).
+                // Connected before the next provider connects.
                 Assert.True(connected.WaitOne(30000));
 
                 Assert.Equal("04 09:30/10/10.5/10/10.5/300 04 09:31/10.25/10.25/10.25/10.25/50 04 09:32/9.75/9.75/9.75/9.75/300 " +

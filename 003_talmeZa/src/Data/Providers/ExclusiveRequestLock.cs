@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace talmeZa.Data.Providers
 {
@@ -99,7 +100,7 @@ namespace talmeZa.Data.Providers
 			
 			// if we make it here, there was only one dataProvider used for this request.  no need to wait for a lock
 			lock ( Requests )
-				_unlock_queue.Dequeue();
+				_unlock_queue = new Queue<IDataProvider>( _unlock_queue.Where( dp => dp != dataProvider ) );
 			// Here request was found or created under the lock, so it is never null.
 			if ( request == null ) 
 				return null;
