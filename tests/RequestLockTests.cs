@@ -38,5 +38,40 @@ namespace Tests
                 b.ShutdownEvent.Set();
             }
         }
+
+        [Fact]
+        public void AProviderWhoseRequestEndedLeavesTheHeadOfTheQueueToTheProviderThere()
+        {
+            var requestLock = new ExclusiveRequestLock(10);
+            var a = new RandomDataProvider();
+            var b = new RandomDataProvider();
+            var c = new RandomDataProvider();
+            var h = new RandomDataProvider();
+            var g = new RandomDataProvider();
+            try
+            {
+                // h holds Y; g gave up waiting on Y at its shutdown and ends its hold later.
+                requestLock.StartNewRequest(h, "Y");
+                Task<Request> gaveUp = StartOnThread(requestLock, g, "Y");
+                g.ShutdownEvent.Set();
+                Assert.True(gaveUp.Wait(5000));
+                // c waits on Y at the head of the queue, b on X behind it; X is then ended in full.
+                requestLock.StartNewRequest(a, "X");
+                Task<Request> head = StartOnThread(requestLock, c, "Y");
+                Task<Request> ended = StartOnThread(requestLock, b, "X");
+                requestLock.EndRequest("X");
+                requestLock.EndRequest("X");
+                Assert.True(ended.Wait(5000));
+                Assert.Null(ended.Result);
+                requestLock.EndRequest("Y");
+                requestLock.EndRequest("Y");
+                Assert.True(head.Wait(5000));
+                Assert.Equal("Y", head.Result.RequestUniqueIDString);
+            }
+            finally
+            {
+                c.ShutdownEvent.Set();
+            }
+        }
     }
 }

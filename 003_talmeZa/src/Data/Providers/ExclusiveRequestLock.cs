@@ -70,9 +70,9 @@ namespace talmeZa.Data.Providers
 						// a provider may call when a parent is already finished, in that case just return null
 						if ( request == null || ( request.RequestLock <= _unlock_queue.Count && _unlock_queue.Peek() == dataProvider ) ) 
 						{
-							// The queue head is this provider, so removing it lets the next
-							// provider in line proceed.
-							_unlock_queue.Dequeue();
+							// This provider's entry (the head, unless the request has ended) is taken
+							// out, so the next provider in line can proceed.
+							_unlock_queue = new Queue<IDataProvider>( _unlock_queue.Where( dp => dp != dataProvider ) );
 							return request == null ? null : (Request)request.Clone();
 						}
 					}
