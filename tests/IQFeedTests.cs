@@ -143,5 +143,52 @@ namespace Tests
                 File.Delete(data);
             }
         }
+
+        // Runs in a domain of its own: a provider asks for bars while the client program cannot be
+        // started, then the process's processor time is taken over the next three seconds.
+        static void StartWithoutTheClientProgram()
+        {
+            var sessions = new TradingSessionCollection(new[] { new TradingSession(Eastern, DayOfWeek.Monday, 9, 30, DayOfWeek.Friday, 16, 0) });
+            var calendar = new Calendar(sessions, Eastern);
+            var stock = new Stock("MSFT", "MSFT", "test", null, null, new Exchange("X", "X", Eastern, calendar),
+                calendar, 0.01, 0.01, 1, InstrumentPriceScale.CreatePriceScale(InstrumentPriceScaleType.Scale_AsIs));
+            var provider = new IQFeedDataProvider();
+            string error = null;
+            var done = new ManualResetEvent(false);
+            provider.ConnectionError += (s, e) => { error = e.ErrorDescription; done.Set(); };
+            provider.SetInstrument(stock, "MSFT");
+            provider.RequestHistoricalBarData(new InstrumentDataRange(calendar, Eastern, new DateTime(2024, 3, 1), new DateTime(2024, 3, 5), false, BarType.Daily),
+                BarType.Daily, 1, BarVolumeType.TradeVolume);
+            AppDomain.CurrentDomain.SetData("failed", provider.Start() && done.WaitOne(30000) && error != null);
+            provider.Shutdown();
+            TimeSpan before = Process.GetCurrentProcess().TotalProcessorTime;
+            Thread.Sleep(3000);
+            AppDomain.CurrentDomain.SetData("busy", (Process.GetCurrentProcess().TotalProcessorTime - before).TotalSeconds);
+        }
+
+        [Fact]
+        public void AClientProgramThatCannotBeStartedIsTriedAgainWithoutSpinning()
+        {
+            string directory = Environment.CurrentDirectory;
+            string empty = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(empty);
+            // The client link is static: its thread stays in the domain, and goes with it.
+            AppDomain domain = AppDomain.CreateDomain("iqfeed", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\DTN\IQFeed", "EXEDIR", empty);
+                // The client program is not in the current folder, so starting it fails.
+                Environment.CurrentDirectory = empty;
+                domain.DoCallBack(StartWithoutTheClientProgram);
+                Assert.True((bool)domain.GetData("failed"));
+                // The thread keeps trying to start it, but not in a busy loop.
+                Assert.True((double)domain.GetData("busy") < 1);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Environment.CurrentDirectory = directory;
+            }
+        }
     }
 }

@@ -337,7 +337,7 @@ namespace DataProviders.IQFeedAPI
         /// Socket thread: registers with the client when needed, opens the quote port and handles
         /// status lines until shutdown. Any exception clears the registered, online and connected
         /// flags, closes the socket and signals the error event. The outer loop then starts again
-        /// from registration unless shutting down.
+        /// from registration a second later unless shutting down.
         /// </summary>
         static private void iqfeed_message_socket_thread_main()
         {
@@ -434,6 +434,7 @@ namespace DataProviders.IQFeedAPI
                         }
                     }
                     IQFeed._iqfeed_connection_error.Set();
+                    Thread.Sleep(1000);
                 }
             }
         }
