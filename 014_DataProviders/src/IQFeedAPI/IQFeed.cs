@@ -390,16 +390,18 @@ namespace DataProviders.IQFeedAPI
                             }
                             else if (message.StartsWith("S,SERVER CONNECTED") == true)
                             {
-                                // Only signals while not yet connected. Later SERVER CONNECTED
-                                // lines just mark the feed online.
-                                if (IQFeed.IsConnected == false)
-                                    IQFeed._iqfeed_connection_esablished.Set();
-
                                 lock (_iq_feed_lock)
                                 {
                                     IQFeed._ConnectionError = null;
                                     IQFeed._IsOnline = true;
                                 }
+
+                                // Only signals while not yet connected, and after marking the feed
+                                // online, so a Connect that found it offline and reset the events
+                                // still gets the signal. Later SERVER CONNECTED lines just mark the
+                                // feed online.
+                                if (IQFeed.IsConnected == false)
+                                    IQFeed._iqfeed_connection_esablished.Set();
                             }
                             else if (message.StartsWith("S,SERVER DISCONNECTED") == true)
                             {
