@@ -160,28 +160,11 @@ namespace Tests
             AnalysisContext closed = TradeOrdersStatistics.GetContextWithClosedPosition(cluster.AnalysisContext, false);
             Assert.Equal(-650, (double)TradeOrdersStatistics.TotalProfitLoss(closed));
             Assert.Equal(2, TradeOrdersStatistics.UnsuccessfulTrades(closed));
+            // closed on a copy: the context's own profit/loss (realized -600, long 100 at 13.5) stays
+            Assert.Equal(new double[] { -600, -400 }, new double[] { context.FixedProfit, context.CalculateProfit(15.5) });
             // the indicator's line: the mean from the third bar on
             TimeSeries line = mean.GetTimeSeries();
             Assert.Equal(new double[] { 10, 11, 12, 13, 11, 9, 7, 9, 11 }, Values(line));
-        }
-
-        // Closing the last position on a clone of the back test's context, as the statistics do,
-        // leaves the context's own profit/loss (realized -600, long 100 at 13.5) as it was.
-        [Fact]
-        public void ClosingThePositionOnACloneLeavesTheContextsProfitLoss()
-        {
-            double[] closes = { 10, 10, 10, 13, 13, 13, 7, 7, 7, 13, 13 };
-            var ohlc = new List<double>();
-            for (int i = 0; i < closes.Length; i++)
-            {
-                double open = i == 0 ? 10 : closes[i - 1] + 0.5;
-                ohlc.AddRange(new[] { open, Math.Max(open, closes[i]) + 0.25, Math.Min(open, closes[i]) - 0.25, closes[i] });
-            }
-            AnalysisContext context = Run(DailyBars(ohlc.ToArray()), new Mean(), new Cross()).AnalysisContext;
-
-            TradeOrdersStatistics.GetContextWithClosedPosition(context, false);
-
-            Assert.Equal(new double[] { -600, -400 }, new double[] { context.FixedProfit, context.CalculateProfit(15.5) });
         }
 
         // A tool whose plug-in is gone is saved back as it was stored, its "turned off" flag included.
