@@ -18,6 +18,7 @@ namespace Tests
         {
             AppSettingsManager.ConfigFileName = (string)AppDomain.CurrentDomain.GetData("file");
             AppSettingsManager.AppSettings.Replace("LastDesktopFileName", "my.desktop", "other.desktop");
+            AppDomain.CurrentDomain.SetData("read", AppSettingsManager.AppSettings.HasSettingChanged("LastDesktopFileName") + "|" + AppSettingsManager.AppSettings.HasSettingChanged("NoSuchKey"));
             AppSettingsManager.AppSettings.Save();
         }
 
@@ -50,7 +51,8 @@ namespace Tests
             // a value replaced in a key is written by Save
             File.WriteAllText(file, "<configuration><appSettings><add key=\"LoadLastDesktopAtStartup\" value=\"True\" />"
                 + "<add key=\"SimplifiedDesktopSupport\" value=\"False\" /><add key=\"LastDesktopFileName\" value=\"my.desktop\" /></appSettings></configuration>");
-            Start(file, ReplaceAndSave);
+            // the replaced key reads as changed; a key set nowhere does not
+            Assert.Equal("True|False", Start(file, ReplaceAndSave));
             Assert.Equal("True|False|other.desktop", Start(file));
         }
     }

@@ -329,11 +329,11 @@ namespace melretix.Application.Settings {
 		}
 
 		/// <summary>
-		/// Returns true when the values are equal, which is the opposite of what the name suggests.
+		/// Returns true when the value in memory differs from the application's own configuration.
 		/// </summary>
 		public bool HasSettingChanged(string aKey) {
 			string tval = (string)Convert.ChangeType(ConfigurationSettings.AppSettings.Get(aKey), typeof(string));
-			if (tval != null && tval == GetValue(aKey)) {
+			if (tval != GetValue(aKey)) {
 				return true;
 			} else {
 				return false;
