@@ -73,6 +73,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ARequestThatFailsOrGetsNoAnswerIsAnsweredWithAnErrorAndTheNextIsServed()
+        {
+            Socket clientSocket, serverSocket;
+            ConnectedPair(out clientSocket, out serverSocket);
+
+            Connection client = new Connection(clientSocket, r => Answer("client: ", r));
+            Connection server = new Connection(serverSocket, r =>
+                r.RequestUri == "/fail" ? throw new System.InvalidOperationException("no such order") : r.RequestUri == "/none" ? null : Answer("server: ", r));
+            Listen(client);
+            Listen(server);
+
+            foreach (string uri in new[] { "/fail", "/none" })
+            {
+                System.IAsyncResult failed = client.BeginSendMessage(Request("GET", uri, ""));
+                Assert.True(failed.AsyncWaitHandle.WaitOne(5000));
+                Assert.Equal("500", client.EndSendMessage(failed).Status);
+            }
+            Assert.Equal("server: POST /orders buy 10", Encoding.UTF8.GetString(client.SendRequest(Request("POST", "/orders", "buy 10")).Body));
+            client.Dispose();
+        }
+
+        [Fact]
         public void ARequestWhoseHeadersArriveInPiecesIsAnswered()
         {
             Socket clientSocket, serverSocket;

@@ -132,7 +132,12 @@ namespace melretix.Net.BiDirectionalConnection
 				while (_queue.Count > 0)
 				{
 					HttpMessage request = (HttpMessage)_queue.Dequeue();
-					HttpMessage response = DelegateRequest(request);
+					HttpMessage response = null;
+					try { response = DelegateRequest(request); } catch (Exception x) { Console.Error.WriteLine(x.Message); }
+					// A request that failed or got no answer is answered with an error, so its sender
+					// does not wait forever.
+					if (response == null)
+						response = new HttpMessageException("500", "Internal Server Error").Error;
 					// The reply carries the request's ID so the sender can match it.
 					response.CorrelationID = request.CorrelationID;
 					lock (_stream)
