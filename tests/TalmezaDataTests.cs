@@ -98,6 +98,11 @@ namespace Tests
             AssertBar(bars[1], 10.5, 12, 10, 11, 200);
             Assert.Equal(new DateTime(2024, 3, 11), bars[1].StartTime.Date);
             Assert.Equal(new DateTime(2024, 3, 17), bars[1].EndTime.Date);
+
+            // price and volume multipliers scale bars that have their start time as well
+            bars = loader.GetBars(new StringReader("Date,Open,High,Low,Close,Volume\n2024-03-04,10,11,9,10.5,100\n"),
+                MakeStock(), BarType.Weekly, 1, 2, 3, 2, InstrumentTimeZoneType.Exchange);
+            AssertBar(bars[0], 20, 22, 18, 21, 300);
         }
 
         [Fact]

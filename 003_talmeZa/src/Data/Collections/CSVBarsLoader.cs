@@ -530,6 +530,22 @@ namespace talmeZa.Data.Collections
 										end_time = instrument.TimeZone.ToLocalTime(dataTimeZone.ToUniversalTime(end_time));
 									}
 
+									// Price and volume multipliers are applied to every bar. The
+									// volume multiplier is cut to an int first, so 2.5 scales by 2.
+									if(priceMultiplier != 1.0)
+									{
+										open = open * priceMultiplier;
+										high = high * priceMultiplier;
+										low = low * priceMultiplier;
+										close = close * priceMultiplier;
+									}
+
+									if(volumeMultiplier != 1.0)
+									{
+										volume = volume * ((int)volumeMultiplier);
+										open_interest = open_interest * ((int)volumeMultiplier);
+									}
+
 									// Times are turned into the instrument's zone: GMT data via
 									// the zone's ToLocalTime, and Local data first to UTC by the
 									// machine's zone and then to the instrument zone. Any other
@@ -612,23 +628,6 @@ namespace talmeZa.Data.Collections
 											default:
 
 												throw new Exception(string.Format("BarType {0} not supported", barType.ToString()));
-										}
-
-										// Price and volume multipliers are applied only on this
-										// end-time-only path. The volume multiplier is cut to an
-										// int first, so 2.5 scales by 2.
-										if(priceMultiplier != 1.0)
-										{
-											open = open * priceMultiplier;
-											high = high * priceMultiplier;
-											low = low * priceMultiplier;
-											close = close * priceMultiplier;
-										}
-
-										if(volumeMultiplier != 1.0)
-										{
-											volume = volume * ((int)volumeMultiplier);
-											open_interest = open_interest * ((int)volumeMultiplier);
 										}
 
 										if(dataTimeZoneType == InstrumentTimeZoneType.GMT)
