@@ -883,7 +883,7 @@ namespace DataProviders.IQFeed {
 
 								string[] summaryOrFundamentalinfo = infoResult.Split(new char[] { ',' });
 
-								// Quote messages need at least 66 fields, because indexes up to 20
+								// Quote messages need at least 66 fields, because indexes up to 30
 								// are read and shorter messages are skipped whole.
 								if(summaryOrFundamentalinfo.Length >= 66) {
 
@@ -926,10 +926,10 @@ namespace DataProviders.IQFeed {
 											long.Parse(summaryOrFundamentalinfo[13].Trim(), _culture));
 
 										// open interest
-										this.OnNewQuote(QuoteType.Custom, timestamp, double.Parse(summaryOrFundamentalinfo[19].Trim(), _culture));
+										this.OnNewQuote(QuoteType.Custom, timestamp, double.Parse(summaryOrFundamentalinfo[18].Trim(), _culture));
 
 										// session settlement
-										this.OnNewQuote(QuoteType.Custom, timestamp, double.Parse(summaryOrFundamentalinfo[20].Trim(), _culture));
+										this.OnNewQuote(QuoteType.Custom, timestamp, double.Parse(summaryOrFundamentalinfo[23].Trim(), _culture));
 									}
 								}
 							}
